@@ -1,0 +1,19 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace EdcResSDK
+{
+    /// <summary>
+    /// Field order and ANSI strings must match the native struct exactly; reordering changes the
+    /// marshalled layout.
+    /// </summary>
+    [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Ansi)]
+    public struct ResInfo
+    {
+        string resType;
+        string encryptType;
+        string version;
+        Int64 length;
+        string fid;
+    }
+}

@@ -1,0 +1,15 @@
+using System.Diagnostics;
+
+namespace TelleNia.Common
+{
+    internal class TimestampTextWriterTraceListener : TextWriterTraceListener
+    {
+        /// <summary>
+        /// Each line written through the trace system passes through this override, where the
+        /// timestamp is added.
+        /// </summary>
+        public override void WriteLine(string message)
+        {
+        }
+    }
+}

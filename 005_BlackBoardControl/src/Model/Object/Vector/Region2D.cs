@@ -1,0 +1,167 @@
+using System;
+using System.Drawing;
+using System.Drawing.Drawing2D;
+using System.Runtime.CompilerServices;
+using System.Runtime.Serialization;
+
+namespace BlackBoardControl.Model.Object.Vector
+{
+	/// <summary>
+	/// Filled area given either as point frames or as a GraphicsPath, with a fill colour.
+	/// </summary>
+	[Serializable]
+	internal class Region2D : Vector2D
+	{
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public Region2D(IPaper argPaper, PointF[][] argFrames, Color argColor)
+		{
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public Region2D(IPaper argPaper, GraphicsPath argPath, Color argColor)
+		{
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		protected Region2D()
+		{
+		}
+
+		public Color Color
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				// When no colour is stored, the colour is read lazily from the top-left pixel of
+				// the rendered image and cached. This requires m_image to be a Bitmap with at
+				// least one pixel.
+				if (this.m_color == Color.Empty)
+				{
+					this.m_color = ((Bitmap)this.m_image).GetPixel(0, 0);
+				}
+				return this.m_color;
+			}
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			set
+			{
+			}
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public override void Render(Graphics argGraphics)
+		{
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public override void RenderImage(Graphics argGraphics)
+		{
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public override bool Contains(PointF argPoint)
+		{
+			// The transform is cloned so that Invert does not change this object's own matrix. The
+			// point is mapped back into the untransformed space where m_region is defined.
+			using (Matrix matrix = this.TransformMatrix.Clone())
+			{
+				matrix.Invert();
+				PointF[] array = new PointF[]
+				{
+					argPoint
+				};
+				matrix.TransformPoints(array);
+				argPoint = array[0];
+				return this.m_region.IsVisible(argPoint);
+			}
+			
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public override bool IntersectsWith(RectangleF argRect)
+		{
+			try
+			{
+				using (Matrix matrix = this.TransformMatrix.Clone())
+				{
+					// Invert throws for a singular matrix, for example after scaling by 0. In this
+					// method the catch turns that case into "no intersection".
+					matrix.Invert();
+					// Only the top-left and bottom-right corners are mapped. The size is rebuilt
+					// from them and rounded up with Size.Ceiling, so 2.1 by 3.0 becomes 3 by 3.
+					PointF[] array = new PointF[2];
+					array[0] = argRect.Location;
+					PointF[] array2 = array;
+					PointF pointF = new PointF(argRect.X + argRect.Width, argRect.Y + argRect.Height);
+					array2[1] = pointF;
+					matrix.TransformPoints(array);
+					argRect.Location = array[0];
+					argRect.Size = Size.Ceiling(new SizeF(array[1].X - array[0].X, array[1].Y - array[0].Y));
+					bool flag2 = this.m_region.IsVisible(argRect);
+					return flag2;
+				}
+			}
+			catch
+			{
+				
+			}
+			// Any failure in the mapping or the region test is reported as no intersection rather
+			// than thrown.
+			return false;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public override void Translate(float argOffsetX, float argOffsetY)
+		{
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public override void Scale(PointF argAnchor, float argScaleX, float argScaleY)
+		{
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public override void RotateAt(float argAngle, PointF argCenter)
+		{
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public override void Dispose()
+		{
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public override object Clone()
+		{
+			return null;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		[OnSerializing]
+		private void OnSerializing(StreamingContext argContext)
+		{
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		[OnSerialized]
+		private void OnSerialized(StreamingContext argContext)
+		{
+		}
+
+		[OnDeserialized]
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void OnDeserialized(StreamingContext argContext)
+		{
+		}
+
+		/// <summary>
+		/// Region is not serializable, so it is skipped when saving. m_data is a serialized byte
+		/// field kept beside it.
+		/// </summary>
+		[NonSerialized]
+		private Region m_region;
+
+		private Color m_color;
+
+		private byte[] m_data;
+	}
+}

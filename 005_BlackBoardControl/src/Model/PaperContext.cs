@@ -1,0 +1,170 @@
+namespace BlackBoardControl.Model
+{
+    using BlackBoardControl.Controller;
+    using RecordDrawing;
+    using System.Collections.Generic;
+    using System.Drawing;
+    using System.Drawing.Drawing2D;
+    using System.Runtime.CompilerServices;
+
+    /// <summary>
+    /// Per-paper drawing state: current mode, pen and eraser settings, the point queue of the
+    /// stroke in progress, and recording flags.
+    /// </summary>
+    public class PaperContext
+    {
+        private System.Drawing.Rectangle m_dirtyRect;
+        private BlackBoardControl.Controller.ControllerMode m_controllerMode;
+        private Color m_penColor;
+        /// <summary>
+        /// Starting pen width of 8 matches the Width of the "extra large" preset in
+        /// PenWidthFactory.
+        /// </summary>
+        private float m_penWidth = 8f;
+        private PenWidth m_penWidthObject;
+        private PenWidthMode m_penWidthMode;
+        private int m_pointCount = 0;
+        private List<InkPoint> m_pointQueue = new List<InkPoint>();
+        private RecorderPlayer m_recplayer;
+        private bool m_recordflag;
+        /// <summary>
+        /// These static fields are copied from Workbench once, when PaperContext is first used, so
+        /// later changes to the Workbench values are not picked up here.
+        /// </summary>
+        public static string SHAPE_DEVICE_ID_MOUSE = Workbench.SHAPE_DEVICE_ID_MOUSE;
+        public static string SHAPE_DEVICE_ID_WACOM = Workbench.SHAPE_DEVICE_ID_WACOM;
+        public static int SHAPE_PRESSURE_NONE = Workbench.SHAPE_PRESSURE_NONE;
+        public static bool SHAPE_UP_POINT_FALSE = Workbench.SHAPE_UP_POINT_FALSE;
+        public static bool SHAPE_UP_POINT_TRUE = Workbench.SHAPE_UP_POINT_TRUE;
+        private int m_strokeColor;
+        private Workbench m_view;
+        private float m_eraserWidth;
+        private bool m_wacomPenDownFlag;
+        private int m_wacomPenSx;
+        private int m_wacomPenSy;
+        private bool m_wacomPenIsFirstPoint;
+        private Point m_wacomPenDownPoint;
+        private Point m_wacomPenLastPoint;
+        /// <summary>
+        /// Running point buffer for a constant-width tablet stroke; m_wacomPenCtr is the fill index
+        /// into it.
+        /// </summary>
+        private PointF[] m_wacomPenPts;
+        private int m_wacomPenCtr;
+        private DashStyle m_wacomPenDashStyle;
+        private int m_wacomPenPointCount;
+        private InkPoint m_wacomPenDownInkPoint;
+        private InkPoint m_wacomPenLastInkPoint;
+        /// <summary>
+        /// Same role as m_wacomPenPts but for variable-width strokes, keeping pressure with each
+        /// InkPoint; m_wacomPenInkCtr indexes it.
+        /// </summary>
+        private InkPoint[] m_wacomPenInkPts;
+        private int m_wacomPenInkCtr;
+        private int m_wacomPenInkPointCount;
+        /// <summary>
+        /// Values from the previous point, so the next point's width can follow on from the last
+        /// one within a variable-width stroke.
+        /// </summary>
+        private float m_lastStrokePressure;
+        private float m_lastVelocity;
+        private float m_lastWidth;
+        private float m_lastX;
+        private float m_lastY;
+        /// <summary>
+        /// Second point list, kept apart from m_pointQueue.
+        /// </summary>
+        private List<InkPoint> m_cachePointQueue;
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void OnPenNewCoordinate(Paper paper, InkPoint point, bool draw)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void OnWacomPenConstWidthNewCoordinate(Paper paper, InkPoint point, bool draw)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void OnWacomPenVariableWidthNewCoordinate(Paper paper, InkPoint point, bool draw)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void OnPenUp(Paper paper, List<InkPoint> points, bool draw)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void OnPenConstWidthUp(Paper paper, List<InkPoint> points, bool draw)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void OnPenVariableWidthUp(Paper paper, List<InkPoint> points, bool draw)
+        {
+        }
+
+        public Workbench View
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return null; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set { }
+        }
+
+        public Color PenColor
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return default(Color); }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set { }
+        }
+
+        public float PenWidth
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return 0; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set { }
+        }
+
+        public PenWidth PenWidthObject
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return null; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set { }
+        }
+
+        public float EraserWidth
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return 0; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set { }
+        }
+
+        public BlackBoardControl.Controller.ControllerMode Mode
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return default(BlackBoardControl.Controller.ControllerMode); }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set { }
+        }
+
+        public PenWidthMode PenWidthMode
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return default(PenWidthMode); }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set { }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public PaperContext()
+        {
+        }
+    }
+}

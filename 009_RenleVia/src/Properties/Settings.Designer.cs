@@ -1,0 +1,41 @@
+using Microsoft.Win32;
+
+namespace RenleVia.Properties
+{
+    [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.VisualStudio.Editors.SettingsDesigner.SettingsSingleFileGenerator", "11.0.0.0")]
+    internal sealed class Settings : global::System.Configuration.ApplicationSettingsBase
+    {
+        private static global::RenleVia.Properties.Settings defaultInstance = ((global::RenleVia.Properties.Settings)(global::System.Configuration.SettingsBase.Synchronized(new global::RenleVia.Properties.Settings())));
+
+        public Settings()
+        {
+
+        }
+
+        /// <summary>
+        /// 设置改变的事件处理
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private void SettingChangingEventHandler(object sender, global::System.Configuration.SettingChangingEventArgs e)
+        {
+
+        }
+        /// <summary>
+        /// 设置保存的事件处理
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private void SettingsSavingEventHandler(object sender, global::System.ComponentModel.CancelEventArgs e)
+        {
+
+        }
+        /// <summary>
+        /// 返回初始化变量
+        /// </summary>
+        public static global::RenleVia.Properties.Settings Default
+        {
+            get { return null; }
+        }
+    }
+}

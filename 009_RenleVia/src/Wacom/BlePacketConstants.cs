@@ -1,0 +1,7 @@
+namespace RenleVia.Wacom {
+  /// <summary>
+  /// Holds no members.
+  /// </summary>
+  internal class BlePacketConstants {
+  }
+}

@@ -1,0 +1,12 @@
+namespace RenleVia.Wacom.PendoBtap
+{
+	public enum AuthorMacMode
+	{
+		/// <summary>
+		/// Disable is 0, the default mode.
+		/// </summary>
+		Disable,
+		ApMode,
+		RealTime
+	}
+}
