@@ -1,0 +1,19 @@
+using System;
+using System.Windows.Forms;
+
+namespace RenleVia
+{
+    /// <summary>
+    /// The start of WeiKe.exe: StartUpdate.exe launches it from the app folder with its arguments.
+    /// </summary>
+    internal static class Program
+    {
+        [STAThread]
+        private static void Main(string[] args)
+        {
+            Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(false);
+            Application.Run(new FrmMain());
+        }
+    }
+}
