@@ -138,8 +138,8 @@ namespace EdcResSDK
         );
 
         /// <summary>
-        /// ResInfo is passed by value as an ANSI sequential struct; without ref or [Out], fields
-        /// set by the native side are not guaranteed to reach the caller's copy.
+        /// ResInfo is passed by reference as an ANSI sequential struct, so the fields set by the
+        /// native side reach the caller's copy.
         /// </summary>
         [DllImport(DLL_NAME, SetLastError = true, CallingConvention = CallingConvention.StdCall)]
         public static extern int GetResInfo(
@@ -148,7 +148,7 @@ namespace EdcResSDK
             int keyLen,
             byte[] priKeyBuffer,
             int priKeyLen,
-            ResInfo info
+            ref ResInfo info
             );
 
         /// <summary>
@@ -163,7 +163,7 @@ namespace EdcResSDK
             int keyLen,
             byte[] priKeyBuffer,
             int priKeyLen,
-            ResInfo info
+            ref ResInfo info
             );
 
     }

@@ -70,9 +70,10 @@ namespace EdcResSDK
             ErrorCode result = (ErrorCode)EdcResDLL.GenerateOnlineEncryptRes(
                 filePath, resKey, buffer, ref outSize, fid);
 
-            // Writes outSize bytes whatever the status, so the stream may receive partial data or
-            // none when result is not OK.
-            outputStream.Write(buffer, 0, outSize);
+            // Only a successful call writes; on failure outSize may be the size the native side
+            // needed instead.
+            if (result == ErrorCode.OK)
+                outputStream.Write(buffer, 0, outSize);
             return result;
         }
 
@@ -89,7 +90,8 @@ namespace EdcResSDK
             ErrorCode result = (ErrorCode)EdcResDLL.GenerateOfflineEncryptRes(
                 filePath, buffer, ref outSize);
 
-            outputStream.Write(buffer, 0, outSize);
+            if (result == ErrorCode.OK)
+                outputStream.Write(buffer, 0, outSize);
             return result;
         }
 
@@ -110,7 +112,8 @@ namespace EdcResSDK
             ErrorCode result = (ErrorCode)EdcResDLL.DecryptRes(
                 encryptFilePath, encryptedResKey, appPrivateKey, buffer, ref outSize);
 
-            outputStream.Write(buffer, 0, outSize);
+            if (result == ErrorCode.OK)
+                outputStream.Write(buffer, 0, outSize);
             return result;
         }
 
@@ -227,7 +230,7 @@ namespace EdcResSDK
             byte[] priKeyBuffer = System.Text.Encoding.ASCII.GetBytes(priKey);
             int priKeyLen = priKeyBuffer.Length;
 
-            ErrorCode result = (ErrorCode)EdcResDLL.GetResInfo(filePath, keyBuff, keyLen, priKeyBuffer, priKeyLen, info);
+            ErrorCode result = (ErrorCode)EdcResDLL.GetResInfo(filePath, keyBuff, keyLen, priKeyBuffer, priKeyLen, ref info);
 
             return info;
         }

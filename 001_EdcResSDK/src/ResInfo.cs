@@ -10,10 +10,10 @@ namespace EdcResSDK
     [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Ansi)]
     public struct ResInfo
     {
-        string resType;
-        string encryptType;
-        string version;
-        Int64 length;
-        string fid;
+        public string resType;
+        public string encryptType;
+        public string version;
+        public Int64 length;
+        public string fid;
     }
 }

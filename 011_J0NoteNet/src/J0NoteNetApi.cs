@@ -172,7 +172,7 @@ namespace J0NoteNet
         /// string.
         /// </summary>
         [DllImport(DLL_NAME, SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-        public static extern UInt32 GetJ0NoteSetName(IntPtr handle, [MarshalAs(UnmanagedType.LPWStr)] string name, UInt32 size);
+        public static extern UInt32 GetJ0NoteSetName(IntPtr handle, [MarshalAs(UnmanagedType.LPWStr)] System.Text.StringBuilder name, UInt32 size);
 
         [DllImport(DLL_NAME, SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
         public static extern bool GetJ0NotePoints(IntPtr handle, IntPtr pointsHandle, ref UInt32 size);

@@ -32,9 +32,9 @@ namespace OnlineEditor.Utils
 
         public static void deleteDownloadFileDir()
         {
-            if (!Directory.Exists(dowloandDic))
+            if (Directory.Exists(dowloandDic))
             {
-                File.Delete(dowloandDic);
+                Directory.Delete(dowloandDic, true);
             }
         }
 

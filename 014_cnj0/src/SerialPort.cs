@@ -287,8 +287,8 @@ namespace cn.j0
             get { return _BytesToRead; }           
         }
 
-        public void DiscardInBuffer() { }
-        public void DiscardOutBuffer() { }
+        public void DiscardInBuffer() { sio.flush(0); }
+        public void DiscardOutBuffer() { sio.flush(1); }
 
         #endregion
         #region SerialPort的事件处理系统
