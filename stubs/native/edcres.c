@@ -96,7 +96,14 @@ static int read_file(const char *path, unsigned char **data, int *len)
 
 /* ---- the app key pair: RSA over a modulus of about 62 bits ---- */
 
-static uint64_t mulmod(uint64_t a, uint64_t b, uint64_t m) { return (unsigned __int128)a * b % m; }
+/* a * b % m for m below 2^62, without wider integers. */
+static uint64_t mulmod(uint64_t a, uint64_t b, uint64_t m)
+{
+    uint64_t r = 0;
+    for (a %= m; b; b >>= 1, a = (a << 1) % m)
+        if (b & 1) r = (r + a) % m;
+    return r;
+}
 
 static uint64_t powmod(uint64_t b, uint64_t e, uint64_t m)
 {
@@ -133,14 +140,14 @@ static uint64_t random_prime(void)
 /* Inverse of e modulo m, 0 when there is none. */
 static uint64_t mod_inverse(uint64_t e, uint64_t m)
 {
-    __int128 t = 0, nt = 1, r = m, nr = e, q, tmp;
+    int64_t t = 0, nt = 1, r = (int64_t)m, nr = (int64_t)e, q, tmp;
     while (nr) {
         q = r / nr;
         tmp = t - q * nt; t = nt; nt = tmp;
         tmp = r - q * nr; r = nr; nr = tmp;
     }
     if (r != 1) return 0;
-    return (uint64_t)(t < 0 ? t + m : t);
+    return (uint64_t)(t < 0 ? t + (int64_t)m : t);
 }
 
 static void make_key_pair(char *pri, char *pub)

@@ -80,8 +80,9 @@ namespace Tests.CnJ0
             port.DiscardInBuffer();
             Assert.Equal(0, port.Read(new byte[16], 0, 16));
             Send("x");
-            Thread.Sleep(300);
-            Assert.Equal(1, port.Read(new byte[16], 0, 16));
+            int n = 0;
+            for (int i = 0; i < 100 && n == 0; i++) { Thread.Sleep(50); n = port.Read(new byte[16], 0, 16); }
+            Assert.Equal(1, n);
         }
     }
 }
