@@ -228,6 +228,10 @@ namespace VlcMediaPlayer
         /// </summary>
         private void OnVlcPlaying(object sender, VlcMediaPlayerPlayingEventArgs e)
         {
+            // Playing is set again here: a new file played over a playing one first stops it, and
+            // that Stopped event clears the flag that Play had set.
+            _isPlaying = true;
+
             if (CheckAccess())
             {
                 btnStop.IsEnabled = true;
@@ -589,6 +593,8 @@ namespace VlcMediaPlayer
 
             _lastVideoPath = videoPath;
             _isPlaying = true;
+            // A new playback starts unpaused, even when the last one was stopped or replaced while paused.
+            _isPause = false;
 
             if (CheckAccess())
             {
