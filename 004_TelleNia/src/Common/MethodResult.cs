@@ -19,6 +19,37 @@ namespace TelleNia.Common
         private int _status;
         private string _message;
         private object _tag;
+        /// <summary>
+        /// Set only by the (success, status, message) constructor; otherwise success means a zero
+        /// Status.
+        /// </summary>
+        private bool? _isSuccess;
+
+        #endregion
+
+        #region Constructors
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public MethodResult()
+        {
+        }
+
+        /// <summary>
+        /// success is kept apart from status, so a result may succeed with a non-zero status code.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public MethodResult(bool success, int status, string message)
+        {
+            _isSuccess = success;
+            _status = status;
+            _message = message;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static MethodResult Ok()
+        {
+            return new MethodResult();
+        }
 
         #endregion
 
@@ -30,9 +61,9 @@ namespace TelleNia.Common
         public int Status
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return 0; }
+            get { return _status; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set { _status = value; }
         }
 
         /// <summary>
@@ -41,9 +72,9 @@ namespace TelleNia.Common
         public string Message
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return null; }
+            get { return _message; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set { _message = value; }
         }
 
         /// <summary>
@@ -54,9 +85,9 @@ namespace TelleNia.Common
             // Typed as object, so value types stored here are boxed and must be cast back when
             // read.
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return null; }
+            get { return _tag; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set { _tag = value; }
         }
 
         /// <summary>
@@ -65,7 +96,7 @@ namespace TelleNia.Common
         public bool IsSuccess
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return true; }
+            get { return _isSuccess ?? _status == 0; }
         }
 
         #endregion
@@ -75,7 +106,7 @@ namespace TelleNia.Common
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override string ToString()
         {
-            return null;
+            return (IsSuccess ? "Success" : "Failure") + " (" + Status + ")" + (string.IsNullOrEmpty(Message) ? "" : ": " + Message);
         }
 
         #endregion

@@ -1,7 +1,7 @@
+using System;
 using System.IO;
 
 using CommonTypes;
-using Progress;
 
 namespace TelleNia.Common
 {
@@ -16,7 +16,7 @@ namespace TelleNia.Common
         /// values; cancel lets the copy stop early.
         /// </summary>
         public static void Transfer(Stream source, Stream target, int reportingStep, Action<long, long> reportingDelegate,
-            CancelContext cancel)
+            Progress.CancelContext cancel)
         {
         }
 

@@ -1,3 +1,5 @@
+using System.Runtime.InteropServices;
+
 namespace TelleNia.Common.SharedMemory
 {
     /// <summary>
@@ -35,6 +37,19 @@ namespace TelleNia.Common.SharedMemory
             // The size field follows the tail, giving offset 8; it ends at byte 12, matching the
             // header size.
             _queueSizePosotion = _queueTailPosotion + 4;
+        }
+
+        /// <summary>
+        /// A queue of capacity items of T in the shared buffer called name, after the 12-byte
+        /// header.
+        /// </summary>
+        public SharedCircularQueue(string name, int capacity, bool allowOverwrite = false)
+            : base(name, _queueHeaderSize + (long)capacity * Marshal.SizeOf(typeof(T)))
+        {
+            _headerSize = _queueHeaderSize;
+            _capacity = capacity;
+            _allowOverwrite = allowOverwrite;
+            _sizeOfT = Marshal.SizeOf(typeof(T));
         }
 
         /// <summary>

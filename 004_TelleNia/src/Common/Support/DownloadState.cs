@@ -1,0 +1,11 @@
+namespace TelleNia.Support
+{
+    public enum DownloadState
+    {
+        Waiting,
+        Downloading,
+        Suspended,
+        Canceled,
+        Completed
+    }
+}
