@@ -139,10 +139,10 @@ namespace RecordDrawing.Bean.Record
         /// 复制构造
         /// </summary>
         /// <param name="r"></param>
-        public ImageRecord(ImageRecord r) : base()
+        public ImageRecord(ImageRecord r) : base(r)
         {
-            // The copy constructor copies every field of this class; base() is called with no
-            // source, so nothing held by the base record is carried over from r.
+            // The copy constructor copies every field of this class; base(r) copies the fields
+            // held by the base record.
             this._PictureSourceType = r._PictureSourceType;
             this._PictureSourceId = r._PictureSourceId;
             this._BusinessType = r._BusinessType;

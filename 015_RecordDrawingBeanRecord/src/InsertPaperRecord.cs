@@ -46,10 +46,10 @@ namespace RecordDrawing.Bean.Record
         /// 复制构造
         /// </summary>
         /// <param name="r"></param>
-        public InsertPaperRecord(InsertPaperRecord r) : base()
+        public InsertPaperRecord(InsertPaperRecord r) : base(r)
         {
-            // Only the three paper counts are copied; fields of the base record keep the defaults
-            // set by base().
+            // The three paper counts are copied here; base(r) copies the fields of the base
+            // record.
             this._PaperNo = r._PaperNo;
             this._InsertPaperCount = r._InsertPaperCount;
             this._PaperCount = r._PaperCount;

@@ -31,9 +31,9 @@ namespace RecordDrawing.Bean.Record
         /// 复制构造
         /// </summary>
         /// <param name="r"></param>
-        public MovePaperRecord(MovePaperRecord r) : base()
+        public MovePaperRecord(MovePaperRecord r) : base(r)
         {
-            // Both paper numbers are copied and nothing of the base record is; a move with equal
+            // Both paper numbers are copied, and base(r) copies the base record; a move with equal
             // source and target is kept as given.
             this._SourcePaperNo = r._SourcePaperNo;
             this._TargetPaperNo = r._TargetPaperNo;

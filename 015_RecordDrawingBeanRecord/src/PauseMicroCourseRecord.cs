@@ -21,7 +21,7 @@ namespace RecordDrawing.Bean.Record
         /// 复制构造
         /// </summary>
         /// <param name="r"></param>
-        public PauseMicroCourseRecord(PauseMicroCourseRecord r) : base()
+        public PauseMicroCourseRecord(PauseMicroCourseRecord r) : base(r)
         {
             // The copy keeps a reference to the same MicroCourse object, so changes made through
             // either record show in both.

@@ -21,7 +21,7 @@ namespace RecordDrawing.Bean.Record
         /// 复制构造
         /// </summary>
         /// <param name="r"></param>
-        public RaiseHandRecord(RaiseHandRecord r) : base()
+        public RaiseHandRecord(RaiseHandRecord r) : base(r)
         {
             // The Student reference is shared with the source record, not copied.
             this._Student = r._Student;

@@ -9,7 +9,7 @@ namespace RecordDrawing.Bean.Record
     /// </summary>
     public class Record : ICloneable
     {
-        private RecordType recordType;
+        protected RecordType recordType;
         private DateTime createDateTime;
         public RecordType RecordType { get => recordType; set => recordType = value; }
         public DateTime CreateDateTime { get => createDateTime; set => createDateTime = value; }

@@ -11,7 +11,7 @@ namespace RecordDrawing.Bean.Record
         /// 复制构造
         /// </summary>
         /// <param name="r"></param>
-        public RedoRecord(RedoRecord r) : base() { }
+        public RedoRecord(RedoRecord r) : base(r) { }
 
         /// <summary>
         /// This record carries no fields of its own; its type alone marks the redo step.
@@ -24,8 +24,8 @@ namespace RecordDrawing.Bean.Record
         /// <returns></returns>
         public override object Clone()
         {
-            // Clone yields a new RedoRecord, and the copy constructor takes nothing from its
-            // source.
+            // Clone yields a new RedoRecord; the copy constructor takes the base record's fields
+            // from its source.
             return new RedoRecord(this);
         }
     }

@@ -21,7 +21,7 @@ namespace RecordDrawing.Bean.Record
         /// 复制构造
         /// </summary>
         /// <param name="r"></param>
-        public ResumeMicroCourseRecord(ResumeMicroCourseRecord r) : base()
+        public ResumeMicroCourseRecord(ResumeMicroCourseRecord r) : base(r)
         {
             // The same MicroCourse object is shared between the source record and the copy.
             this._MicroCourse = r._MicroCourse;

@@ -21,7 +21,7 @@ namespace RecordDrawing.Bean.Record
         /// 复制构造
         /// </summary>
         /// <param name="r"></param>
-        public SaveMicroCourseRecord(SaveMicroCourseRecord r) : base()
+        public SaveMicroCourseRecord(SaveMicroCourseRecord r) : base(r)
         {
             // The copy refers to the same MicroCourse object as the source.
             this._MicroCourse = r._MicroCourse;

@@ -82,7 +82,7 @@ namespace RecordDrawing.Bean.Record
         /// 复制构造
         /// </summary>
         /// <param name="r"></param>
-        public SaveScreenRecord(SaveScreenRecord r) : base()
+        public SaveScreenRecord(SaveScreenRecord r) : base(r)
         {
             // Every field of this class is copied; DateTime and the enum are value types, so those
             // copies are independent of the source.

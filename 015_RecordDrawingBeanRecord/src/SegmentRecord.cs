@@ -36,9 +36,9 @@ namespace RecordDrawing.Bean.Record
         /// 复制构造
         /// </summary>
         /// <param name="r"></param>
-        public SegmentRecord(SegmentRecord r) : base()
+        public SegmentRecord(SegmentRecord r) : base(r)
         {
-            // Both indexes are copied; nothing held by the base record comes from r.
+            // Both indexes are copied; base(r) copies what the base record holds.
             this._StartRecordIndex = r._StartRecordIndex;
             this._EndRecordIndex = r._EndRecordIndex;
         }

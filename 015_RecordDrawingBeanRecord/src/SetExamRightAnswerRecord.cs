@@ -33,7 +33,7 @@ namespace RecordDrawing.Bean.Record
         /// 复制构造
         /// </summary>
         /// <param name="r"></param>
-        public SetExamRightAnswerRecord(SetExamRightAnswerRecord r) : base()
+        public SetExamRightAnswerRecord(SetExamRightAnswerRecord r) : base(r)
         {
             // Both strings are copied by reference; strings cannot be changed in place, so the
             // copy stays the same as the source.

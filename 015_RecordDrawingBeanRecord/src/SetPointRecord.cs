@@ -21,7 +21,7 @@ namespace RecordDrawing.Bean.Record
         /// 复制构造
         /// </summary>
         /// <param name="r"></param>
-        public SetPointRecord(SetPointRecord r) : base()
+        public SetPointRecord(SetPointRecord r) : base(r)
         {
             // The Student reference is shared, so point changes made on the Student object show
             // through both records.

@@ -1,6 +1,4 @@
 using System;
-using QuickPen.Bean;
-using RenleVia.Action;
 
 namespace RecordDrawing.Bean.Record
 {
@@ -53,6 +51,10 @@ namespace RecordDrawing.Bean.Record
 			Sy = r.Sy;
 			Ex = r.Ex;
 			Ey = r.Ey;
+			Id = r.Id;
+			PointCount = r.PointCount;
+			Pressure = r.Pressure;
+			IsUpPoint = r.IsUpPoint;
 		}
 		/// <summary>
 		/// Overrides the base Clone so a copy keeps the ShapeRecord type.

@@ -1,9 +1,6 @@
 using System;
 using Entity.Bean;
 using Newtonsoft.Json;
-using QuickPen.Bean;
-using RecordDrawing.Util;
-using RenleVia.Action;
 using RenleVia.Bean;
 
 namespace RecordDrawing.Bean.Record

@@ -2,9 +2,6 @@ using System;
 using System.Collections.Generic;
 using Entity.Bean;
 using Newtonsoft.Json;
-using QuickPen.Bean;
-using RecordDrawing.Util;
-using RenleVia.Action;
 using RenleVia.Bean;
 
 namespace RecordDrawing.Bean.Record

@@ -1,6 +1,4 @@
 using System.Drawing;
-using QuickPen.Bean;
-using RenleVia.Action;
 
 namespace RecordDrawing.Bean.Record
 {

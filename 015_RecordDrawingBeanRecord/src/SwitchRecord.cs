@@ -1,8 +1,5 @@
 using Entity.Bean;
 using Newtonsoft.Json;
-using QuickPen.Bean;
-using RecordDrawing.Util;
-using RenleVia.Action;
 
 namespace RecordDrawing.Bean.Record
 {

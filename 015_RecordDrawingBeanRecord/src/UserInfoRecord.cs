@@ -23,7 +23,7 @@ namespace RecordDrawing.Bean.Record
         public UserInfoRecord()
         {
             // Every new instance is tagged as user info before any field is set.
-            this.recordType = RecordType.UserInfo;
+            this.recordType = RecordType.Info;
         }
 
         /// <summary>
@@ -43,6 +43,7 @@ namespace RecordDrawing.Bean.Record
             this.CreateTime = r.CreateTime;
             this.PririraVersion = r.PririraVersion;
             this.ClientVersion = r.ClientVersion;
+            this.Id = r.Id;
         }
 
         /// <summary>

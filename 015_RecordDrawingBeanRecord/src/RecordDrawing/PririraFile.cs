@@ -78,26 +78,21 @@ namespace RecordDrawing
 		//删除文本的次数
 		int _DeleteTextCount;
 
-		/// <summary>
-		/// The getter always returns LOCUS_NEW and the setter discards its value, so a deserialized
-		/// type never takes effect.
-		/// </summary>
 		public PririraFileType PririraFileType {
 			get {
-                return PririraFileType.LOCUS_NEW;
+				return _pririraFileType;
 			}
 			set {
+				_pririraFileType = value;
 			}
 		}
 
-		/// <summary>
-		/// Fixed in the same way: assigning a value has no effect.
-		/// </summary>
 		public PririraAppType PririraAppType {
 			get {
-				return PririraAppType.VELRIZA;
+				return _pririraAppType;
 			}
 			set {
+				_pririraAppType = value;
 			}
 		}
 
@@ -418,14 +413,13 @@ namespace RecordDrawing
 
 		/// <summary>
 		/// Returns defValue when the text form of strValue does not parse as a decimal. A null
-		/// strValue throws. Boxed numeric values are rounded by Convert.ToInt32 to the nearest even
-		/// number, so 2.5 gives 2.
+		/// strValue throws. Values are rounded to the nearest even number, so 2.5 gives 2.
 		/// </summary>
 		public static int StrToInt (object strValue, int defValue)
 		{
 			int value = defValue;
 			if (IsNumber (strValue.ToString ())) {
-				value = Convert.ToInt32 (strValue);
+				value = Convert.ToInt32 (Convert.ToDecimal (strValue));
 			}
 			return value;
 		}

@@ -1,5 +1,3 @@
-using TelleNia.Entity.StreamCache;
-using TelleNia.Entity.Utils;
 using System;
 using System.Drawing;
 

@@ -136,10 +136,10 @@ namespace Entity.Bean
             }
             set
             {
-                // The parsed value is never assigned to ServerId, so reading this member leaves
-                // ServerId unchanged.
+                // A value that does not parse gives 0.
                 long serverId = 0;
                 long.TryParse(value, out serverId);
+                this.ServerId = serverId;
             }
         }
 
