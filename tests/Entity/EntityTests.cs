@@ -1,6 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.IO;
+using System.Runtime.Serialization.Json;
+using System.Text;
 using Entity.Bean;
 using RenleVia.Bean;
 using Xunit;
@@ -62,6 +65,31 @@ namespace Tests.Entity
 
             background.CodeName = "wood.png";
             Assert.False(background.IsBackColor);
+        }
+
+        [Fact]
+        public void SyncLogMapsToJsonAndBack()
+        {
+            var serializer = new DataContractJsonSerializer(typeof(SyncFileLog));
+            var log = new SyncFileLog { ServerId = 42, SyncFileType = SyncFileType.RecordMicroCourse, UploadStatus = UploadStatus.Uploading, Percent = 40, CreateDateTime = new DateTime(2020, 1, 2, 3, 4, 5) };
+            var stream = new MemoryStream();
+            serializer.WriteObject(stream, log);
+            var json = Encoding.UTF8.GetString(stream.ToArray());
+
+            Assert.Contains("\"resource_server_id\":\"42\"", json);
+            Assert.Contains("\"create_datetime\":\"2020-01-02 03:04:05\"", json);
+            Assert.Contains("\"file_type\":3", json);
+            Assert.Contains("\"percent\":40", json);
+
+            var back = (SyncFileLog)serializer.ReadObject(new MemoryStream(Encoding.UTF8.GetBytes(json)));
+            Assert.Equal(42, back.ServerId);
+            Assert.Equal(SyncFileType.RecordMicroCourse, back.SyncFileType);
+            Assert.Equal(40, back.Percent);
+            Assert.Equal(log.CreateDateTime, back.CreateDateTime);
+
+            json = json.Replace("2020-01-02 03:04:05", "not a date");
+            back = (SyncFileLog)serializer.ReadObject(new MemoryStream(Encoding.UTF8.GetBytes(json)));
+            Assert.Equal(default(DateTime), back.CreateDateTime);
         }
     }
 }
