@@ -45,9 +45,9 @@ namespace Locales
                 if (returned < MAX_BUFFER - 2)
                 {
                     string result = System.Text.Encoding.UTF8.GetString(buffer, 0, returned);
-                    // The list ends in '\0', so the split yields a trailing empty string, and an
-                    // empty file gives one empty name.
-                    return result.Split(new char[] { '\0' });
+                    // The list ends in '\0': the empty piece after it is no name, and an empty
+                    // file gives no names.
+                    return result.Split(new char[] { '\0' }, StringSplitOptions.RemoveEmptyEntries);
                 }
                 MAX_BUFFER *= 2;
             }
@@ -65,7 +65,7 @@ namespace Locales
                 if (returned < MAX_BUFFER - 2)
                 {
                     string result = System.Text.Encoding.UTF8.GetString(buffer, 0, returned);
-                    return result.Split(new char[] { '\0' });
+                    return result.Split(new char[] { '\0' }, StringSplitOptions.RemoveEmptyEntries);
                 }
                 MAX_BUFFER *= 2;
             }

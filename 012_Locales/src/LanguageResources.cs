@@ -3,9 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Globalization;
 using System.Reflection;
-using Prideno.Dll.IniFile;
-using Prideno.Dll.Log;
-using Prideno.Dll.Utils;
+using TelleNia.Common;
 
 namespace Locales
 {
@@ -199,7 +197,7 @@ namespace Locales
         public const string MainForm_DownloadWorkbookFailed = "MainForm_DownloadWorkbookFailed";
         public const string MainForm_DownloadWorkbookUnzipFailed = "MainForm_DownloadWorkbookUnzipFailed";
 
-        public const string MainForm_DownloadMicroCourseSuccess = "MainForm_DownloadMicroCourseFailed";
+        public const string MainForm_DownloadMicroCourseSuccess = "MainForm_DownloadMicroCourseSuccess";
         public const string MainForm_DownloadMicroCourseFailed = "MainForm_DownloadMicroCourseFailed";
 
         public const string MainForm_StartExamExamMarkPosIncorrect = "MainForm_StartExamExamMarkPosIncorrect";
@@ -1175,9 +1173,10 @@ namespace Locales
         }
 
         /// <summary>
-        /// Static, but only read by the single shared instance. It is never set back to true.
+        /// Static, read by the single shared instance and by SR, which loads the installed culture
+        /// while it is still true. It is never set back to true.
         /// </summary>
-        private static bool _isFirstLoad = true;
+        internal static bool _isFirstLoad = true;
 
         /// <summary>
         /// Merges all sections of the culture's language file into _languages, records the culture

@@ -203,7 +203,15 @@ namespace WpsHelper.WPS
         /// <returns></returns>
         public static bool IsWppV9Installed(out Type type)
         {
-            type = Type.GetTypeFromProgID("Kwpp.Application");
+            // Where COM activation is missing (Mono) the lookup throws instead of returning null.
+            try
+            {
+                type = Type.GetTypeFromProgID("Kwpp.Application");
+            }
+            catch (NotImplementedException)
+            {
+                type = null;
+            }
             if (type == null)
                 return false;
 

@@ -144,7 +144,15 @@ namespace WpsHelper.WPS
 
         public static bool IsWpsV9Installed(out Type type)
         {
-            type = Type.GetTypeFromProgID("Kwps.Application");
+            // Where COM activation is missing (Mono) the lookup throws instead of returning null.
+            try
+            {
+                type = Type.GetTypeFromProgID("Kwps.Application");
+            }
+            catch (NotImplementedException)
+            {
+                type = null;
+            }
             return type != null;
         }
 
