@@ -1,5 +1,4 @@
-using System;
-using BlackBoardControl.Common;
+﻿using System;
 using BlackBoardControl.Model.Object;
 using System.Collections.Generic;
 using System.Collections.Specialized;
@@ -14,21 +13,16 @@ using System.Text.RegularExpressions;
 using System.Security.Principal;
 using System.Drawing;
 using System.ServiceProcess;
-using CommandLine;
 using Entity.Bean;
 using J0NoteNet;
-using J0NoteNet.Constant;
-using Jiao;
+using CommonTypes;
 using TelleNia.Common;
-using TelleNia.Config;
 using TelleNia.Media;
-using TelleNia.Regexp;
-using TelleNia.Serialize;
-using Nancy.Helpers;
+using System.Web;
 using Newtonsoft.Json;
 using RenleVia.Bean;
 using RenleVia.Constant;
-using Jiao.Properties;
+using RenleVia.Properties;
 
 namespace RenleVia
 {
@@ -593,7 +587,7 @@ namespace RenleVia
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static string GetWebsiteOnlineResource(AppMode appMode)
         {
-            if (appMode == AppMode.OfflineLesson || appMode == AppMode.OnlineLesson)
+            if (appMode == AppMode.StartLesson)
             {
                 return AppConfig.BaseUrl + "/board/ppt_listonline";
             }
@@ -1176,7 +1170,7 @@ namespace RenleVia
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static string GetLocusFullFileName(Entity.Bean.Locus microCourse)
         {
-            return GetLocusFullFileName(microCourse.localLocusId, microCourse.fileName);
+            return GetLocusFullFileName(microCourse.LocalLocusId, microCourse.FileName);
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -1282,7 +1276,7 @@ namespace RenleVia
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static string GetWorkbookFullFileName(Entity.Bean.Workbook workbook)
         {
-            return GetWorkbookFullFileName(workbook.serverWorkbookId, workbook.fileName);
+            return GetWorkbookFullFileName(workbook.ServerWorkbookId, workbook.FileName);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -1907,7 +1901,7 @@ namespace RenleVia
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static string GetPrepareLessonFullFileName(PrepareLesson prepareLesson)
         {
-            return GetPrepareLessonFullFileName(prepareLesson.localPrepareLessonId, prepareLesson.fileName);
+            return GetPrepareLessonFullFileName(prepareLesson.LocalPrepareLessonId, prepareLesson.FileName);
         }
 
         /// <summary>
@@ -1960,7 +1954,7 @@ namespace RenleVia
             try
             {
                 DBManager.instance().DeleteLocus(locus);
-                Directory.Delete(GetAppLocusIdPath(locus.localLocusId), true);
+                Directory.Delete(GetAppLocusIdPath(locus.LocalLocusId), true);
             }
             catch (Exception ex)
             {
@@ -1975,7 +1969,7 @@ namespace RenleVia
             try
             {
                 DBManager.instance().DeletePrepareLesson(prepareLesson);
-                Directory.Delete(GetAppPrepareLessonIdPath(prepareLesson.localPrepareLessonId), true);
+                Directory.Delete(GetAppPrepareLessonIdPath(prepareLesson.LocalPrepareLessonId), true);
             }
             catch (Exception ex)
             {
@@ -1990,7 +1984,7 @@ namespace RenleVia
             try
             {
                 DBManager.instance().DeleteWorkbook(workbook);
-                Directory.Delete(GetAppWorkbookIdPath(workbook.serverWorkbookId), true);
+                Directory.Delete(GetAppWorkbookIdPath(workbook.ServerWorkbookId), true);
             }
             catch (Exception ex)
             {
@@ -2401,7 +2395,7 @@ namespace RenleVia
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static string GetStudentHeader50Url(Lesson lesson, Student student)
         {
-            var path = lesson.localLessonId + "/" + MD5Helper.GetMd5Str(student.studentId.ToString());
+            var path = lesson.ClassId + "/" + MD5Helper.GetMd5Str(student.LocalStudentId.ToString());
             return "qrc:///Header/" + path;
         }
         
@@ -2411,7 +2405,7 @@ namespace RenleVia
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static string GetStudentHeader100Url(Lesson lesson, Student student)
         {
-            var path = lesson.localLessonId + "/" + MD5Helper.GetMd5Str(student.studentId.ToString());
+            var path = lesson.ClassId + "/" + MD5Helper.GetMd5Str(student.LocalStudentId.ToString());
             return Directory.GetCurrentDirectory() + "/localhost/qrc/Header/100x100/" + path + ".jpg";
         }
         
@@ -2421,7 +2415,7 @@ namespace RenleVia
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static string GetUserHeader50Url(User user)
         {
-            var serial = user.userMd5 + user.username + user.serial;
+            var serial = user.Md5UserId + user.UserName;
             var path = AppConfig.HeaderXSavePath + "\\" + MD5Helper.GetMd5Str(serial);
             return path;
         }
@@ -2432,7 +2426,7 @@ namespace RenleVia
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static string GetUserHeader100Url(User user)
         {
-            var serial = user.userMd5 + user.username + user.serial;
+            var serial = user.Md5UserId + user.UserName;
             var path = AppConfig.HeaderXSavePath + "\\" + MD5Helper.GetMd5Str(serial);
             return path;
         }

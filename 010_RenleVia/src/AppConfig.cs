@@ -13,6 +13,13 @@ namespace RenleVia {
         private static string _appBind = string.Empty;
         private static string _appMainWindowTitle = string.Empty;
         private static string _messageBoxTitle = string.Empty;
+        private static string _baseUrl = GetValue("BaseUrl");
+        private static string _oldBaseUrl = GetValue("OldBaseUrl");
+        private static string _proxyAddress = GetValue("ProxyAddress");
+        private static string _proxyUserName = GetValue("ProxyUserName");
+        private static string _proxyPassword = GetValue("ProxyPassword");
+        private static string _headerXSavePath = GetValue("HeaderXSavePath");
+        private static bool _withLog = GetValue("WithLog") == "true";
 
         public static string AppName { get { return _appName; } set { _appName = value; } }
 
@@ -23,6 +30,29 @@ namespace RenleVia {
         public static string AppMainWindowTitle { get { return _appMainWindowTitle; } set { _appMainWindowTitle = value; } }
 
         public static string MessageBoxTitle { get { return _messageBoxTitle; } set { _messageBoxTitle = value; } }
+
+        /// <summary>
+        /// The website and API root, from the "BaseUrl" setting; every website URL of AppUtils starts with it.
+        /// </summary>
+        public static string BaseUrl { get { return _baseUrl; } set { _baseUrl = value; } }
+
+        public static string OldBaseUrl { get { return _oldBaseUrl; } set { _oldBaseUrl = value; } }
+
+        public static string ProxyAddress { get { return _proxyAddress; } set { _proxyAddress = value; } }
+
+        public static string ProxyUserName { get { return _proxyUserName; } set { _proxyUserName = value; } }
+
+        public static string ProxyPassword { get { return _proxyPassword; } set { _proxyPassword = value; } }
+
+        /// <summary>
+        /// Folder of the users' header images.
+        /// </summary>
+        public static string HeaderXSavePath { get { return _headerXSavePath; } set { _headerXSavePath = value; } }
+
+        /// <summary>
+        /// "WithLog" = true turns the log files on.
+        /// </summary>
+        public static bool WithLog { get { return _withLog; } set { _withLog = value; } }
 
         /// <summary>
         /// Returns the setting for the key, or an empty string when the configuration file has

@@ -50,6 +50,21 @@ namespace RenleVia.Bean
         private string _userCurrentClassId = "";
 
         /// <summary>
+        /// 刚开始安装, 或者还没有请求到数据 (AppUtils.GetTaInfo)
+        /// </summary>
+        public bool intro;
+
+        /// <summary>
+        /// 还没有日历数据
+        /// </summary>
+        public bool common_rili;
+
+        /// <summary>
+        /// 还没有人事数据
+        /// </summary>
+        public bool rsshuju;
+
+        /// <summary>
         /// 构造器
         /// </summary>
         public TaInfo() {
@@ -74,7 +89,7 @@ namespace RenleVia.Bean
             get { return _userMainPageTab ; }
             // The event fires on every assignment, even when the value is unchanged; the event
             // args carry the new value only.
-            set { _userMainPageTab = value; OnUserMainPageTabChanged(new ValueChangedEventArgs<string>(_userMainPageTab)); }
+            set { _userMainPageTab = value; OnUserMainPageTabChanged(new ValueChangedEventArgs<string>(null, _userMainPageTab)); }
         }
 
 
@@ -87,7 +102,7 @@ namespace RenleVia.Bean
             get { return _userGlobalbarStatus ; }
             // Raised only when the whole object is replaced; changing its members through the
             // reference raises nothing.
-            set { _userGlobalbarStatus = value; OnUserGlobalbarStatusChanged(new ValueChangedEventArgs<UserGlobalbarStatus>(_userGlobalbarStatus)); }
+            set { _userGlobalbarStatus = value; OnUserGlobalbarStatusChanged(new ValueChangedEventArgs<UserGlobalbarStatus>(null, _userGlobalbarStatus)); }
         }
         
 
@@ -99,7 +114,7 @@ namespace RenleVia.Bean
             get { return _userCurrentClassId ; }
             // Starts as an empty string rather than null, and the setter also fires on every
             // assignment.
-            set { _userCurrentClassId = value; OnUserCurrentClassIdChanged(new ValueChangedEventArgs<string>(_userCurrentClassId)); }
+            set { _userCurrentClassId = value; OnUserCurrentClassIdChanged(new ValueChangedEventArgs<string>(null, _userCurrentClassId)); }
         }
         
        

@@ -35,7 +35,18 @@ namespace RenleVia.Properties
         /// </summary>
         public static global::RenleVia.Properties.Settings Default
         {
-            get { return null; }
+            get { return defaultInstance; }
+        }
+
+        /// <summary>
+        /// 已打开的调试日志标记 (AppUtils.LogSetting)
+        /// </summary>
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("None")]
+        public global::CommonTypes.DebugFlag DebugFlags
+        {
+            get { return ((global::CommonTypes.DebugFlag)(this["DebugFlags"])); }
+            set { this["DebugFlags"] = value; }
         }
     }
 }

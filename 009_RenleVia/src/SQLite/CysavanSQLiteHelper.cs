@@ -3,11 +3,8 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.SQLite;
 using Entity;
-using Entity.Enum;
-using FloatToolbar;
 using TelleNia.Common;
 using RenleVia.Bean;
-using Action = FloatToolbar.Action;
 
 namespace RenleVia.SQLite
 {

@@ -1,0 +1,12 @@
+namespace RenleVia
+{
+    /// <summary>
+    /// 主窗口的状态
+    /// </summary>
+    internal enum MainStateType
+    {
+        Normal,
+        Minimized,
+        Maximized
+    }
+}
