@@ -166,3 +166,8 @@ long WritePrivateProfileString(const char *section, const char *key, const char 
     free(data);
     return 1;
 }
+
+/* GetCurrentThreadId (010's DumpMaker): the id of the calling thread as the system numbers it. */
+#include <sys/syscall.h>
+#include <unistd.h>
+unsigned int GetCurrentThreadId(void) { return (unsigned int)syscall(SYS_gettid); }

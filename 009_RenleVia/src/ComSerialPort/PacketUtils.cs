@@ -5,32 +5,35 @@ namespace RenleVia.ComSerialPort
 {
     public class PacketUtils
     {
+        // A command is the marker, the type and its fields; ComSerialPort.Send ends it with PACKET_END.
+        private const String HEAD = ComSerialPort.HEAD_START + ComSerialPort.HEAD_END;
+
         public static String GetChanelCommand()
         {
-            return null;
+            return HEAD + PacketConstants.SEND_PACKET_TYPE_GET_SET_CHANNEL;
         }
 		
 		public static String SetChanelCommand(int chanelNo)
         {
-            return null;
+            return HEAD + PacketConstants.SEND_PACKET_TYPE_GET_SET_CHANNEL + chanelNo.ToString("X4");
         }
 
         //获得回复登录成功的报文
         public static String GetReplyLoginSuccessCommand(String studentNo)
         {
-            return null;
+            return HEAD + PacketConstants.SEND_PACKET_TYPE_REPLY_LOGIN_SUCCESS + studentNo + PacketConstants.DATA_LOGIN;
         }
 		
         //获得回复登录失败的报文
         public static String GetReplyLoginFailCommand(String studentNo)
         {
-            return null;
+            return HEAD + PacketConstants.SEND_PACKET_TYPE_REPLY_LOGIN_FAIL + studentNo;
         }
 		
         //获得回复登出成功的报文
         public static string GetReplyLogoutSuccessCommand(String studentNo)
         {
-            return null;
+            return HEAD + PacketConstants.SEND_PACKET_TYPE_REPLY_LOGOUT_SUCCESS + studentNo + PacketConstants.DATA_LOGOUT;
         }
 		
         /// <summary>
@@ -57,7 +60,7 @@ namespace RenleVia.ComSerialPort
 
         public static String GetSetAnswerCommand(String studentNo, AnswerType answerType)
         {
-            return null;
+            return HEAD + PacketConstants.SEND_PACKET_TYPE_SET_ANSWER_TYPE + studentNo + (int)answerType;
         }
 
         /// <summary>
@@ -102,7 +105,59 @@ namespace RenleVia.ComSerialPort
         /// <returns></returns>
         public static string FormatPacketContent(string content)
         {
-            return null;
+            // line ends, padding and NUL bytes the port hands on around a packet
+            return content.Replace("\0", string.Empty).Trim();
+        }
+
+        /// <summary>
+        /// 解析接收的报文: a reply (OK, ERR, CH:) or a device packet (type, channel, student number,
+        /// data); null for any other text.
+        /// </summary>
+        public static ReceivePacket GetReceivePacket(string content)
+        {
+            ReceivePacket packet = new ReceivePacket(content);
+            packet.Time = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
+            if (IsReplyOk(content))
+            {
+                packet.ReceivePacketType = ReceivePacketType.ReplyOk;
+            }
+            else if (IsReplyError(content))
+            {
+                packet.ReceivePacketType = ReceivePacketType.ReplyErr;
+            }
+            else if (IsReplyGetChannel(content))
+            {
+                packet.ReceivePacketType = ReceivePacketType.ReplyGetChannel;
+                packet.ChannelNo = GetChanelNo(content);
+            }
+            else if (content.StartsWith(HEAD) && content.Length >= HEAD.Length + 10)
+            {
+                packet.ChannelNo = GetChanelNo(content);
+                packet.StudentNo = content.Substring(HEAD.Length + 6, 4);
+                packet.Data = content.Substring(HEAD.Length + 10);
+                switch (content.Substring(HEAD.Length, 2))
+                {
+                    case PacketConstants.RECEIVE_PACKET_TYPE_LOGIN:
+                        packet.ReceivePacketType = PacketConstants.DATA_LOGOUT.Equals(packet.Data) ? ReceivePacketType.Logout : ReceivePacketType.Login;
+                        break;
+                    case PacketConstants.RECEIVE_PACKET_TYPE_ANSWER:
+                        packet.ReceivePacketType = ReceivePacketType.Answer;
+                        break;
+                    case PacketConstants.RECEIVE_PACKET_TYPE_SET_POINT:
+                        packet.ReceivePacketType = ReceivePacketType.SetPoint;
+                        break;
+                    case PacketConstants.RECEIVE_PACKET_TYPE_GRAB_ANSWER:
+                        packet.ReceivePacketType = ReceivePacketType.GrabAnswer;
+                        break;
+                    default:
+                        return null;
+                }
+            }
+            else
+            {
+                return null;
+            }
+            return packet;
         }
     }
 }

@@ -113,6 +113,9 @@ namespace RenleVia.ComSerialPort
         /// <param name="handler"></param>
         public void UsbDeviceConnect(int channelNo, SerialPort serialPort, Stream internalSerialStream, string serialPortName, SerialDataReceivedEventHandler handler)
         {
+            UsbDeviceConnect(channelNo, serialPort, internalSerialStream, serialPortName);
+            SerialDataReceivedHandler = handler;
+            serialPort.DataReceived += handler;
         }
 		
 		/// <summary>
@@ -120,6 +123,12 @@ namespace RenleVia.ComSerialPort
 		/// </summary>
 		public void UsbDeviceConnect(int channelNo, SerialPort serialPort, Stream internalSerialStream, string serialPortName)
         {
+            SerialPort = serialPort;
+            InternalSerialStream = internalSerialStream;
+            SerialPortName = serialPortName;
+            LastSetChannelNo = channelNo;
+            DeviceStatus = ComSerialPortDeviceStatus.Connected;
+            SerialPortReceiveIsNeedProcess = true;
         }
 
         /// <summary>
@@ -127,6 +136,13 @@ namespace RenleVia.ComSerialPort
         /// </summary>
         public void UsbDeviceDisconnect()
         {
+            SerialPort serialPort = SerialPort;
+            SerialPortReceiveIsNeedProcess = false;
+            SerialPort = null;
+            DeviceStatus = ComSerialPortDeviceStatus.Disconnected;
+            SerialPortHelper.SafeDisconnect(serialPort, InternalSerialStream, SerialDataReceivedHandler);
+            InternalSerialStream = null;
+            SerialDataReceivedHandler = null;
         }
     }
 }

@@ -8,22 +8,25 @@ namespace RenleVia.ComSerialPort
 {
     /// <summary>
     /// Reaches private fields of SerialPort and its internal stream by reflection, using .NET
-    /// Framework field names. If a name is not found, GetField returns null and the next call
-    /// throws NullReferenceException.
+    /// Framework field names. Mono's SerialPort has none of them (and no event loop to patch or
+    /// stop), so there the port is only opened and closed.
     /// </summary>
     public class SerialPortHelper
     {
         /// <summary>
-        /// Args USB口名称
+        /// Args USB口名称; returns the opened port
         /// </summary>
-        public static void SetupSerialPortWithWorkaround(string portName)
+        public static SerialPort SetupSerialPortWithWorkaround(string portName)
         {
             System.IO.Ports.SerialPort port = new System.IO.Ports.SerialPort(portName);
 
             // Use reflection to get access to fields in the internal stream
             // Note we need to call SerialPort Open to get things setup, and then grab the stream
             port.Open();
-            System.IO.Stream internalSerialStream = (System.IO.Stream)typeof(System.IO.Ports.SerialPort).GetField("internalSerialStream", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(port);
+            var fieldInternalSerialStream = typeof(System.IO.Ports.SerialPort).GetField("internalSerialStream", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+            if (fieldInternalSerialStream == null)
+                return port;
+            System.IO.Stream internalSerialStream = (System.IO.Stream)fieldInternalSerialStream.GetValue(port);
             System.Threading.AutoResetEvent receivedEvent = (System.Threading.AutoResetEvent)internalSerialStream.GetType().GetField("eventRunLoop", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(internalSerialStream);
             System.Threading.AutoResetEvent shutdownEvent = (System.Threading.AutoResetEvent)internalSerialStream.GetType().GetField("shutdownEvent", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(internalSerialStream);
 
@@ -34,6 +37,7 @@ namespace RenleVia.ComSerialPort
             var fieldEventLoopWaitHandles = internalSerialStream.GetType().GetField("eventLoopWaitHandles", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
 
             fieldEventLoopWaitHandles.SetValue(internalSerialStream, eventLoopWaitHandles);
+            return port;
         }
 
         /// <summary>
@@ -67,7 +71,10 @@ namespace RenleVia.ComSerialPort
             // A null stream has no event loop to stop.
             if (internalSerialStream == null)
                 return;
-            AutoResetEvent shutdownEvent = (AutoResetEvent)internalSerialStream.GetType().GetField("shutdownEvent", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(internalSerialStream);
+            var fieldShutdownEvent = internalSerialStream.GetType().GetField("shutdownEvent", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+            if (fieldShutdownEvent == null)
+                return;
+            AutoResetEvent shutdownEvent = (AutoResetEvent)fieldShutdownEvent.GetValue(internalSerialStream);
             // Setting the shutdown event wakes the stream's event loop so it can exit.
             if (shutdownEvent != null)
                 shutdownEvent.Set();

@@ -6,6 +6,9 @@ namespace RenleVia.ComSerialPort
 		/// Starts at 1, so the default 0 is neither direction.
 		/// </summary>
 		Receive = 1,
-		Send
+		Send,
+		// the names the 009 packets use
+		IN = Receive,
+		OUT = Send
 	}
 }

@@ -6,6 +6,8 @@ namespace RenleVia.Wacom
 		/// Same numbering as PacketDirection: Receive 1, Send 2.
 		/// </summary>
 		Receive = 1,
-		Send
+		Send,
+		// what the PC sends (PendoBleSendPacket)
+		PcSend = Send
 	}
 }

@@ -1,0 +1,102 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.IO.Ports;
+using System.Threading;
+using RenleVia.ComSerialPort;
+using Xunit;
+
+namespace Tests.Devices
+{
+    /// <summary>
+    /// A stand-in device (stubs/SerialDevice/device.py) on a pseudo-terminal pair; the program's
+    /// code opens the other end as its serial port.
+    /// </summary>
+    public sealed class StandInDevice : IDisposable
+    {
+        private readonly Process _process;
+        private readonly string _folder;
+
+        public string PortName { get; private set; }
+
+        public StandInDevice(string kind)
+        {
+            _folder = Path.Combine(Path.GetTempPath(), "device-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(_folder);
+            string nameFile = Path.Combine(_folder, "port");
+            _process = Process.Start(new ProcessStartInfo("python3", "device.py " + kind + " " + nameFile) { UseShellExecute = false });
+            for (int i = 0; i < 100 && !File.Exists(nameFile); i++) Thread.Sleep(50);
+            PortName = File.ReadAllText(nameFile);
+        }
+
+        public void Dispose()
+        {
+            if (!_process.WaitForExit(3000)) _process.Kill();
+            Directory.Delete(_folder, true);
+        }
+    }
+
+    public class SerialDeviceTests
+    {
+        [Fact]
+        public void SehoLogsTheStudentInAndReceivesTheAnswer()
+        {
+            using (StandInDevice device = new StandInDevice("seho"))
+            {
+                ComSerialPort seho = new ComSerialPort();
+                List<ReceivePacket> packets = new List<ReceivePacket>();
+                ManualResetEvent answered = new ManualResetEvent(false);
+                seho.PacketReceived += packet =>
+                {
+                    lock (packets) packets.Add(packet);
+                    if (packet.ReceivePacketType == ReceivePacketType.Answer) answered.Set();
+                };
+                seho.Open(device.PortName, 0x10);
+                Assert.True(seho.SehoDevice.SerialPort.IsOpen);
+
+                // the device sends the answer only after the program has replied to the login
+                Assert.True(answered.WaitOne(5000));
+                seho.Close();
+
+                Assert.Equal(ComSerialPortDeviceStatus.Disconnected, seho.SehoDevice.DeviceStatus);
+                Assert.Equal(16, seho.SehoDevice.ChannelNo);
+                ReceivePacket login = packets.Find(p => p.ReceivePacketType == ReceivePacketType.Login);
+                ReceivePacket answer = packets.Find(p => p.ReceivePacketType == ReceivePacketType.Answer);
+                Assert.Equal("0007", login.StudentNo);
+                Assert.Equal("0007", answer.StudentNo);
+                Assert.Equal("B", answer.Data);
+                Assert.Equal(16, answer.ChannelNo);
+            }
+        }
+
+        [Fact]
+        public void ReceivedTextIsReadAsRepliesAndPacketsOrNothing()
+        {
+            Assert.Equal(ReceivePacketType.ReplyOk, PacketUtils.GetReceivePacket(PacketUtils.FormatPacketContent("OK\r\n")).ReceivePacketType);
+            Assert.Equal(ReceivePacketType.ReplyErr, PacketUtils.GetReceivePacket("ERR").ReceivePacketType);
+            Assert.Equal(ReceivePacketType.Logout, PacketUtils.GetReceivePacket("AA5501001200030").ReceivePacketType);
+            Assert.Equal(ReceivePacketType.GrabAnswer, PacketUtils.GetReceivePacket("AA5504001200031").ReceivePacketType);
+            Assert.Null(PacketUtils.GetReceivePacket("AA5509001200031"));
+            Assert.Null(PacketUtils.GetReceivePacket("noise"));
+            Assert.Equal(-1, PacketUtils.GetChanelNo("0012"));
+        }
+
+        [Fact]
+        public void SerialPortHelperOpensAndClosesThePortSafely()
+        {
+            using (StandInDevice device = new StandInDevice("seho"))
+            {
+                SerialPort port = SerialPortHelper.SetupSerialPortWithWorkaround(device.PortName);
+                Assert.True(port.IsOpen);
+                SerialPortHelper.SafeDisconnect(port, port.BaseStream, null);
+                Assert.False(port.IsOpen);
+
+                // the port is free again
+                port = SerialPortHelper.SetupSerialPortWithWorkaround(device.PortName);
+                Assert.True(port.IsOpen);
+                SerialPortHelper.SafeDisconnect(port, port.BaseStream, null);
+            }
+        }
+    }
+}
