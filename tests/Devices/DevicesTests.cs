@@ -5,6 +5,8 @@ using System.IO;
 using System.IO.Ports;
 using System.Threading;
 using RenleVia.ComSerialPort;
+using RenleVia.Wacom;
+using RenleVia.Wacom.Pendo;
 using Xunit;
 
 namespace Tests.Devices
@@ -97,6 +99,50 @@ namespace Tests.Devices
                 Assert.True(port.IsOpen);
                 SerialPortHelper.SafeDisconnect(port, port.BaseStream, null);
             }
+        }
+    }
+
+    public class PenCoordinateTests
+    {
+        [Fact]
+        public void WacomPointMapsToThePixelAtEachRotation()
+        {
+            // a 1920 x 1080 screen showing the page full size
+            Assert.Equal(new[] { 381, 540 }, WacomHelper.GetWacomToPixel(960, 1000, 1920, 1080, 1920, 1080, 0));
+            Assert.Equal(new[] { 1048, 241 }, WacomHelper.GetWacomToPixel(960, 1000, 1920, 1080, 1920, 1080, 90));
+            Assert.Equal(new[] { 381, 540 }, WacomHelper.GetWacomToPixel(960, 1000, 1920, 1080, 1920, 1080, 180));
+            Assert.Equal(new[] { 1048, 241 }, WacomHelper.GetWacomToPixel(960, 1000, 1920, 1080, 1920, 1080, 270));
+            // off the pad: held inside the margins
+            Assert.Equal(new[] { 0, 1080 }, WacomHelper.GetWacomToPixel(-50, -50, 1920, 1080, 1920, 1080, 0));
+        }
+    }
+
+    public class BookTests
+    {
+        [Fact]
+        public void PagePointHitsItsAreaAndFiresItsCallback()
+        {
+            List<string> clicked = new List<string>();
+            WacomBookFactory.Instance.LoadWacomBookData("A5", area => clicked.Add(area.Key));
+            Assert.Equal(21000, WacomBookFactory.Instance.GetCurrentWacomBook("A5").Width);
+
+            Assert.Equal("rightBottom", WacomBookFactory.Instance.HitUserArea(20000, 14000).Key);
+            Assert.Null(WacomBookFactory.Instance.HitUserArea(10000, 7000));
+            // a second press within the minute finds the area but does not run it again
+            Assert.Equal("rightBottom", WacomBookFactory.Instance.HitUserArea(20500, 14500).Key);
+            Assert.Equal(new[] { "rightBottom" }, clicked.ToArray());
+            Assert.Equal("rightBottom", WacomBookFactory.Instance.LastHitUserArea.Key);
+
+            PendoBookFactory.Instance.LoadWacomBookData(area => clicked.Add(area.Key));
+            Assert.Equal(PendoBookFactory.KEY_LEFT_TOP, PendoBookFactory.Instance.HitUserArea(100, 100).Key);
+            Assert.Equal(new[] { "rightBottom", "leftTop" }, clicked.ToArray());
+        }
+
+        [Fact]
+        public void UnknownBookLeavesNoCurrentBook()
+        {
+            WacomBookFactory.Instance.LoadWacomBookData("B5", area => { });
+            Assert.Null(WacomBookFactory.Instance.HitUserArea(100, 100));
         }
     }
 }

@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using Util;
+using System.Xml;
 
 namespace RenleVia.Wacom {
     /// <summary>
@@ -61,6 +61,17 @@ namespace RenleVia.Wacom {
         /// 加载设备 ID 的数据文件
         /// </summary>
         public void LoadDeviceIdData() {
+            Init();
+            XmlDocument doc = new XmlDocument();
+            doc.XmlResolver = null;
+            doc.Load(ResourceUtil.GetWacomDeviceIdFileResourceResName());
+            foreach (XmlNode node in doc.SelectNodes("/Locales/Book/Node")) {
+                WacomDeviceId wacomDeviceId = new WacomDeviceId();
+                wacomDeviceId.DeviceId = node.Attributes["deviceId"].Value.Trim();
+                wacomDeviceId.SerialNumber = node.Attributes["serialNumber"].Value.Trim();
+                _wacomDeviceIdMapping[wacomDeviceId.DeviceId] = wacomDeviceId;
+                _wacomSerialNumberMapping[wacomDeviceId.SerialNumber] = wacomDeviceId;
+            }
         }
 
         #endregion

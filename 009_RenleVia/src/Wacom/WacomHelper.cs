@@ -12,9 +12,9 @@ namespace RenleVia.Wacom {
         /// </summary>
         public static int[] GetWacomToPixel(int waX, int waY, int screenWidth, int screenHeight, int bookWidth, int bookHeight, int degree) {
             // The pen axes are swapped. Pen Y feeds the screen X, and pen X is measured from the
-            // bottom of the screen.
+            // bottom of the screen; both are scaled alike, by screenHeight / screenWidth.
             int waScreenX = (int) (waY * 1.0D / screenWidth * screenHeight);
-            int waScreenY = screenHeight - (int) (1.0D * waX / screenHeight * screenHeight);
+            int waScreenY = screenHeight - (int) (1.0D * waX / screenWidth * screenHeight);
 
             Margin margin = new Margin(300, 300, 200, 200);
             // Clamping uses the book size, not the screen size. bookWidth and bookHeight come back
@@ -23,9 +23,11 @@ namespace RenleVia.Wacom {
 
             int touchX, touchY;
 
-            // Only 90 swaps the screen spans. 180, 270 and any other value use the default branch.
+            // 90 and 270 swap the screen spans (as in GetWacomLeftTopOriginalPoint); 0, 180 and any
+            // other value use the default branch.
             switch (degree) {
                 case 90:
+                case 270:
                     touchX = (int) ((waScreenX - margin.Left) * 1.0D / (screenHeight - margin.Left - margin.Right) * bookWidth);
                     touchY = (int) ((waScreenY - margin.Top) * 1.0D / (screenWidth - margin.Top - margin.Bottom) * bookHeight);
                     break;

@@ -1,3 +1,4 @@
+using System;
 using System.Drawing;
 
 namespace RenleVia.Wacom {
@@ -51,6 +52,24 @@ namespace RenleVia.Wacom {
             set { _hitTime = value; }
         }
 
+
+        /// <summary>
+        /// 笔点到 (x, y): true when the point is in the area; the callback runs unless this area ran
+        /// it less than a minute ago.
+        /// </summary>
+        public bool Hit(int x, int y) {
+            if (!_rect.Contains(x, y)) {
+                return false;
+            }
+            long now = DateTime.Now.ToTimeStamp();
+            if (now - _hitTime >= 60 * 1000) {
+                _hitTime = now;
+                if (_userAreaClickCallback != null) {
+                    _userAreaClickCallback(this);
+                }
+            }
+            return true;
+        }
 
         /// <summary>
         /// 浅克隆对象

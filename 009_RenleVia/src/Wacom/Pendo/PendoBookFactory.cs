@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Xml;
 
 namespace RenleVia.Wacom.Pendo
 {
@@ -46,7 +47,7 @@ namespace RenleVia.Wacom.Pendo
         /// </summary>
         private PendoBookFactory()
         {
-
+            Init();
         }
 
         /// <summary>
@@ -54,6 +55,9 @@ namespace RenleVia.Wacom.Pendo
         /// </summary>
         private void Init()
         {
+            _pendoBooks = new List<PendoBook>();
+            _pendoBook = null;
+            _lastHitUserArea = null;
         }
 
 
@@ -98,7 +102,29 @@ namespace RenleVia.Wacom.Pendo
         /// </summary>
         public void LoadWacomBookData(OnWacomPenUserAreaClickCallback userAreaClickCallback)
         {
-              
+            Init();
+            foreach (XmlNode node in WacomBookFactory.LoadBookNodes(ResourceUtil.GetPendoBookFileResourceResName()))
+            {
+                PendoBook pendoBook = new PendoBook();
+                pendoBook.Name = node.Attributes["name"].Value;
+                pendoBook.Width = int.Parse(node.Attributes["width"].Value);
+                pendoBook.Height = int.Parse(node.Attributes["height"].Value);
+                pendoBook.WacomPenUserAreas = WacomBookFactory.LoadUserAreas(node, userAreaClickCallback);
+                _pendoBooks.Add(pendoBook);
+            }
+            // the notebook's page is the first book
+            _pendoBook = _pendoBooks.Count > 0 ? _pendoBooks[0] : null;
+        }
+
+        /// <summary>
+        /// 笔点到当前电子书包上: the key under the point (its callback fired), or null
+        /// </summary>
+        public WacomPenUserArea HitUserArea(int x, int y)
+        {
+            if (_pendoBook == null) return null;
+            WacomPenUserArea userArea = _pendoBook.WacomPenUserAreas.Find(area => area.Hit(x, y));
+            if (userArea != null) _lastHitUserArea = userArea;
+            return userArea;
         }
 
         /// <summary>
@@ -107,8 +133,8 @@ namespace RenleVia.Wacom.Pendo
         /// <returns></returns>
         public PendoBook GetCurrentPendoBook()
         {
-            // Always returns null, so callers must handle the case where no book is available.
-            return null;
+            // Null until LoadWacomBookData has found a book.
+            return _pendoBook;
         }
 
         /// <summary>
