@@ -130,13 +130,15 @@ namespace J0NoteNet
 
         /// <summary>
         /// This overload hides the unmanaged name buffer from callers and returns the native result
-        /// unchanged. The name is read even when the call returns false.
+        /// unchanged. The name is read even when the call returns false (then it is empty).
         /// </summary>
         public static bool QueryJ0DongleScanResult(IntPtr handle, out UInt32 num, out UInt32 id, out UInt32 rssi, out bool match,out string name)
         {
             // The 256-byte unmanaged buffer receives the name from the native call and is read
-            // back as an ANSI string before it is released.
+            // back as an ANSI string before it is released; it starts empty, as a call that finds
+            // nothing leaves it as it is.
             IntPtr intPtr = Marshal.AllocHGlobal(256);
+            Marshal.WriteByte(intPtr, 0);
             bool ret =  QueryJ0DongleScanResult(handle, out num, out id, out rssi, out match,intPtr);
             // The name is read up to the first zero byte, so the native side has to terminate it
             // inside the 256 bytes.

@@ -4,7 +4,10 @@ using System.Diagnostics;
 using System.IO;
 using System.IO.Ports;
 using System.Threading;
+using J0NoteNet;
 using RenleVia.ComSerialPort;
+using RenleVia.Event;
+using RenleVia.Robot;
 using RenleVia.Wacom;
 using RenleVia.Wacom.Pendo;
 using Xunit;
@@ -143,6 +146,44 @@ namespace Tests.Devices
         {
             WacomBookFactory.Instance.LoadWacomBookData("B5", area => { });
             Assert.Null(WacomBookFactory.Instance.HitUserArea(100, 100));
+        }
+    }
+
+    public class RobotPenTests
+    {
+        [Fact]
+        public void RobotPenScansConnectsAndDeliversPointsFromTheDongle()
+        {
+            RobotDevice robot = new RobotDevice();
+            robot.UsbDeviceConnect(J0NoteNetApi.CreateJ0DongleObject());
+            Assert.True(robot.IsUsbConnected);
+            Assert.NotNull(robot.BleVersion);
+
+            List<string> events = new List<string>();
+            RobotBleScanResultEventArgs found = null;
+            robot.RobotBleScanStart += (s, e) => events.Add("start");
+            robot.RobotBleScanResult += (s, e) => { events.Add("found " + e.Name); found = e; };
+            robot.RobotBleScanCompleted += (s, e) => events.Add("completed");
+            robot.RobotBleDeviceStatusChanged += (s, e) => events.Add("connected " + e.Connected);
+            Assert.True(robot.SearchPen(null).IsSuccess);
+            Assert.False(robot.IsSearching);
+            Assert.True(robot.ConnectPen(found.Id.ToString("X8"), found.Num).IsSuccess);
+            Assert.Equal(new[] { "start", "found J0 Note", "completed", "connected True" }, events.ToArray());
+            Assert.Equal(BLE_STATUS.BLE_CONNECTED, robot.DongleStatus);
+            Assert.True(robot.RemainingBattery > 0);
+
+            J0NOTE_POINT[] points = robot.GetPoints();
+            Assert.Equal(16, points.Length);
+            Assert.True(points[0].P > 0);
+            Assert.Equal(0u, points[15].P);
+            Assert.Empty(robot.GetPoints());
+
+            // a second connect while connected is refused by the dongle
+            Assert.False(robot.ConnectPen(found.Id.ToString("X8"), found.Num).IsSuccess);
+            robot.UsbDeviceDisconnect();
+            Assert.True(robot.IsUsbDisconnected);
+            Assert.False(robot.BleConnected);
+            Assert.Empty(robot.GetPoints());
         }
     }
 }

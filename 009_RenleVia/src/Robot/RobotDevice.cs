@@ -1,12 +1,11 @@
 using System;
-using FloatToolbar;
 using TelleNia.Common;
-using TelleNia.Enum;
 using RenleVia.ComSerialPort;
+using RenleVia.Event;
+using RenleVia.Wacom.Pendo;
 using Entity;
 using Entity.Bean;
-using Robot;
-using Rr = RenleVia.Properties.Resources;
+using J0NoteNet;
 
 namespace RenleVia.Robot
 {
@@ -104,25 +103,18 @@ namespace RenleVia.Robot
         /// </summary>
         private J0NoteNet.BLE_STATUS _dongleStatus;
 
+        public event EventHandler<RobotBleScanStartEventArgs> RobotBleScanStart;
+        public event EventHandler<RobotBleScanResultEventArgs> RobotBleScanResult;
+        public event EventHandler<RobotBleScanCompletedEventArgs> RobotBleScanCompleted;
+        public event EventHandler<RobotBleDeviceStatusChangedEventArgs> RobotBleDeviceStatusChanged;
+
         /// <summary>
         ///     句柄，机器人通过串口的句柄
         /// </summary>
         public nint DeviceHandle
         {
-            // Returns default(nint), the zero handle, whatever _deviceHandle holds, so callers
-            // cannot tell a connected port from none.
-            get
-
-
-            {
-                return default(nint);
-            }
-
-            // The setter discards the value; _deviceHandle is not written here, so a later get
-            // still yields zero.
-            set
-            {
-            }
+            get { return _deviceHandle; }
+            set { _deviceHandle = value; }
         }
 
         /// <summary>
@@ -130,36 +122,17 @@ namespace RenleVia.Robot
         /// </summary>
         public ComSerialPortDeviceStatus DeviceStatus
         {
-            get
-
-
-            {
-                // Yields the enum's zero value, not _deviceStatus.
-                return default(ComSerialPortDeviceStatus);
-            }
-
-            // The assigned status is dropped, so setting it does not change what the getter
-            // returns.
-            set
-            {
-            }
+            get { return _deviceStatus; }
+            set { _deviceStatus = value; }
         }
 
         /// <summary>
-        /// Pen model; the getter gives the PenDeviceType zero value and the setter stores nothing.
+        ///     笔设备类型
         /// </summary>
         public PenDeviceType PenDeviceType
         {
-            get
-
-
-            {
-                return default(PenDeviceType);
-            }
-
-            set
-            {
-            }
+            get { return _penDeviceType; }
+            set { _penDeviceType = value; }
         }
 
         /// <summary>
@@ -167,17 +140,8 @@ namespace RenleVia.Robot
         /// </summary>
         public bool BleConnected
         {
-            get
-
-
-            {
-                // Reports a Bluetooth link as present on every read, independent of _bleConnected.
-                return true;
-            }
-
-            set
-            {
-            }
+            get { return _bleConnected; }
+            set { _bleConnected = value; }
         }
 
 
@@ -186,15 +150,8 @@ namespace RenleVia.Robot
         /// </summary>
         public string BleAddress
         {
-            get
-            {
-                // Null on every read; callers that format or compare the address must handle null.
-                return null;
-            }
-
-            set
-            {
-            }
+            get { return _bleAddress; }
+            set { _bleAddress = value; }
         }
 
         /// <summary>
@@ -203,12 +160,7 @@ namespace RenleVia.Robot
         /// </summary>
         public string DeviceId
         {
-            get
-            {
-                // Read-only and null on every read; there is no setter, so the ID can only come
-                // from within the class.
-                return null;
-            }
+            get { return _deviceId; }
         }
 
         /// <summary>
@@ -216,15 +168,8 @@ namespace RenleVia.Robot
         /// </summary>
         public int DeviceNum
         {
-            get
-            {
-                // Zero on every read; the setter below keeps nothing.
-                return 0;
-            }
-
-            set 
-            {
-            }
+            get { return _deviceNum; }
+            set { _deviceNum = value; }
         }
 
         /// <summary>
@@ -232,15 +177,8 @@ namespace RenleVia.Robot
         /// </summary>
         public uint? BleVersion
         {
-            get
-            {
-                // Null means no firmware version known; the value is never filled in here.
-                return null;
-            }
-
-            set
-            {
-            }
+            get { return _bleVersion; }
+            set { _bleVersion = value; }
         }
 
 
@@ -250,15 +188,8 @@ namespace RenleVia.Robot
         /// </summary>
         public int RemainingBattery
         {
-            get
-            {
-                // Battery level reads as zero on every call, whatever was assigned.
-                return 0;
-            }
-
-            set
-            {
-            }
+            get { return _remainingBattery; }
+            set { _remainingBattery = value; }
         }
 
         /// <summary>
@@ -266,17 +197,8 @@ namespace RenleVia.Robot
         /// </summary>
         public bool IsCharging
         {
-            get
-
-
-            {
-                // Charging is reported as true on every read.
-                return true;
-            }
-
-            set
-            {
-            }
+            get { return _isCharging; }
+            set { _isCharging = value; }
         }
 
         /// <summary>
@@ -284,14 +206,7 @@ namespace RenleVia.Robot
         /// </summary>
         public bool IsSearching
         {
-            get
-
-
-            {
-                // Has no setter and reports a scan as running on every read; ScanStartTime does
-                // not take part here.
-                return true;
-            }
+            get { return _scanStartTime != 0; }
         }
 
         /// <summary>
@@ -299,16 +214,8 @@ namespace RenleVia.Robot
         /// </summary>
         public long LastGetBatteryTime
         {
-            get
-            {
-                // Each of these timestamps reads as zero and drops assigned values, so a dedup
-                // check based on them sees no earlier request.
-                return 0;
-            }
-
-            set
-            {
-            }
+            get { return _lastGetBatteryTime; }
+            set { _lastGetBatteryTime = value; }
         }
 
         /// <summary>
@@ -316,14 +223,8 @@ namespace RenleVia.Robot
         /// </summary>
         public long LastSearchAndConnectBleTime
         {
-            get
-            {
-                return 0;
-            }
-
-            set
-            {
-            }
+            get { return _lastSearchAndConnectBleTime; }
+            set { _lastSearchAndConnectBleTime = value; }
         }
 
         /// <summary>
@@ -331,14 +232,8 @@ namespace RenleVia.Robot
         /// </summary>
         public long LastGetDeviceIdTime
         {
-            get
-            {
-                return 0;
-            }
-
-            set
-            {
-            }
+            get { return _lastGetDeviceIdTime; }
+            set { _lastGetDeviceIdTime = value; }
         }
 
         /// <summary>
@@ -346,14 +241,8 @@ namespace RenleVia.Robot
         /// </summary>
         public long LastGetBleConnectStatusTime
         {
-            get
-            {
-                return 0;
-            }
-
-            set
-            {
-            }
+            get { return _lastGetBleConnectStatusTime; }
+            set { _lastGetBleConnectStatusTime = value; }
         }
 
 
@@ -362,15 +251,8 @@ namespace RenleVia.Robot
         /// </summary>
         public long ScanStartTime
         {
-            get
-            {
-                // Zero on every read, so no scan start time is ever seen.
-                return 0;
-            }
-
-            set
-            {
-            }
+            get { return _scanStartTime; }
+            set { _scanStartTime = value; }
         }
 
         /// <summary>
@@ -378,15 +260,8 @@ namespace RenleVia.Robot
         /// </summary>
         public bool IsValidDevice
         {
-            get
-            {
-                // Every device counts as valid here, regardless of _isValidDevice.
-                return true;
-            }
-
-            set
-            {
-            }
+            get { return _isValidDevice; }
+            set { _isValidDevice = value; }
         }
 
         #endregion
@@ -396,18 +271,8 @@ namespace RenleVia.Robot
         /// </summary>
         public J0NoteNet.BLE_STATUS DongleStatus
         {
-            get
-
-
-            {
-                // The dongle state reads as the BLE_STATUS zero value, and assignments are
-                // dropped.
-                return default(J0NoteNet.BLE_STATUS);
-            }
-
-            set
-            {
-            }
+            get { return _dongleStatus; }
+            set { _dongleStatus = value; }
         }
 
         /// <summary>
@@ -415,12 +280,7 @@ namespace RenleVia.Robot
         /// </summary>
         public bool IsUsbConnected
         {
-            get
-            {
-                // Both this and IsUsbDisconnected return true, so they are not opposites of each
-                // other as written.
-                return true;
-            }
+            get { return _deviceStatus == ComSerialPortDeviceStatus.Connected; }
         }
 
         /// <summary>
@@ -428,10 +288,7 @@ namespace RenleVia.Robot
         /// </summary>
         public bool IsUsbDisconnected
         {
-            get
-            {
-                return true;
-            }
+            get { return _deviceStatus == ComSerialPortDeviceStatus.Disconnected; }
         }
 
         /// <summary>
@@ -453,6 +310,13 @@ namespace RenleVia.Robot
         /// <param name="deviceHandle">句柄，机器人通过串口的句柄</param>
         public void UsbDeviceConnect(nint deviceHandle)
         {
+            _deviceHandle = deviceHandle;
+            _deviceStatus = ComSerialPortDeviceStatus.Connected;
+            if (J0NoteNetApi.RequestJ0DongleVersion(deviceHandle))
+            {
+                _bleVersion = J0NoteNetApi.GetJ0DongleBLEVersion(deviceHandle);
+            }
+            _dongleStatus = J0NoteNetApi.GetJ0DongleStatus(deviceHandle);
         }
 
         /// <summary>
@@ -460,6 +324,15 @@ namespace RenleVia.Robot
         /// </summary>
         public void UsbDeviceDisconnect()
         {
+            if (_bleConnected)
+            {
+                BleDeviceDisconnect();
+            }
+            J0NoteNetApi.DestoryJ0DongleObject(_deviceHandle);
+            _deviceHandle = 0;
+            _deviceStatus = ComSerialPortDeviceStatus.Disconnected;
+            _dongleStatus = BLE_STATUS.BLE_UNKNOW;
+            _deviceId = null;
         }
 
 
@@ -468,6 +341,14 @@ namespace RenleVia.Robot
         /// </summary>
         public void BleDeviceConnect()
         {
+            _bleConnected = true;
+            _dongleStatus = J0NoteNetApi.GetJ0DongleStatus(_deviceHandle);
+            if (J0NoteNetApi.RequestJ0NoteStatus(_deviceHandle))
+            {
+                _remainingBattery = (int)J0NoteNetApi.GetJ0NoteBattery(_deviceHandle);
+                _lastGetBatteryTime = DateTime.Now.ToTimeStamp();
+            }
+            if (RobotBleDeviceStatusChanged != null) RobotBleDeviceStatusChanged(this, new RobotBleDeviceStatusChangedEventArgs(true));
         }
 
         /// <summary>
@@ -475,15 +356,38 @@ namespace RenleVia.Robot
         /// </summary>
         public void BleDeviceDisconnect()
         {
+            _bleConnected = false;
+            _lastSearchAndConnectBleTime = 0;
+            _dongleStatus = J0NoteNetApi.GetJ0DongleStatus(_deviceHandle);
+            if (RobotBleDeviceStatusChanged != null) RobotBleDeviceStatusChanged(this, new RobotBleDeviceStatusChangedEventArgs(false));
         }
 
         /// <summary>
-        ///     搜索当前机器人笔
+        ///     搜索当前机器人笔: the dongle scans, each notebook it finds is reported
+        ///     (RobotBleScanResult, its Num is what ConnectPen takes), then the scan ends.
         /// </summary>
         public MethodResult SearchPen(Action onBleScanStartAction)
         {
-            // Returns default(MethodResult) without running onBleScanStartAction.
-            return default(MethodResult);
+            if (!J0NoteNetApi.RequestJ0DongleScann(_deviceHandle))
+            {
+                return new MethodResult(false, 1, "scan refused, dongle " + J0NoteNetApi.GetJ0DongleStatus(_deviceHandle));
+            }
+            _scanStartTime = DateTime.Now.ToTimeStamp();
+            _lastSearchAndConnectBleTime = _scanStartTime;
+            if (onBleScanStartAction != null) onBleScanStartAction();
+            if (RobotBleScanStart != null) RobotBleScanStart(this, new RobotBleScanStartEventArgs());
+            uint num, id, rssi;
+            bool match;
+            string name;
+            while (J0NoteNetApi.QueryJ0DongleScanResult(_deviceHandle, out num, out id, out rssi, out match, out name))
+            {
+                if (RobotBleScanResult != null) RobotBleScanResult(this, new RobotBleScanResultEventArgs(num, id, rssi, match, name));
+            }
+            J0NoteNetApi.RequestJ0DongleInterruptScann(_deviceHandle);
+            _scanStartTime = 0;
+            _dongleStatus = J0NoteNetApi.GetJ0DongleStatus(_deviceHandle);
+            if (RobotBleScanCompleted != null) RobotBleScanCompleted(this, new RobotBleScanCompletedEventArgs());
+            return MethodResult.Ok();
         }
 
         /// <summary>
@@ -493,8 +397,14 @@ namespace RenleVia.Robot
         /// <param name="num">编号</param>
         public MethodResult ConnectPen(string deviceId, uint num)
         {
-            // Returns default(MethodResult); deviceId and num are not used.
-            return default(MethodResult);
+            if (!J0NoteNetApi.RequestJ0DongleConnectNote(_deviceHandle, num))
+            {
+                return new MethodResult(false, 1, "notebook " + num + " not connected");
+            }
+            _deviceId = deviceId;
+            _deviceNum = (int)num;
+            BleDeviceConnect();
+            return MethodResult.Ok();
         }
 
         /// <summary>
@@ -502,7 +412,24 @@ namespace RenleVia.Robot
         /// </summary>
         public MethodResult DisconnectPen()
         {
-            return default(MethodResult);
+            J0NoteNetApi.RequestJ0DongleDisconectNote(_deviceHandle);
+            BleDeviceDisconnect();
+            _deviceId = null;
+            return MethodResult.Ok();
+        }
+
+        /// <summary>
+        ///     笔迹点: the points the pen has written since the last call (none when not connected)
+        /// </summary>
+        public J0NOTE_POINT[] GetPoints()
+        {
+            J0NOTE_POINT[] points;
+            uint size = 256;
+            if (!_bleConnected || !J0NoteNetApi.GetJ0NotePoints(_deviceHandle, out points, ref size) || points == null)
+            {
+                return new J0NOTE_POINT[0];
+            }
+            return points;
         }
 
         /// <summary>
@@ -510,9 +437,7 @@ namespace RenleVia.Robot
         /// </summary>
         public bool IsCanGetBatterStatus()
         {
-            // The four IsCan* checks all return true, so no request is throttled by the Last*Time
-            // fields.
-            return true;
+            return _bleConnected && DateTime.Now.ToTimeStamp() - _lastGetBatteryTime >= PendoPenConstants.TimeIntervalOfGetBattery;
         }
 
         /// <summary>
@@ -520,7 +445,7 @@ namespace RenleVia.Robot
         /// </summary>
         public bool IsCanSearchAndConnectBle()
         {
-            return true;
+            return !_bleConnected && DateTime.Now.ToTimeStamp() - _lastSearchAndConnectBleTime >= PendoPenConstants.TimeIntervalOfSearchAndConnectBle;
         }
 
         /// <summary>
@@ -528,7 +453,7 @@ namespace RenleVia.Robot
         /// </summary>
         public bool IsCanGetDeviceId()
         {
-            return true;
+            return string.IsNullOrEmpty(_deviceId) && DateTime.Now.ToTimeStamp() - _lastGetDeviceIdTime >= PendoPenConstants.TimeIntervalOfGetDeviceId;
         }
 
         /// <summary>
@@ -536,7 +461,7 @@ namespace RenleVia.Robot
         /// </summary>
         public bool IsCanGetBleConnectStatus()
         {
-            return true;
+            return DateTime.Now.ToTimeStamp() - _lastGetBleConnectStatusTime >= PendoPenConstants.TimeIntervalOfGetBleConnectStatus;
         }
 
         /// <summary>

@@ -1,9 +1,5 @@
 using System;
-using DAL.DB;
-using Entity.Enum;
-using FloatToolbarResources;
-using Robot;
-using Rr = RenleVia.Properties.Resources;
+using RenleVia.Wacom;
 
 namespace RenleVia.Robot
 {
@@ -34,8 +30,8 @@ namespace RenleVia.Robot
         /// </summary>
         public static int[] GetRobotLeftTopOriginalPoint(int waX, int waY, int bookWidth, int bookHeight, int degree)
         {
-            // Returns null rather than a point, so callers indexing the array will throw.
-            return null;
+            // the pen pad's maths is the Wacom pad's
+            return WacomHelper.GetWacomLeftTopOriginalPoint(waX, waY, bookWidth, bookHeight, degree);
         }
 
         /// <summary>
@@ -44,30 +40,29 @@ namespace RenleVia.Robot
         public static int[] GetRobotToPixel(int waX, int waY, int screenWidth, int screenHeight, int bookWidth,
             int bookHeight, int degree)
         {
-            // Null for every input; screen size, book size and degree have no effect.
-            return null;
+            return WacomHelper.GetWacomToPixel(waX, waY, screenWidth, screenHeight, bookWidth, bookHeight, degree);
         }
 
         /// <summary>
-        /// Returns zero for any input, null included; id is not parsed.
+        /// The dongle's id of a notebook as its text (8 hex digits) and back; 0 for no id.
         /// </summary>
         public static uint GetDeviceId(string id)
         {
-            return 0;
+            return string.IsNullOrEmpty(id) ? 0 : Convert.ToUInt32(id, 16);
         }
 
         public static string GetDeviceIdString(uint id)
         {
-            // Null for any id, zero included.
-            return null;
+            return id.ToString("X8");
         }
 
         /// <summary>
-        /// Zero for any rssi value.
+        /// The dongle gives the signal's strength without its sign (58 for -58 dBm); fixed as
+        /// PendoHelper fixes a signed one.
         /// </summary>
         public static int GetFixedRssi(uint rssi)
         {
-            return 0;
+            return 204 - (int)rssi;
         }
 
         #endregion
