@@ -8,6 +8,7 @@ using J0NoteNet;
 using RenleVia.ComSerialPort;
 using RenleVia.Event;
 using RenleVia.Robot;
+using Entity.Bean;
 using RenleVia.Wacom;
 using RenleVia.Wacom.Pendo;
 using Xunit;
@@ -101,6 +102,44 @@ namespace Tests.Devices
                 port = SerialPortHelper.SetupSerialPortWithWorkaround(device.PortName);
                 Assert.True(port.IsOpen);
                 SerialPortHelper.SafeDisconnect(port, port.BaseStream, null);
+            }
+        }
+    }
+
+    public class PenDongleTests
+    {
+        [Fact]
+        public void PendoDongleReportsVersionFindsThePenAndConnects()
+        {
+            using (StandInDevice device = new StandInDevice("pendo"))
+            {
+                PendoDeviceFactory.Instance.LoadDeviceIdData();
+                PendoDeviceHelper pendo = new PendoDeviceHelper();
+                PendoBleScanResultEventArgs found = null;
+                List<bool> connected = new List<bool>();
+                pendo.PendoBleScanResult += (s, e) => found = e;
+                pendo.PendoBleDeviceStatusChanged += (s, e) => connected.Add(e.Connected);
+
+                Assert.True(pendo.Open(device.PortName));
+                Assert.True(pendo.PendoDevice.IsUsbConnected);
+                Assert.Equal("1.05", System.Text.Encoding.ASCII.GetString(pendo.PendoDevice.BleFirmwareVersion, 3, 4));
+                Assert.Equal(PenDeviceType.BufferDigitalNotebook, PendoBlePacketUtils.GetPenDeviceTypeByBleFiremwareVersion(pendo.PendoDevice.BleFirmwareVersion));
+
+                pendo.SearchPen();
+                Assert.Equal("00:13:43:5a:7b:21", found.Id);
+                Assert.Equal(144, found.Rssi);
+
+                Assert.False(pendo.ConnectPen("00:13:43:5a:7b:22"));
+                Assert.True(pendo.ConnectPen(found.Id));
+                Assert.Equal("0013435a7b21", pendo.PendoDevice.DeviceId);
+                Assert.Equal("PD4A20190001", pendo.PendoDevice.PendoDeviceId.SerialNumber);
+                Assert.True(pendo.PendoDevice.IsValidDevice);
+                Assert.False(pendo.PendoDevice.IsCanSearchAndConnectBle());
+
+                pendo.DisconnectPen();
+                pendo.Close();
+                Assert.Equal(new[] { true, false }, connected.ToArray());
+                Assert.True(pendo.PendoDevice.IsUsbDisconnected);
             }
         }
     }

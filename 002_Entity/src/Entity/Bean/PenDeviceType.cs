@@ -28,6 +28,22 @@ namespace Entity.Bean
         /// <summary>
         /// 笔尚 A4V2
         /// </summary>
-        PendoA4V2 = 5
+        PendoA4V2 = 5,
+        /// <summary>
+        /// 无设备: the name the Pendo dongle code gives Unknown
+        /// </summary>
+        Null = Unknown,
+        /// <summary>
+        /// 笔尚蓝牙接收器上的笔
+        /// </summary>
+        PendeDevice = 6,
+        /// <summary>
+        /// 缓存数字笔记本 (BLE firmware from PendoPenConstants.BleFirmwareVersionMin on)
+        /// </summary>
+        BufferDigitalNotebook = 7,
+        /// <summary>
+        /// 离线数字笔记本 (older BLE firmware)
+        /// </summary>
+        OffLineDigitalNotebook = 8
     }
 }

@@ -70,9 +70,8 @@ namespace RenleVia.Wacom.Pendo
             // raising an error.
             if (data != null && data.Length >= 7)
             {
-                // The minimum is built as "0x" followed by hex digits, while the current version
-                // is read as ASCII text, so both must be formats that Version2Long can compare.
-                string minVersion = PendoBlePacketUtils.FormatPacketContent(PendoPenConstants.BleFirmwareVersionMin);
+                // Both versions are ASCII text ("1.05"), so Version2Long compares them alike.
+                string minVersion = StringUtils.Ascii2String(PendoPenConstants.BleFirmwareVersionMin, 0, PendoPenConstants.BleFirmwareVersionMin.Length);
 
                 // Reads 4 ASCII characters starting at byte 3, after the 3-byte reply header.
                 string curVersion = StringUtils.Ascii2String(data, 3, 4).Trim();

@@ -4,11 +4,6 @@ using System;
 using System.IO;
 using System.IO.Ports;
 using System.Linq;
-using Wacom.Pendo.Bluetooth;
-using Wacom.Pendo.Bridge;
-using Wacom.Pendo.Graphic;
-using Wacom.Pendo.Kernel;
-using Wacom.Pendo.Report;
 namespace RenleVia.Wacom.Pendo
 {
     /// <summary>
@@ -38,7 +33,7 @@ namespace RenleVia.Wacom.Pendo
         private string _serialPortName = null;
 
         /// <summary>
-        /// 设备状态，0：插入设备，1：拔出设备
+        /// 设备状态，Plug：插入设备，UnPlug：拔出设备
         /// </summary>
         private ComSerialPort.ComSerialPortDeviceStatus _deviceStatus = ComSerialPort.ComSerialPortDeviceStatus.Plug;
 
@@ -136,9 +131,9 @@ namespace RenleVia.Wacom.Pendo
         public bool BleConnected { get { return _bleConnected; } set { _bleConnected = value; } }
         public string BleAddress { get { return _bleAddress; } set { _bleAddress = value; } }
         /// <summary>
-        /// Read-only from outside, so the device id can only change through code inside this class.
+        /// The id read from the pen when it connects (PendoBlePacketUtils.GetDeviceId).
         /// </summary>
-        public string DeviceId { get { return _deviceId; } }
+        public string DeviceId { get { return _deviceId; } set { _deviceId = value; } }
         public PendoDeviceId PendoDeviceId { get { return _pendoDeviceId; } set { _pendoDeviceId = value; } }
         public int RemainingBattery { get { return _remainingBattery; } set { _remainingBattery = value; } }
         public bool IsCharging { get { return _isCharging; } set { _isCharging = value; } }
@@ -196,7 +191,8 @@ namespace RenleVia.Wacom.Pendo
         /// </summary>
         public void BleDeviceConnect()
         {
-
+            this.BleConnected = true;
+            this.IsSearching = false;
         }
 
 
@@ -219,7 +215,7 @@ namespace RenleVia.Wacom.Pendo
             // Polling throttle: true only while Bluetooth is connected and at least the battery
             // interval has passed since LastGetBatteryTime. With LastGetBatteryTime at 0 the first
             // check passes at once.
-            return this.BleConnected && DateTime.Now.ToTimeStamp() - this.LastGetBatteryTime >= PenDeviceType.TimeIntervalOfGetBattery;
+            return this.BleConnected && DateTime.Now.ToTimeStamp() - this.LastGetBatteryTime >= PendoPenConstants.TimeIntervalOfGetBattery;
         }
 
         /// <summary>
@@ -229,7 +225,7 @@ namespace RenleVia.Wacom.Pendo
         public bool IsCanSearchAndConnectBle()
         {
             // Search only while not connected, and no more often than the search interval allows.
-            return !this.BleConnected && (DateTime.Now.ToTimeStamp() - this.LastSearchAndConnectBleTime) >= PenDeviceType.TimeIntervalOfSearchAndConnectBle;
+            return !this.BleConnected && (DateTime.Now.ToTimeStamp() - this.LastSearchAndConnectBleTime) >= PendoPenConstants.TimeIntervalOfSearchAndConnectBle;
         }
 
         /// <summary>
@@ -240,7 +236,7 @@ namespace RenleVia.Wacom.Pendo
         {
             // Once a non-empty DeviceId is held this always returns false, so the id is fetched at
             // most until it is known.
-            return string.IsNullOrEmpty(this.DeviceId) && (DateTime.Now.ToTimeStamp() - this.LastGetDeviceIdTime) >= PenDeviceType.TimeIntervalOfGetDeviceId;
+            return string.IsNullOrEmpty(this.DeviceId) && (DateTime.Now.ToTimeStamp() - this.LastGetDeviceIdTime) >= PendoPenConstants.TimeIntervalOfGetDeviceId;
         }
 
         /// <summary>
@@ -250,7 +246,7 @@ namespace RenleVia.Wacom.Pendo
         public bool IsCanGetBleConnectStatus()
         {
             // Depends only on elapsed time, not on the current connection state.
-            return (DateTime.Now.ToTimeStamp() - this.LastGetBleConnectStatusTime) >= PenDeviceType.TimeIntervalOfGetBleConnectStatus;
+            return (DateTime.Now.ToTimeStamp() - this.LastGetBleConnectStatusTime) >= PendoPenConstants.TimeIntervalOfGetBleConnectStatus;
         }
 
         /// <summary>

@@ -1,6 +1,4 @@
 using TelleNia;
-using Wacom.Pendo.Bluetooth;
-using Wacom.Pendo.Kernel;
 
 namespace RenleVia.Wacom.Pendo
 {

@@ -1,0 +1,12 @@
+using System.IO;
+
+namespace Utils
+{
+    public class FileUtils
+    {
+        public static bool IsFileExist(string fileName)
+        {
+            return File.Exists(fileName);
+        }
+    }
+}
