@@ -1,15 +1,16 @@
 #!/usr/bin/env python3
 """Stand-in for the devices on the program's serial ports (hosts): the Seho answer device (text
-packets) and the Pendo pen's BLE dongle (0x99 commands). It opens a pseudo-terminal pair, writes
+packets) and the pens' BLE dongle (0x99 commands; the Pendo and the Wacom pen use the same). It opens a pseudo-terminal pair, writes
 the name of the end the program opens to NAMEFILE, then answers as the device does:
 
   device.py seho NAMEFILE   a classroom with one student, 0007: once the program sets the channel
                             (AA5504cccc) the device confirms it (CH:AA5504cccc), the student logs
                             in (AA5501cccc00071); after the program's login reply (AA55010007 1)
                             the student answers B (AA5502cccc0007B).
-  device.py pendo NAMEFILE  a dongle with one pen in range: self-test, firmware versions, search
-                            (finds the pen), connect (gives its id and name), status, battery,
-                            disconnect, reset, modes.
+  device.py dongle NAMEFILE a dongle with one pen in range: self-test, firmware versions, search
+                            and connect (finds the pen, connects it), connect by address (gives
+                            its id and name), the pen's address, name and Wacom device id,
+                            status, battery, disconnect, reset, modes.
 It stops when the program closes its end, or after a minute.
 """
 import os, pty, select, sys, time
@@ -30,7 +31,7 @@ def seho(master, data, state):
     return "".join(r + "\r\n" for r in replies).encode("ascii")
 
 
-def pendo(master, data, state):
+def dongle(master, data, state):
     if len(data) < 2 or data[0] != 0x99:
         return b""
     cmd = data[1]
@@ -41,8 +42,15 @@ def pendo(master, data, state):
         version = b"2.01" if len(data) == 4 and data[3] == 0x00 else b"1.05"
         return bytes([0x99, 0x30, 0x01]) + version + b"\x00"
     if cmd == 0x22:
-        # the pen found: rssi -60, then its address
+        # the pen found and connected: rssi -60, then its address
+        state["connected"] = True
         return bytes([0x99, 0x22, 0xc4]) + PEN_MAC
+    if cmd == 0x23:
+        return bytes([0x99, 0x23, 0x01]) + PEN_MAC
+    if cmd == 0x26:
+        return bytes([0x99, 0x26, 0x01]) + PEN_NAME.ljust(15, b"\x00")
+    if cmd == 0x28:
+        return bytes([0x99, 0x28, 0x01]) + PEN_MAC[:3]
     if cmd == 0x21:
         if data[2:8] != PEN_MAC:
             return bytes([0x99, 0x21, 0x00])
@@ -60,7 +68,7 @@ def pendo(master, data, state):
 
 
 def main():
-    answer = {"seho": seho, "pendo": pendo}[sys.argv[1]]
+    answer = {"seho": seho, "dongle": dongle}[sys.argv[1]]
     master, slave = pty.openpty()
     name = os.ttyname(slave)
     os.close(slave)

@@ -111,7 +111,7 @@ namespace Tests.Devices
         [Fact]
         public void PendoDongleReportsVersionFindsThePenAndConnects()
         {
-            using (StandInDevice device = new StandInDevice("pendo"))
+            using (StandInDevice device = new StandInDevice("dongle"))
             {
                 PendoDeviceFactory.Instance.LoadDeviceIdData();
                 PendoDeviceHelper pendo = new PendoDeviceHelper();
@@ -140,6 +140,36 @@ namespace Tests.Devices
                 pendo.Close();
                 Assert.Equal(new[] { true, false }, connected.ToArray());
                 Assert.True(pendo.PendoDevice.IsUsbDisconnected);
+            }
+        }
+    }
+
+    public class WacomDongleTests
+    {
+        [Fact]
+        public void WacomDongleConnectsThePenAndKnowsItsId()
+        {
+            using (StandInDevice device = new StandInDevice("dongle"))
+            {
+                WacomDeviceFactory.Instance.LoadDeviceIdData();
+                WacomDeviceHelper wacom = new WacomDeviceHelper();
+                List<bool> connected = new List<bool>();
+                wacom.WacomBleDeviceStatusChanged += (s, e) => connected.Add(e.Connected);
+
+                Assert.True(wacom.Open(device.PortName));
+                Assert.True(wacom.WacomDevice.IsUsbConnected);
+                Assert.True(wacom.SearchAndConnectPen());
+                Assert.Equal("00:13:43:5a:7b:21", wacom.WacomDevice.BleAddress);
+                Assert.Equal("00:13:43", wacom.WacomDevice.DeviceId);
+                Assert.Equal("CVYK53F729G106A", wacom.WacomDevice.WacomDeviceId.SerialNumber);
+                Assert.True(wacom.WacomDevice.IsValidDevice);
+                // connected: no second search
+                Assert.False(wacom.SearchAndConnectPen());
+
+                wacom.DisconnectPen();
+                wacom.Close();
+                Assert.Equal(new[] { true, false }, connected.ToArray());
+                Assert.True(wacom.WacomDevice.IsUsbDisconnected);
             }
         }
     }

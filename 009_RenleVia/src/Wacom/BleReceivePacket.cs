@@ -8,7 +8,7 @@ namespace RenleVia.Wacom {
     }
 
     public override string ToString() {
-      return null;
+      return Content != null ? BlePacketUtils.FormatPacketContent(Content) : "null";
     }
   }
 }

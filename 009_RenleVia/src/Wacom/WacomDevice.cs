@@ -1,9 +1,10 @@
+using System;
 using System.IO;
 using System.IO.Ports;
 using Entity.Bean;
 using TelleNia.Common;
 using RenleVia.ComSerialPort;
-using Util;
+using RenleVia.Wacom.Pendo;
 
 namespace RenleVia.Wacom {
     /// <summary>
@@ -252,7 +253,7 @@ namespace RenleVia.Wacom {
         #region 获取电量？
 
         public bool IsCanGetBatterStatus() {
-            return true;
+            return BleConnected && DateTime.Now.ToTimeStamp() - LastGetBatteryTime >= PendoPenConstants.TimeIntervalOfGetBattery;
         }
 
         #endregion
@@ -264,7 +265,7 @@ namespace RenleVia.Wacom {
         /// </summary>
         /// <returns></returns>
         public bool IsCanSearchAndConnectBle() {
-            return true;
+            return !BleConnected && DateTime.Now.ToTimeStamp() - LastSearchAndConnectBleTime >= PendoPenConstants.TimeIntervalOfSearchAndConnectBle;
         }
 
         /// <summary>
@@ -272,13 +273,29 @@ namespace RenleVia.Wacom {
         /// </summary>
         /// <returns></returns>
         public bool IsCanGetDeviceId() {
-            return true;
+            return BleConnected && string.IsNullOrEmpty(DeviceId) && DateTime.Now.ToTimeStamp() - LastGetDeviceIdTime >= PendoPenConstants.TimeIntervalOfGetDeviceId;
+        }
+
+        /// <summary>
+        /// 从笔上读到的设备 ID: kept, and matched with the known pens (WacomDeviceFactory).
+        /// </summary>
+        public void SetDeviceId(string deviceId) {
+            DeviceId = deviceId;
+            LastGetDeviceIdTime = DateTime.Now.ToTimeStamp();
+            EnsureDeviceIdIsValid();
+            WacomDeviceId = string.IsNullOrEmpty(DeviceId) ? null : WacomDeviceFactory.Instance.FindByDeviceId(DeviceId);
+            IsValidDevice = WacomDeviceId != null;
         }
 
         /// <summary>
         /// 确保 DeviceId 与 SerialNumber 00:13:43 这种格式，而不是 OCR20819。
         /// </summary>
         private void EnsureDeviceIdIsValid() {
+            // a pen that gives its serial number instead: its id from the known pens
+            if (!string.IsNullOrEmpty(DeviceId) && !DeviceId.Contains(":")) {
+                WacomDeviceId wacomDeviceId = WacomDeviceFactory.Instance.FindBySerialNumber(DeviceId);
+                DeviceId = wacomDeviceId != null ? wacomDeviceId.DeviceId : null;
+            }
         }
 
         #endregion

@@ -97,43 +97,9 @@ namespace RenleVia.Wacom.Pendo
             if (PendoBleDeviceStatusChanged != null) PendoBleDeviceStatusChanged(this, new PendoBleDeviceStatusChangedEventArgs(false));
         }
 
-        /// <summary>
-        /// Sends a command and reads its reply; null when the dongle does not answer in time.
-        /// </summary>
         public byte[] Request(byte[] command)
         {
-            SerialPort serialPort = _pendoDevice.SerialPort;
-            byte[] reply = new byte[GetReplyLength(command)];
-            lock (_pendoDevice)
-            {
-                serialPort.DiscardInBuffer();
-                serialPort.Write(command, 0, command.Length);
-                try
-                {
-                    for (int read = 0; read < reply.Length;)
-                    {
-                        read += serialPort.Read(reply, read, reply.Length - read);
-                    }
-                }
-                catch (TimeoutException)
-                {
-                    return null;
-                }
-            }
-            return reply;
-        }
-
-        // 回复长度: firmware version 8, search (address) 9, connect (id and name) 21, battery 4, others 3
-        private static int GetReplyLength(byte[] command)
-        {
-            switch (command[1])
-            {
-                case 0x30: return 8;
-                case 0x22: return 9;
-                case 0x21: return 21;
-                case 0x35: return 4;
-                default: return 3;
-            }
+            return BlePacketUtils.Request(_pendoDevice.SerialPort, command);
         }
     }
 }
