@@ -12,9 +12,10 @@ namespace RenleVia
 		private static string _appVersion = string.Empty;
 		/// <summary>
 		/// MINIDUMP_EXCEPTION_INFORMATION.ThreadId needs the native Win32 thread id. A managed
-		/// thread id is a different number and cannot be used there.
+		/// thread id is a different number and cannot be used there. Named "kernel32", as the INI
+		/// functions are: Windows adds ".dll", and Mono maps "kernel32.dll" to its own functions.
 		/// </summary>
-		[System.Runtime.InteropServices.DllImport("kernel32.dll", EntryPoint = "GetCurrentThreadId")]
+		[System.Runtime.InteropServices.DllImport("kernel32", EntryPoint = "GetCurrentThreadId")]
 		private static extern uint GetCurrentThreadId();
 		[System.Runtime.InteropServices.DllImport("Dbghelp.dll", EntryPoint = "MiniDumpWriteDump")]
 		private static extern bool MiniDumpWriteDump(System.IntPtr hProcess, uint ProcessId, System.IntPtr hFile, int DumpType, ref global::RenleVia.DumpMaker.MINIDUMP_EXCEPTION_INFORMATION ExceptionParam, System.IntPtr UserStreamParam, System.IntPtr CallbackParam);
@@ -53,7 +54,14 @@ namespace RenleVia
 				System.Diagnostics.Process process = System.Diagnostics.Process.GetCurrentProcess();
 				MINIDUMP_EXCEPTION_INFORMATION info = new MINIDUMP_EXCEPTION_INFORMATION();
 				info.ThreadId = GetCurrentThreadId();
-				info.ExceptionPointers = System.Runtime.InteropServices.Marshal.GetExceptionPointers();
+				try
+				{
+					info.ExceptionPointers = System.Runtime.InteropServices.Marshal.GetExceptionPointers();
+				}
+				catch (System.NotImplementedException)
+				{
+					// Mono keeps no exception pointers: the dump is written without them
+				}
 				info.ClientPointers = 1;
 				MiniDumpWriteDump(process.Handle, (uint)process.Id, stream.SafeFileHandle.DangerousGetHandle(), MINIDUMP_TYPE.MiniDumpNormal, ref info, System.IntPtr.Zero, System.IntPtr.Zero);
 			}

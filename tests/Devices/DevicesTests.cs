@@ -144,6 +144,28 @@ namespace Tests.Devices
         }
     }
 
+    public class DumpMakerTests
+    {
+        [Fact]
+        public void UnhandledExceptionWritesADumpBesideTheProgram()
+        {
+            string folder = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "dump");
+            string[] before = Directory.Exists(folder) ? Directory.GetFiles(folder) : new string[0];
+            RenleVia.DumpMaker.CurrentDomain_UnhandledException(this, new UnhandledExceptionEventArgs(new InvalidOperationException("pen lost"), false));
+
+            string[] dumps = Array.FindAll(Directory.GetFiles(folder), f => Array.IndexOf(before, f) < 0);
+            try
+            {
+                Assert.Single(dumps);
+                Assert.StartsWith("MDMP " + Process.GetCurrentProcess().Id + " ", File.ReadAllText(dumps[0]));
+            }
+            finally
+            {
+                foreach (string dump in dumps) File.Delete(dump);
+            }
+        }
+    }
+
     public class WacomDongleTests
     {
         [Fact]
