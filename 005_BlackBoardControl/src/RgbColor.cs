@@ -19,6 +19,14 @@ namespace BlackBoardControl
         public RgbColor(int R, int G, int B)
             : this()
         {
+            Red = R;
+            Green = G;
+            Blue = B;
+        }
+
+        public static RgbColor FromColor(Color color)
+        {
+            return new RgbColor(color.R, color.G, color.B);
         }
 
         /// <summary>
@@ -27,25 +35,25 @@ namespace BlackBoardControl
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static RgbColor FromHsv(HsvColor hsv)
         {
-            return default(RgbColor);
+            return FromColor(hsv.ToColor());
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public Color ToColor()
         {
-            return default(Color);
+            return Color.FromArgb(Red, Green, Blue);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public HsvColor ToHsv()
         {
-            return default(HsvColor);
+            return HsvColor.FromColor(ToColor());
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override string ToString()
         {
-            return null;
+            return String.Format("r{0} g{1} b{2}", Red, Green, Blue);
         }
     }
 }

@@ -53,21 +53,18 @@ namespace BlackBoardControl.Model
 
         public void CopyPaper(int argIdx)
         {
-            s_clipboard = this.m_papers[argIdx].Clone();
+            s_clipboard = (IPaper)this.m_papers[argIdx].Clone();
         }
 
         /// <summary>
-        /// The page is removed without being disposed, since the clipboard now owns it; a fresh
-        /// page then takes its place at the same index.
+        /// The clipboard keeps a copy of the page, since DeletePaper disposes the page itself; a
+        /// fresh page then takes its place at the same index.
         /// </summary>
         public void CutPaper(int argIdx)
         {
-            s_clipboard = this.m_papers[argIdx];
+            s_clipboard = (IPaper)this.m_papers[argIdx].Clone();
+            this.InsertPaper(argIdx + 1);
             this.DeletePaper(argIdx);
-            // NewPaper appends at the end, and the indexer overwrites the slot at argIdx, so an
-            // extra page is added at the tail rather than inserted here.
-            IPaper paper = this.NewPaper();
-            this.m_papers[argIdx] = paper;
         }
 
         /// <summary>
@@ -135,7 +132,7 @@ namespace BlackBoardControl.Model
         {
             if (s_clipboard != null)
             {
-                IPaper item = s_clipboard.Clone();
+                IPaper item = (IPaper)s_clipboard.Clone();
                 this.m_papers[argIdx] = item;
             }
         }

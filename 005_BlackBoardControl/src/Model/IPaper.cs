@@ -186,6 +186,10 @@ namespace BlackBoardControl.Model
         /// </summary>
         string Id { get; set; }
         /// <summary>
+        /// 纸张在幻灯片文件中的条目
+        /// </summary>
+        XmlData XmlData { get; }
+        /// <summary>
         /// 命中对象
         /// </summary>
         /// <param name="argPosition">坐标位置</param>

@@ -28,16 +28,16 @@ namespace BlackBoardControl.Model
         private RecorderPlayer m_recplayer;
         private bool m_recordflag;
         /// <summary>
-        /// These static fields are copied from Workbench once, when PaperContext is first used, so
-        /// later changes to the Workbench values are not picked up here.
+        /// These static fields are copied from TransparentWorkbench once, when PaperContext is first used, so
+        /// later changes to the TransparentWorkbench values are not picked up here.
         /// </summary>
-        public static string SHAPE_DEVICE_ID_MOUSE = Workbench.SHAPE_DEVICE_ID_MOUSE;
-        public static string SHAPE_DEVICE_ID_WACOM = Workbench.SHAPE_DEVICE_ID_WACOM;
-        public static int SHAPE_PRESSURE_NONE = Workbench.SHAPE_PRESSURE_NONE;
-        public static bool SHAPE_UP_POINT_FALSE = Workbench.SHAPE_UP_POINT_FALSE;
-        public static bool SHAPE_UP_POINT_TRUE = Workbench.SHAPE_UP_POINT_TRUE;
+        public static string SHAPE_DEVICE_ID_MOUSE = TransparentWorkbench.SHAPE_DEVICE_ID_MOUSE;
+        public static string SHAPE_DEVICE_ID_WACOM = TransparentWorkbench.SHAPE_DEVICE_ID_WACOM;
+        public static int SHAPE_PRESSURE_NONE = TransparentWorkbench.SHAPE_PRESSURE_NONE;
+        public static bool SHAPE_UP_POINT_FALSE = TransparentWorkbench.SHAPE_UP_POINT_FALSE;
+        public static bool SHAPE_UP_POINT_TRUE = TransparentWorkbench.SHAPE_UP_POINT_TRUE;
         private int m_strokeColor;
-        private Workbench m_view;
+        private TransparentWorkbench m_view;
         private float m_eraserWidth;
         private bool m_wacomPenDownFlag;
         private int m_wacomPenSx;
@@ -106,7 +106,7 @@ namespace BlackBoardControl.Model
         {
         }
 
-        public Workbench View
+        public TransparentWorkbench View
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get { return null; }

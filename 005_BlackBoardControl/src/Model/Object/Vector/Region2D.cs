@@ -14,12 +14,30 @@ namespace BlackBoardControl.Model.Object.Vector
 	{
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public Region2D(IPaper argPaper, PointF[][] argFrames, Color argColor)
+			: base(argPaper)
 		{
+			using (GraphicsPath path = new GraphicsPath())
+			{
+				foreach (PointF[] frame in argFrames)
+				{
+					if (frame.Length > 2)
+					{
+						path.AddPolygon(frame);
+					}
+				}
+				this.m_region = new Region(path);
+				this.m_bound = path.GetBounds();
+			}
+			this.m_color = argColor;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public Region2D(IPaper argPaper, GraphicsPath argPath, Color argColor)
+			: base(argPaper)
 		{
+			this.m_region = new Region(argPath);
+			this.m_bound = argPath.GetBounds();
+			this.m_color = argColor;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -44,17 +62,27 @@ namespace BlackBoardControl.Model.Object.Vector
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
+				this.m_color = value;
+				this.Rendered = false;
 			}
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override void Render(Graphics argGraphics)
 		{
+			using (Region region = this.m_region.Clone())
+			using (SolidBrush brush = new SolidBrush(this.Color))
+			{
+				region.Transform(this.TransformMatrix);
+				argGraphics.FillRegion(brush, region);
+			}
+			this.Rendered = true;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override void RenderImage(Graphics argGraphics)
 		{
+			this.Render(argGraphics);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -112,45 +140,78 @@ namespace BlackBoardControl.Model.Object.Vector
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override void Translate(float argOffsetX, float argOffsetY)
 		{
+			base.Translate(argOffsetX, argOffsetY);
+			this.CalcBound();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override void Scale(PointF argAnchor, float argScaleX, float argScaleY)
 		{
+			base.Scale(argAnchor, argScaleX, argScaleY);
+			this.CalcBound();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override void RotateAt(float argAngle, PointF argCenter)
 		{
+			base.RotateAt(argAngle, argCenter);
+			this.CalcBound();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override void Dispose()
 		{
+			if (this.m_region != null)
+			{
+				this.m_region.Dispose();
+			}
+			base.Dispose();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override object Clone()
 		{
-			return null;
+			Region2D copy = (Region2D)base.Clone();
+			copy.m_region = this.m_region.Clone();
+			return copy;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[OnSerializing]
 		private void OnSerializing(StreamingContext argContext)
 		{
+			this.m_data = this.m_region.GetRegionData().Data;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[OnSerialized]
 		private void OnSerialized(StreamingContext argContext)
 		{
+			this.m_data = null;
 		}
 
 		[OnDeserialized]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void OnDeserialized(StreamingContext argContext)
 		{
+			using (Region empty = new Region())
+			{
+				RegionData data = empty.GetRegionData();
+				data.Data = this.m_data;
+				this.m_region = new Region(data);
+			}
+			this.m_data = null;
+		}
+
+		private void CalcBound()
+		{
+			using (Region region = this.m_region.Clone())
+			using (Bitmap bitmap = new Bitmap(1, 1))
+			using (Graphics g = Graphics.FromImage(bitmap))
+			{
+				region.Transform(this.TransformMatrix);
+				this.m_bound = region.GetBounds(g);
+			}
 		}
 
 		/// <summary>

@@ -1,4 +1,6 @@
 using System;
+using System.Drawing;
+using System.Drawing.Drawing2D;
 using System.Runtime.CompilerServices;
 
 namespace BlackBoardControl.Model.Object.Vector
@@ -12,6 +14,7 @@ namespace BlackBoardControl.Model.Object.Vector
 	{
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public Vector2D(IPaper argPaper)
+			: base(argPaper)
 		{
 		}
 
@@ -22,6 +25,29 @@ namespace BlackBoardControl.Model.Object.Vector
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected Vector2D()
 		{
+		}
+
+		/// <summary>
+		/// Whether a line of the given width along the path's points reaches into the rectangle;
+		/// the path is walked in steps of one unit.
+		/// </summary>
+		protected static bool PathIntersects(GraphicsPath argPath, RectangleF argRect, float argWidth)
+		{
+			argRect.Inflate(argWidth / 2f, argWidth / 2f);
+			PointF[] points = argPath.PathPoints;
+			for (int i = 0; i < points.Length; i++)
+			{
+				PointF from = i == 0 ? points[0] : points[i - 1];
+				int steps = Math.Max(1, (int)Math.Ceiling(Math.Sqrt(Math.Pow(points[i].X - from.X, 2) + Math.Pow(points[i].Y - from.Y, 2))));
+				for (int step = 0; step <= steps; step++)
+				{
+					if (argRect.Contains(from.X + (points[i].X - from.X) * step / steps, from.Y + (points[i].Y - from.Y) * step / steps))
+					{
+						return true;
+					}
+				}
+			}
+			return false;
 		}
 	}
 }

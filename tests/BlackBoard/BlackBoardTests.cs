@@ -1,0 +1,193 @@
+using System;
+using System.Drawing;
+using System.Drawing.Drawing2D;
+using System.Drawing.Imaging;
+using System.IO;
+using BlackBoardControl.Model;
+using RecordDrawing;
+using Xunit;
+
+namespace Tests.BlackBoard
+{
+    public class PageDrawingTests
+    {
+        private static IPaper NewPage()
+        {
+            return Document.CreateDocument(new Size(400, 300)).PapersInternal[0];
+        }
+
+        private static void Stroke(IPaper page, ObjectType type, Point from, Point to, params object[] args)
+        {
+            page.BeginNewObject(type, from, null, args);
+            page.ModifyNewObject(new PointF((from.X + to.X) / 2f, (from.Y + to.Y) / 2f), null);
+            page.EndNewObject(to, null);
+        }
+
+        private static Color PixelOf(IPaper page, int x, int y)
+        {
+            using (Bitmap bitmap = (Bitmap)page.CaptureEntireRegion())
+            {
+                return bitmap.GetPixel(x, y);
+            }
+        }
+
+        [Fact]
+        public void PenHighlighterArrowAndRegionShowInTheExportedPng()
+        {
+            IPaper page = NewPage();
+            Stroke(page, ObjectType.WatercolorPen, new Point(20, 50), new Point(380, 50), Color.Red, 8f);
+            Stroke(page, ObjectType.WatercolorPen, new Point(200, 20), new Point(200, 120), Color.Yellow, 16f, true);
+            Stroke(page, ObjectType.Arrow, new Point(20, 150), new Point(300, 150), Color.Blue, 4f, DashStyle.Solid);
+            page.NewObject(ObjectType.Region, Point.Empty, null, new PointF[][] { new[] { new PointF(50, 200), new PointF(150, 200), new PointF(150, 280), new PointF(50, 280) } }, Color.Green);
+            Assert.Equal(4, page.ObjectCount);
+
+            string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            try
+            {
+                string file = Path.Combine(folder, "page.png");
+                using (Image image = page.CaptureEntireRegion())
+                {
+                    image.Save(file, ImageFormat.Png);
+                }
+                using (Bitmap png = new Bitmap(file))
+                {
+                    Assert.Equal(Color.Red.ToArgb(), png.GetPixel(100, 50).ToArgb());
+                    Assert.Equal(Color.White.ToArgb(), png.GetPixel(100, 60).ToArgb());
+                    // The highlighter is translucent: on white it is pale yellow, over the red stroke red shows through.
+                    Color onWhite = png.GetPixel(200, 100);
+                    Assert.True(onWhite.R > 250 && onWhite.G > 250 && onWhite.B > 100 && onWhite.B < 160, onWhite.ToString());
+                    Color overRed = png.GetPixel(200, 50);
+                    Assert.True(overRed.R > 250 && overRed.G > 100 && overRed.G < 160 && overRed.B < 10, overRed.ToString());
+                    Assert.Equal(Color.Blue.ToArgb(), png.GetPixel(100, 150).ToArgb());
+                    // The arrow's head is wider than its shaft.
+                    Assert.Equal(Color.Blue.ToArgb(), png.GetPixel(290, 153).ToArgb());
+                    Assert.Equal(Color.White.ToArgb(), png.GetPixel(100, 153).ToArgb());
+                    Assert.Equal(Color.Green.ToArgb(), png.GetPixel(100, 240).ToArgb());
+                    Assert.Equal(Color.White.ToArgb(), png.GetPixel(160, 240).ToArgb());
+                }
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
+            }
+        }
+
+        [Fact]
+        public void ErasingSplitsTheStrokeAndUndoRedoTakeItBack()
+        {
+            IPaper page = NewPage();
+            Assert.False(page.Undo());
+            Stroke(page, ObjectType.WatercolorPen, new Point(20, 50), new Point(380, 50), Color.Black, 6f);
+
+            page.Erase(new Point(200, 30), new Point(200, 70), 20, null);
+            Assert.Equal(2, page.ObjectCount);
+            Assert.Equal(Color.White.ToArgb(), PixelOf(page, 200, 50).ToArgb());
+            Assert.Equal(Color.Black.ToArgb(), PixelOf(page, 100, 50).ToArgb());
+            Assert.Equal(Color.Black.ToArgb(), PixelOf(page, 300, 50).ToArgb());
+
+            // An erase that meets nothing changes nothing and takes no undo step.
+            page.Erase(new Point(200, 200), new Point(220, 200), 20, null);
+            Assert.True(page.Undo());
+            Assert.Equal(1, page.ObjectCount);
+            Assert.Equal(Color.Black.ToArgb(), PixelOf(page, 200, 50).ToArgb());
+            Assert.True(page.Redo());
+            Assert.Equal(2, page.ObjectCount);
+            Assert.False(page.Redo());
+            Assert.True(page.UndoAll());
+            Assert.Equal(0, page.ObjectCount);
+        }
+
+        [Fact]
+        public void ASelectedObjectMovesUnlessLocked()
+        {
+            IPaper page = NewPage();
+            Stroke(page, ObjectType.WatercolorPen, new Point(20, 50), new Point(380, 50), Color.Black, 6f);
+            Assert.Equal(0, page.SelectObjects(new Point(100, 150), null, false));
+            Assert.Equal(1, page.SelectObjects(new Point(100, 51), null, false));
+
+            page.Translate(new Point(100, 50), new Point(100, 150), null);
+            Assert.Equal(Color.White.ToArgb(), PixelOf(page, 100, 50).ToArgb());
+            Assert.Equal(Color.Black.ToArgb(), PixelOf(page, 100, 150).ToArgb());
+
+            page.LockObjects();
+            page.Translate(new Point(100, 150), new Point(100, 250), null);
+            Assert.Equal(Color.Black.ToArgb(), PixelOf(page, 100, 150).ToArgb());
+        }
+
+        [Fact]
+        public void BackColourIsAnUndoableStep()
+        {
+            IPaper page = NewPage();
+            page.BackColor = Color.Black;
+            Assert.Equal(Color.Black.ToArgb(), PixelOf(page, 10, 10).ToArgb());
+            Assert.True(page.Undo());
+            Assert.Equal(Color.White.ToArgb(), PixelOf(page, 10, 10).ToArgb());
+        }
+
+        [Fact]
+        public void CopiedObjectsPasteAtThePointAndZOrderDecidesWhatShows()
+        {
+            IPaper page = NewPage();
+            page.NewObject(ObjectType.Region, Point.Empty, null, new PointF[][] { new[] { new PointF(0, 0), new PointF(40, 0), new PointF(40, 40), new PointF(0, 40) } }, Color.Green);
+            page.SelectAllObjects();
+            page.CopyObjects();
+            page.PasteObjects(PasteType.Region, new Point(20, 20), null);
+            Assert.Equal(2, page.ObjectCount);
+            Assert.Equal(Color.Green.ToArgb(), PixelOf(page, 50, 50).ToArgb());
+
+            page.ModifyObjects(ObjectType.Region, Color.Red);
+            Assert.Equal(Color.Red.ToArgb(), PixelOf(page, 30, 30).ToArgb());
+            ((ILayer)page).MoveToLast();
+            Assert.Equal(Color.Green.ToArgb(), PixelOf(page, 30, 30).ToArgb());
+            Assert.Equal(Color.Red.ToArgb(), PixelOf(page, 50, 50).ToArgb());
+        }
+    }
+
+    public class DocumentPageTests
+    {
+        [Fact]
+        public void PagesInsertDeleteMoveCopyCutAndPasteInOrder()
+        {
+            IDocument document = Document.CreateDocument(new Size(100, 100));
+            IPaper a = document.PapersInternal[0];
+            IPaper b = document.NewPaper();
+            IPaper c = document.NewPaper();
+            IPaper x = document.InsertPaper(1);
+            Assert.Equal(new[] { a, x, b, c }, document.PapersInternal);
+            document.DeletePaper(1);
+            Assert.Equal(new[] { a, b, c }, document.PapersInternal);
+            document.MovePaper(0, 2);
+            Assert.Equal(new[] { b, c, a }, document.PapersInternal);
+
+            b.NewObject(ObjectType.WatercolorPen, new Point(10, 10), null, Color.Black, 4f);
+            document.CopyPaper(0);
+            document.PastePaper(2);
+            IPaper pasted = document.PapersInternal[2];
+            Assert.NotSame(b, pasted);
+            Assert.Equal(1, pasted.ObjectCount);
+
+            document.CutPaper(0);
+            Assert.Equal(3, document.PapersInternal.Count);
+            Assert.Equal(0, document.PapersInternal[0].ObjectCount);
+            Assert.Same(c, document.PapersInternal[1]);
+            Assert.Same(pasted, document.PapersInternal[2]);
+            document.PastePaper(0);
+            Assert.Equal(1, document.PapersInternal[0].ObjectCount);
+        }
+
+        [Fact]
+        public void TheLastPageIsReplacedAndTheSlideFollowsThePages()
+        {
+            PririraFile file = new PririraFile();
+            IDocument document = Document.CreateDocument(new Size(100, 100), file);
+            document.NewPaper();
+            Assert.Equal(2, file.Slide.Count);
+            document.DeletePaper(0);
+            document.DeletePaper(0);
+            Assert.Equal(1, document.PapersInternal.Count);
+            Assert.Equal(new[] { document.PapersInternal[0].XmlData }, file.Slide);
+            Assert.Equal(document.PapersInternal, document.Papers);
+        }
+    }
+}
