@@ -14,32 +14,36 @@ namespace BlackBoardControl
         [MethodImpl(MethodImplOptions.NoInlining)]
         public ObjectId(int id, string name)
         {
+            this.m_id = id;
+            this.m_name = name;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public ObjectId(int id)
         {
+            this.m_id = id;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public ObjectId(string name)
         {
+            this.m_name = name;
         }
 
         public string Name
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return null; }
+            get { return this.m_name; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set { this.m_name = value; }
         }
 
         public int Id
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return 0; }
+            get { return this.m_id; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set { this.m_id = value; }
         }
     }
 }

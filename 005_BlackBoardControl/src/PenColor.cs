@@ -16,30 +16,33 @@ namespace BlackBoardControl
         [MethodImpl(MethodImplOptions.NoInlining)]
         public PenColor(string name, Color color, Cursor cursor)
         {
+            this._name = name;
+            this._color = color;
+            this._cursor = cursor;
         }
 
         public string Name
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return null; }
+            get { return this._name; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set { this._name = value; }
         }
 
         public Color Color
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return default(Color); }
+            get { return this._color; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set { this._color = value; }
         }
 
         public Cursor Cursor
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return null; }
+            get { return this._cursor; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set { this._cursor = value; }
         }
     }
 }

@@ -64,25 +64,25 @@ namespace BlackBoardControl
         public static PenColorFactory Instance
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return null; }
+            get { return Nest.Instance; }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public PenColor GetPenColorByName(string colorName)
         {
-            return null;
+            return _penColorGroupMapping["Default"].GetPenColorByName(colorName);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public PenColor GetPenColorByColor(string colorString)
         {
-            return null;
+            return _penColorGroupMapping["Default"].GetPenColorByColor(colorString);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public PenColor GetPenColorByColor(Color color)
         {
-            return null;
+            return _penColorGroupMapping["Default"].GetPenColorByColor(color);
         }
 
         /// <summary>
@@ -91,13 +91,13 @@ namespace BlackBoardControl
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static string ConvertColor2Hex(Color argcolor)
         {
-            return null;
+            return String.Format("#{0:X2}{1:X2}{2:X2}", argcolor.R, argcolor.G, argcolor.B);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static Color ConvertHex2Color(string hexColor)
         {
-            return default(Color);
+            return ColorTranslator.FromHtml(hexColor);
         }
 
         private class Nest
@@ -112,7 +112,7 @@ namespace BlackBoardControl
             public static PenColorFactory Instance
             {
                 [MethodImpl(MethodImplOptions.NoInlining)]
-                get { return null; }
+                get { return _instance; }
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]

@@ -25,32 +25,48 @@ namespace BlackBoardControl
         [MethodImpl(MethodImplOptions.NoInlining)]
         public PenColorGroup(string name, List<PenColor> penColors)
         {
+            this._name = name;
+            foreach (PenColor penColor in penColors)
+            {
+                this._penColorNameMapping[penColor.Name] = penColor;
+                this._penColorValueMapping[ToHex(penColor.Color)] = penColor;
+            }
         }
 
         public string Name
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return null; }
+            get { return this._name; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set { this._name = value; }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public PenColor GetPenColorByName(string colorName)
         {
-            return null;
+            PenColor penColor;
+            return this._penColorNameMapping.TryGetValue(colorName, out penColor) ? penColor : null;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public PenColor GetPenColorByColor(string colorString)
         {
-            return null;
+            PenColor penColor;
+            return this._penColorValueMapping.TryGetValue(colorString, out penColor) ? penColor : null;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public PenColor GetPenColorByColor(Color color)
         {
-            return null;
+            return this.GetPenColorByColor(ToHex(color));
+        }
+
+        /// <summary>
+        /// The colour value string: "#RRGGBB" (as PenColorFactory.ConvertColor2Hex).
+        /// </summary>
+        private static string ToHex(Color color)
+        {
+            return String.Format("#{0:X2}{1:X2}{2:X2}", color.R, color.G, color.B);
         }
     }
 }

@@ -23,54 +23,60 @@ namespace BlackBoardControl
         [MethodImpl(MethodImplOptions.NoInlining)]
         public PenWidth(string name, float width, float minWidth, float maxWidth, float stepWidth, List<float> pressureWidths)
         {
+            this._name = name;
+            this._width = width;
+            this._minWidth = minWidth;
+            this._maxWidth = maxWidth;
+            this._stepWidth = stepWidth;
+            this._pressureWidths = pressureWidths;
         }
 
         public string Name
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return null; }
+            get { return this._name; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set { this._name = value; }
         }
 
         public float Width
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return 0; }
+            get { return this._width; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set { this._width = value; }
         }
 
         public float MinWidth
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return 0; }
+            get { return this._minWidth; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set { this._minWidth = value; }
         }
 
         public float MaxWidth
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return 0; }
+            get { return this._maxWidth; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set { this._maxWidth = value; }
         }
 
         public float StepWidth
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return 0; }
+            get { return this._stepWidth; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set { this._stepWidth = value; }
         }
 
         public List<float> PressureWidths
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return null; }
+            get { return this._pressureWidths; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set { this._pressureWidths = value; }
         }
     }
 }

@@ -51,31 +51,32 @@ namespace BlackBoardControl
         public static PenWidthFactory Instance
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return null; }
+            get { return Nest.Instance; }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool HasPenWidth(string penWidthName)
         {
-            return true;
+            return _penWidthMapping.ContainsKey(penWidthName);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public PenWidth GetPenWidth(string penWidthName)
         {
-            return null;
+            PenWidth penWidth;
+            return _penWidthMapping.TryGetValue(penWidthName, out penWidth) ? penWidth : null;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public PenWidth GetPenWidth(float penWidth)
         {
-            return null;
+            return _penWidths.Find(w => w.Width == penWidth);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public List<PenWidth> GetPenWidths()
         {
-            return null;
+            return new List<PenWidth>(_penWidths);
         }
 
         private class Nest
@@ -90,7 +91,7 @@ namespace BlackBoardControl
             public static PenWidthFactory Instance
             {
                 [MethodImpl(MethodImplOptions.NoInlining)]
-                get { return null; }
+                get { return _instance; }
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]

@@ -14,22 +14,24 @@ namespace BlackBoardControl
         [MethodImpl(MethodImplOptions.NoInlining)]
         public PointColor(Point point, byte alpha)
         {
+            this._point = point;
+            this._alpha = alpha;
         }
 
         public Point Point
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return default(Point); }
+            get { return this._point; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set { this._point = value; }
         }
 
         public byte Alpha
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return 0; }
+            get { return this._alpha; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set { this._alpha = value; }
         }
     }
 }

@@ -21,38 +21,47 @@ namespace BlackBoardControl
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
+        public PressurePoint(int x, int y)
+            : this(x, y, 0)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
         public PressurePoint(int x, int y, int pressure)
         {
+            this._x = x;
+            this._y = y;
+            this._pressure = pressure;
         }
 
         public int X
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return 0; }
+            get { return this._x; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set { this._x = value; }
         }
 
         public int Y
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return 0; }
+            get { return this._y; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set { this._y = value; }
         }
 
         public int Pressure
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return 0; }
+            get { return this._pressure; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set { this._pressure = value; }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override string ToString()
         {
-            return null;
+            return string.Format("{0},{1},{2}", this._x, this._y, this._pressure);
         }
     }
 }

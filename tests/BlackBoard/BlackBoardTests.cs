@@ -2,7 +2,10 @@ using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Drawing.Imaging;
+using System.Collections.Generic;
 using System.IO;
+using BlackBoardControl;
+using BlackBoardControl.Controller;
 using BlackBoardControl.Model;
 using RecordDrawing;
 using Xunit;
@@ -188,6 +191,49 @@ namespace Tests.BlackBoard
             Assert.Equal(1, document.PapersInternal.Count);
             Assert.Equal(new[] { document.PapersInternal[0].XmlData }, file.Slide);
             Assert.Equal(document.PapersInternal, document.Papers);
+        }
+    }
+    public class PenInputTests
+    {
+        private static InkPoint Ink(int x, int y, int pressure)
+        {
+            return new InkPoint(x, y, pressure, 0, DateTime.Now, "pen", x, y);
+        }
+
+        [Fact]
+        public void PenPointsDrawEraseAndTakeTheirWidthFromPressure()
+        {
+            Paper paper = (Paper)Document.CreateDocument(new Size(400, 300)).PapersInternal[0];
+            PaperContext context = paper.PaperContext;
+            context.PenColor = Color.Red;
+            context.PenWidth = 6f;
+            for (int x = 20; x <= 380; x += 40)
+            {
+                context.OnPenNewCoordinate(paper, Ink(x, 50, 500), true);
+            }
+            context.OnPenUp(paper, new List<InkPoint>(), true);
+
+            context.Mode = ControllerMode.DrawEraser;
+            context.EraserWidth = 20f;
+            context.OnPenNewCoordinate(paper, Ink(200, 30, 500), true);
+            context.OnPenNewCoordinate(paper, Ink(200, 70, 500), true);
+            context.OnPenUp(paper, new List<InkPoint>(), true);
+
+            // A stroke handed over whole at pen up; heavy pressure picks the widest step of the pen width.
+            context.Mode = ControllerMode.DrawPen;
+            context.PenWidthMode = PenWidthMode.VariableWidth;
+            context.PenWidthObject = PenWidthFactory.Instance.GetPenWidth("HEAVY");
+            context.OnPenUp(paper, new List<InkPoint> { Ink(20, 150, 1000), Ink(380, 150, 1000) }, true);
+            context.OnPenUp(paper, new List<InkPoint> { Ink(20, 250, 100), Ink(380, 250, 100) }, true);
+
+            Assert.Equal(4, paper.ObjectCount);
+            using (Bitmap bitmap = (Bitmap)paper.CaptureEntireRegion())
+            {
+                Assert.Equal(Color.Red.ToArgb(), bitmap.GetPixel(100, 50).ToArgb());
+                Assert.Equal(Color.White.ToArgb(), bitmap.GetPixel(200, 50).ToArgb());
+                Assert.Equal(Color.Red.ToArgb(), bitmap.GetPixel(100, 154).ToArgb());
+                Assert.Equal(Color.White.ToArgb(), bitmap.GetPixel(100, 254).ToArgb());
+            }
         }
     }
 }
