@@ -37,18 +37,37 @@ namespace BlackBoardControl
         public TransparentWorkbench()
         {
             InitializeComponent();
+            // One handler per ControllerMode value, in its order; DrawCursor has none.
+            m_eventHandlers = new IEventHandler[] { new EventHandlerSelect(this), new EventHandlerDrawPen(this),
+                new EventHandlerDrawEraser(this), new EventHandlerDrawImage(this), new EventHandlerDrawArrow(this),
+                null, new EventHandlerSmartTag(this) };
+            m_scaleMatrix = new Matrix();
+            m_scaleMatrixRev = new Matrix();
+        }
+        /// <summary>
+        /// The handler of the current mode; none without a paper.
+        /// </summary>
+        IEventHandler CurrentHandler
+        {
+            get { return m_paper == null ? null : m_eventHandlers[(int)m_controllerMode]; }
         }
         private void m_contextMenuStrip_Opening(object sender, CancelEventArgs e)
         {
+            if (CurrentHandler != null) CurrentHandler.OnContextMenuOpening(sender, e);
         }
         public IPaper Paper
         {
             get
             {
-                return null;
+                return m_paper;
             }
             set
             {
+                // The page repaints this view (IView.Invalidate) while it changes.
+                if (m_paper != null) m_paper.DelViews(this);
+                m_paper = value;
+                if (m_paper != null) m_paper.AddViews(this);
+                Invalidate();
             }
         }
         /// <summary>
@@ -73,59 +92,70 @@ namespace BlackBoardControl
         {
             set
             {
+                m_recplayer = value;
             }
         }
         public bool RecordFlag
         {
             get
             {
-                return true;
+                return m_recordflag;
             }
             set
             {
+                m_recordflag = value;
             }
         }
         public bool MouseTriggerFlag
         {
             get
             {
-                return true;
+                return m_mousetriggerflag;
             }
             set
             {
+                m_mousetriggerflag = value;
             }
         }
         public bool PaintTriggerFlag
         {
             get
             {
-                return true;
+                return m_painttriggerflag;
             }
             set
             {
+                m_painttriggerflag = value;
             }
         }
         public bool OcrFlag
         {
             get
             {
-                return true;
+                return m_ocrFlag;
             }
             set
             {
+                m_ocrFlag = value;
             }
         }
         public bool MouseDownFlag
         {
             get
             {
-                return true;
+                return m_mousedownflag;
             }
         }
         public Matrix ScaleBoard
         {
             set
             {
+                // Both matrices are clones, so the caller keeps the matrix it passes in; the
+                // inverse maps view points back to paper points.
+                m_scaleMatrix = value.Clone();
+                m_scaleMatrixRev = value.Clone();
+                m_scaleMatrixRev.Invert();
+                Invalidate();
             }
         }
         /// <summary>
@@ -137,34 +167,37 @@ namespace BlackBoardControl
         {
             get
             {
-                return null;
+                return m_scaleMatrix;
             }
         }
         Matrix IScaling.ScaleMatrixRev
         {
             get
             {
-                return null;
+                return m_scaleMatrixRev;
             }
         }
         public ControllerMode Mode
         {
             get
             {
-                return default(ControllerMode);
+                return m_controllerMode;
             }
             set
             {
+                m_controllerMode = value;
+                SetPenCursor();
             }
         }
         public PenWidthMode PenWidthMode
         {
             get
             {
-                return default(PenWidthMode);
+                return m_penWidthMode;
             }
             set
             {
+                m_penWidthMode = value;
             }
         }
         #endregion
@@ -182,10 +215,11 @@ namespace BlackBoardControl
         {
             get
             {
-                return default(Color);
+                return m_penColor;
             }
             set
             {
+                m_penColor = value;
             }
         }
         [EditorBrowsable(EditorBrowsableState.Always)]
@@ -193,10 +227,11 @@ namespace BlackBoardControl
         {
             get
             {
-                return 0;
+                return m_penWidth;
             }
             set
             {
+                m_penWidth = value;
             }
         }
         [EditorBrowsable(EditorBrowsableState.Never)]
@@ -204,10 +239,11 @@ namespace BlackBoardControl
         {
             get
             {
-                return null;
+                return m_penWidthObject;
             }
             set
             {
+                m_penWidthObject = value;
             }
         }
         float m_eraserWidth;
@@ -217,37 +253,42 @@ namespace BlackBoardControl
         {
             get
             {
-                return 0;
+                return m_eraserWidth;
             }
             set
             {
+                m_eraserWidth = value;
+                SetPenCursor();
             }
         }
         public bool CtrlPressed
         {
             get
             {
-                return true;
+                return m_ctrlPressed;
             }
             set
             {
+                m_ctrlPressed = value;
             }
         }
         Form ParentForm
         {
             get
             {
-                return null;
+                // Null when the control is not hosted in a form.
+                return this.TopLevelControl as Form;
             }
         }
         public bool AllowChangeCusor
         {
             get
             {
-                return true;
+                return m_allowChangeCusor;
             }
             set
             {
+                m_allowChangeCusor = value;
             }
         }
         /// <summary>
@@ -256,26 +297,85 @@ namespace BlackBoardControl
         /// </summary>
         void IView.Invalidate()
         {
+            Invalidate();
         }
         /// <summary>
-        /// The IController mouse methods are explicit implementations. They run only when the
-        /// caller holds the control as IController, not through the WinForms mouse events wired to
-        /// the Workbench_* handlers.
+        /// The IController mouse methods are explicit implementations. The WinForms mouse events
+        /// wired to the Workbench_* handlers reach them too. Each goes to the handler of the
+        /// current mode only.
         /// </summary>
         void IController.OnMouseDown(MouseEventArgs argEvent)
         {
+            IEventHandler handler = CurrentHandler;
+            if (handler == null) return;
+            m_mousedownflag = true;
+            if (argEvent.Button == MouseButtons.Left)
+            {
+                m_LMouseLastPoint = argEvent.Location;
+                handler.OnLMouseDown(argEvent);
+            }
+            else if (argEvent.Button == MouseButtons.Right)
+            {
+                handler.OnRMouseDown(argEvent);
+            }
         }
         void IController.OnMouseMove(MouseEventArgs argEvent)
         {
+            IEventHandler handler = CurrentHandler;
+            if (handler == null) return;
+            // The move without regard to buttons runs before the button-specific one.
+            handler.OnMouseMove(argEvent);
+            if (argEvent.Button == MouseButtons.Left)
+            {
+                handler.OnLMouseMove(argEvent);
+            }
+            else if (argEvent.Button == MouseButtons.Right)
+            {
+                handler.OnRMouseMove(argEvent);
+            }
         }
         void IController.OnMouseUp(MouseEventArgs argEvent)
         {
+            IEventHandler handler = CurrentHandler;
+            if (handler == null) return;
+            m_mousedownflag = false;
+            if (argEvent.Button == MouseButtons.Left)
+            {
+                handler.OnLMouseUp(argEvent);
+                // Listeners get the release point in paper coordinates, after the handler ran.
+                if (LMouseUpTranslated != null)
+                    LMouseUpTranslated(this, new LMouseUpTranslatedEventArgs(PaperPoints(argEvent.Location)[0]));
+            }
+            else if (argEvent.Button == MouseButtons.Right)
+            {
+                handler.OnRMouseUp(argEvent);
+            }
         }
         void IController.OnMouseClick(MouseEventArgs argEvent)
         {
+            IEventHandler handler = CurrentHandler;
+            if (handler == null) return;
+            if (argEvent.Button == MouseButtons.Left)
+            {
+                handler.OnLMouseClick(argEvent);
+            }
+            else if (argEvent.Button == MouseButtons.Right)
+            {
+                handler.OnRMouseClick(argEvent);
+            }
         }
         void IController.OnDoubleMouseClick(MouseEventArgs argEvent)
         {
+            IEventHandler handler = CurrentHandler;
+            if (handler == null) return;
+            if (argEvent.Button == MouseButtons.Left)
+            {
+                handler.OnLDblMouseClick(argEvent);
+            }
+            else if (argEvent.Button == MouseButtons.Right)
+            {
+                handler.OnRDblMouseClick(argEvent);
+            }
         }
         #endregion
         Matrix m_scaleMatrix;
@@ -313,8 +413,8 @@ namespace BlackBoardControl
 
         public Button DebugContainer
         {
-            get { return null; }
-            set { }
+            get { return m_debugcontainer; }
+            set { m_debugcontainer = value; }
         }
         #endregion
         #region anoto
@@ -364,16 +464,101 @@ namespace BlackBoardControl
         #region anoto
 
         #region IAnotoPenController 成员
+        /// <summary>
+        /// An invalid colour clears both tracked points and returns early, so no stroke starts.
+        /// The stroke of the current mode starts at the first point inside the control.
+        /// </summary>
         void IAnotoPenController.OnPenDown(string deviceSerial, ulong time, byte penDownSeqNbr, bool isValidColor, byte r, byte g, byte b, bool isSpcdGenerated)
         {
+            // 现在获取 Anoto 笔颜色功能还不灵光, 用 Anoto 笔颜色陷阱先防着点吧.
+            if (!isValidColor)
+            {
+                m_anotoPenLastPoint = m_anotoPenDownPoint = new Point(0, 0);
+                return;
+            }
+            this.Focus();
+            m_anotoPenDownPoint = new Point();
+            m_anotoPenLastPoint = new Point();
+            m_anotoPenIsFirstPoint = true;
+            m_anotoPenCtr = 0;
+            m_anotoPenDownFlag = true;
         }
 
         void IAnotoPenController.OnPenNewCoordinate(string deviceSerial, ulong time, string page, int x, int y, byte imgSeqNbr, byte force, int pririraBookAuWidth, int pririraBookAuHeight)
         {
+            // While the pen is up, or on a view with no paper, nothing is drawn.
+            if (!m_anotoPenDownFlag || m_paper == null)
+            {
+                return;
+            }
+            // Moves of less than 255 units on both axes are dropped (IsSameToLastPoint).
+            if (IsSameToLastPoint(x, y, pririraBookAuWidth, pririraBookAuHeight))
+            {
+                return;
+            }
+            int[] pos = GetAnotoAuToPixel(x, y, this.Width, this.Height, pririraBookAuWidth, pririraBookAuHeight);
+            if ((pos[0] < 0) || (pos[0] > this.Width)) return;
+            if ((pos[1] < 0) || (pos[1] > this.Height)) return;
+            Point pointInClient = new Point(pos[0], pos[1]);
+            if (m_controllerMode != ControllerMode.DrawPen && m_controllerMode != ControllerMode.DrawEraser)
+            {
+                return;
+            }
+            // The first accepted point starts the stroke; the next ones extend it.
+            if (m_anotoPenIsFirstPoint)
+            {
+                m_anotoPenIsFirstPoint = false;
+                m_anotoPenDownPoint = pointInClient;
+                BeginStroke(pointInClient, null);
+            }
+            else
+            {
+                m_paper.ModifyNewObject(pointInClient, this);
+            }
+            m_anotoPenCtr++;
+            m_anotoPenLastPoint = pointInClient;
         }
 
         void IAnotoPenController.OnPenUp(string deviceSerial, ulong time, byte penDownSeqNbr, bool isSpcdGenerated, bool isDraw)
         {
+            // The stroke ends at the last point drawn.
+            if (m_anotoPenDownFlag && !m_anotoPenIsFirstPoint && m_paper != null)
+            {
+                m_paper.EndNewObject(m_anotoPenLastPoint, this);
+            }
+            m_anotoPenLastPoint = m_anotoPenDownPoint;
+            m_anotoPenDownFlag = false;
+        }
+
+        /// <summary>
+        /// Starts the object of the current mode at a view point: an eraser stroke of the eraser
+        /// width, else a pen stroke of the pen colour and width.
+        /// </summary>
+        private void BeginStroke(Point argPoint, InkPoint argInkPoint)
+        {
+            if (m_controllerMode == ControllerMode.DrawEraser)
+            {
+                m_paper.BeginNewObject(ObjectType.Eraser, argPoint, this, m_eraserWidth);
+            }
+            else
+            {
+                m_paper.BeginNewObject(ObjectType.WatercolorPen, argPoint, this, m_penColor, StrokeWidth(argInkPoint), DashStyle.Solid);
+            }
+        }
+
+        /// <summary>
+        /// The pen width, or with variable width and a pen pressure, the width for that pressure
+        /// between the width object's minimum and maximum.
+        /// </summary>
+        private float StrokeWidth(InkPoint argInkPoint)
+        {
+            if (m_penWidthMode != PenWidthMode.VariableWidth || argInkPoint == null || m_penWidthObject == null)
+            {
+                return m_penWidth;
+            }
+            setMaxStrokeWidth(m_penWidthObject.MaxWidth);
+            setMinStrokeWidth(m_penWidthObject.MinWidth);
+            return computeStrokeWidthForPressure(argInkPoint.Velocity, argInkPoint.Pressure);
         }
         #endregion
         #endregion
@@ -381,8 +566,49 @@ namespace BlackBoardControl
 
 
         #region IWacomPenController 成员
+        /// <summary>
+        /// Wacom pad size in device units.
+        /// </summary>
+        public static int WACOM_WIDTH = 21000;
+        public static int WACOM_HEIGHT = 15000;
+
         void IWacomPenController.OnPenNewCoordinate(InkPoint point)
         {
+            // This page model has no template, so the pad is never rotated.
+            int degree = 0;
+            if (m_paper == null || !IsValidWacomPoint((int)point.X, (int)point.Y, WACOM_WIDTH, WACOM_HEIGHT, degree))
+            {
+                return;
+            }
+            int[] pos = GetWacomToPixel((int)point.X, (int)point.Y, this.Width, this.Height, WACOM_WIDTH, WACOM_HEIGHT, degree);
+            Point pointInClient = new Point(pos[0], pos[1]);
+            // The pad has no pen-down call: the first point after a pen-up starts the stroke.
+            if (!m_wacomPenDownFlag)
+            {
+                m_wacomPenDownFlag = true;
+                m_wacomPenIsFirstPoint = true;
+            }
+            if (m_controllerMode != ControllerMode.DrawPen && m_controllerMode != ControllerMode.DrawEraser)
+            {
+                return;
+            }
+            if (m_wacomPenIsFirstPoint)
+            {
+                m_wacomPenIsFirstPoint = false;
+                m_wacomPenDownPoint = pointInClient;
+                m_wacomPenDownInkPoint = point;
+                BeginStroke(pointInClient, point);
+            }
+            else if (m_penWidthMode == PenWidthMode.ConstWidth || m_controllerMode == ControllerMode.DrawEraser)
+            {
+                OnWacomPenConstWidthNewCoordinate(point);
+            }
+            else
+            {
+                OnWacomPenVariableWidthNewCoordinate(point);
+            }
+            m_wacomPenLastPoint = pointInClient;
+            m_wacomPenLastInkPoint = point;
         }
 
 
@@ -392,6 +618,12 @@ namespace BlackBoardControl
         /// <param name="point">Wacom Network API传过来的墨迹</param>
         private void OnWacomPenConstWidthNewCoordinate(InkPoint point)
         {
+            if (IsSameToLastPoint((int)point.X, (int)point.Y, WACOM_WIDTH, WACOM_HEIGHT))
+            {
+                return;
+            }
+            int[] pos = GetWacomToPixel((int)point.X, (int)point.Y, this.Width, this.Height, WACOM_WIDTH, WACOM_HEIGHT, 0);
+            m_paper.ModifyNewObject(new Point(pos[0], pos[1]), this);
         }
 
         /// <summary>
@@ -400,6 +632,13 @@ namespace BlackBoardControl
         /// <param name="point">Wacom Network API传过来的墨迹</param>
         private void OnWacomPenVariableWidthNewCoordinate(InkPoint point)
         {
+            if (IsSameToLastPoint((int)point.X, (int)point.Y, WACOM_WIDTH, WACOM_HEIGHT))
+            {
+                return;
+            }
+            int[] pos = GetWacomToPixel((int)point.X, (int)point.Y, this.Width, this.Height, WACOM_WIDTH, WACOM_HEIGHT, 0);
+            // The ink point goes with the position, so the stroke keeps each point's pressure.
+            m_paper.ModifyNewObject(new Point(pos[0], pos[1]), this, null, point);
         }
 
 
@@ -407,14 +646,47 @@ namespace BlackBoardControl
 
         void IWacomPenController.OnPenUp(List<InkPoint> points)
         {
+            // A stroke handed over whole, with no coordinates before it, is drawn from its points.
+            if (!m_wacomPenDownFlag && points != null)
+            {
+                foreach (InkPoint point in points)
+                {
+                    ((IWacomPenController)this).OnPenNewCoordinate(point);
+                }
+            }
+            bool started = m_wacomPenDownFlag && !m_wacomPenIsFirstPoint;
+            m_wacomPenDownFlag = false;
+            if (!started)
+            {
+                return;
+            }
+            if (points != null && points.Count > 0 && m_penWidthMode == PenWidthMode.VariableWidth)
+            {
+                OnPenVariableWidthUp(points);
+            }
+            else
+            {
+                OnPenConstWidthUp(points);
+            }
         }
 
         private void OnPenConstWidthUp(List<InkPoint> points)
         {
+            m_paper.EndNewObject(m_wacomPenLastPoint, this);
+            this.Invalidate(false);
         }
 
         private void OnPenVariableWidthUp(List<InkPoint> points)
         {
+            // The points go to the stroke in pixels, each with its pressure and time.
+            List<InkPoint> outPoints = new List<InkPoint>();
+            foreach (InkPoint p in points)
+            {
+                int[] pos = GetWacomToPixel((int)p.X, (int)p.Y, this.Width, this.Height, WACOM_WIDTH, WACOM_HEIGHT, 0);
+                outPoints.Add(new InkPoint(pos[0], pos[1], p.Pressure, p.Time, p.Datetime, SHAPE_DEVICE_ID_WACOM, p.WacomX, p.WacomY));
+            }
+            m_paper.EndNewObject(m_wacomPenLastPoint, this, null, m_wacomPenLastInkPoint, outPoints);
+            this.Invalidate(false);
         }
         #endregion
         #endregion
@@ -428,9 +700,11 @@ namespace BlackBoardControl
         float m_minStrokeWidth;
         public void setMaxStrokeWidth(float width)
         {
+            this.m_maxStrokeWidth = width;
         }
         public void setMinStrokeWidth(float width) 
         { 
+            this.m_minStrokeWidth = width;
         }
         /// <summary>
         /// Shared across all instances. Because it is static and not readonly, changing it affects
@@ -484,7 +758,43 @@ namespace BlackBoardControl
 
         private float computeStrokeWidthForPressure(float velocity, int pressure)
         {
-            return 0;
+            // float.MaxValue - 1 marks "no previous velocity": the first call uses its own.
+            if (m_lastVelocity == (float.MaxValue - 1))
+            {
+                m_lastVelocity = velocity;
+            }
+            // Low-pass filter of the velocity with the previous one.
+            float _velocity = VELOCITY_FILTER_WEIGHT * velocity + (1f - VELOCITY_FILTER_WEIGHT) * m_lastVelocity;
+            m_lastVelocity = _velocity;
+
+            // 压力等分为5级
+            int _inklevel = SHAPE_PRESSURE_NONE;
+            int MAX_VELOCITY = 520;
+            int MIN_VELOCITY = 250;
+            if (0 < pressure && pressure <= 255) _inklevel = 5;
+            else if (255 < pressure && pressure <= 511) _inklevel = 4;
+            else if (511 < pressure && pressure <= 767) _inklevel = 3;
+            else if (767 < pressure && pressure <= 1023) _inklevel = 2;
+            else if (1023 < pressure && pressure <= 1280) _inklevel = 1;
+
+            // Below level 5 the velocity, clamped to 250..520, takes up to 1, 2 or 3 pixels off
+            // the maximum, floored per level.
+            if (_velocity > MAX_VELOCITY) _velocity = MAX_VELOCITY;
+            if (_velocity < MIN_VELOCITY) _velocity = MIN_VELOCITY;
+            float slope = (_velocity - MIN_VELOCITY) / (MAX_VELOCITY - MIN_VELOCITY);
+            switch (_inklevel)
+            {
+                case 4:
+                    return Math.Min(Math.Max(m_maxStrokeWidth - 1f * slope, (m_minStrokeWidth + 2f) / 4f), m_maxStrokeWidth);
+                case 3:
+                    return Math.Min(Math.Max(m_maxStrokeWidth - 2f * slope, (m_minStrokeWidth + 1f) / 4f), m_maxStrokeWidth);
+                case 2:
+                    return Math.Min(Math.Max(m_maxStrokeWidth - 3f * slope, m_minStrokeWidth / 4f), m_maxStrokeWidth);
+                case 1:
+                    return Math.Min(Math.Max(-1f * slope, 0.2f), m_maxStrokeWidth);
+                default: //无压力状态或第5级: 最大笔宽
+                    return m_maxStrokeWidth;
+            }
         }
         /// <summary>
         /// Device IDs are public static strings that are not readonly. Any code can reassign them,
@@ -494,7 +804,14 @@ namespace BlackBoardControl
         public static string SHAPE_DEVICE_ID_WACOM = "0xc6";
         public int ComputePressure(InkPoint[] pts, int ctr)
         {
-            return 0;
+            // A single point keeps its own pressure; otherwise the previous point's pressure,
+            // averaged with 255 and boosted by 1.5, clamped to 0..255.
+            if (ctr == 0)
+            {
+                return pts[ctr].Pressure;
+            }
+            int pressure = (int)((float)(pts[ctr - 1].Pressure + 255) / (float)2 * 1.5);
+            return (pressure < 0) ? 0 : ((pressure > 255) ? 255 : pressure);
         }
         /// <summary>
         /// SHAPE_PRESSURE_NONE and the SHAPE_UP_POINT flags are static and mutable in the same way.
@@ -518,7 +835,9 @@ namespace BlackBoardControl
         /// </summary>
         private Point[] PaperPoints(params Point[] argPoints)
         {
-            return null;
+            Point[] paperPoints = (Point[])argPoints.Clone();
+            m_scaleMatrixRev.TransformPoints(paperPoints);
+            return paperPoints;
         }
         #endregion
         #region uc
@@ -527,30 +846,40 @@ namespace BlackBoardControl
         /// </summary>
         public void MoveToFront()
         {
+            Model.Paper paper = m_paper as Model.Paper;
+            if (paper != null) paper.MoveToFirst();
         }
         /// <summary>
         /// Move focus image to back.
         /// </summary>
         public void MoveToBack()
         {
+            Model.Paper paper = m_paper as Model.Paper;
+            if (paper != null) paper.MoveToLast();
         }
         /// <summary>
         /// Copy focus image.
         /// </summary>
         public void CopyObject()
         {
+            m_paper.CopyObjects();
         }
         /// <summary>
         /// Past Object from clipboard.
         /// </summary>
         public void PastObject()
         {
+            // Pasted where the left button was last pressed.
+            m_paper.PasteObjects(PasteType.Default, m_LMouseLastPoint, this);
+            Invalidate();
         }
         /// <summary>
         /// Mouse up the mouse line.
         /// </summary>
         public void ForceMouseUp()
         {
+            // A left release at (0, 0) through the normal mouse-up path.
+            this.OnMouseUp(new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
         }
         #endregion
         #region anoto
@@ -562,7 +891,8 @@ namespace BlackBoardControl
         /// <returns></returns>
         public int GetAnotoAuToPixelX(int auX, int screenWidth, int pririraBookAuWidth)
         {
-            return 0;
+            // In proportion to the control width, after taking 255 units off the book width.
+            return ((int)(auX * ((double)screenWidth / (pririraBookAuWidth - 255))));
         }
         /// <summary>
         /// 將anoto坐標轉成pc螢幕畫素坐標
@@ -573,7 +903,7 @@ namespace BlackBoardControl
         /// <returns></returns>
         public int GetAnotoAuToPixelY(int auY, int screenHeight, int pririraBookAuHeight)
         {
-            return 0;
+            return ((int)(auY * ((double)screenHeight / (pririraBookAuHeight - 255))));
         }
         /// <summary>
         /// 将anoto坐标(含xy)转化成PC屏幕对应的坐标
@@ -585,7 +915,10 @@ namespace BlackBoardControl
         /// <returns></returns>
         public int[] GetAnotoAuToPixel(int auX, int auY, int screenWidth, int screenHeight, int pririraBookAuWidth, int pririraBookAuHeight)
         {
-            return null;
+            int[] pos = new int[2];
+            pos[0] = GetAnotoAuToPixelX(auX, screenWidth, pririraBookAuWidth);
+            pos[1] = GetAnotoAuToPixelY(auY, screenHeight, pririraBookAuHeight);
+            return pos;
         }
         /// <summary>
         /// 判断笔游的点是否连续
@@ -595,7 +928,17 @@ namespace BlackBoardControl
         /// <returns></returns>
         public bool IsSameToLastPoint(int auX, int auY, int pririraBookAuWidth, int pririraBookAuHeight)
         {
-            return true;
+            // The same point while both axes stay less than 255 units from the last point kept;
+            // a point farther away becomes the new last point.
+            const int AN_WIDTH = 0xff;
+            const int AN_HEIGHT = 0xff;
+            if ((Math.Abs(auX - (int)m_lastX) < AN_WIDTH) && (Math.Abs(auY - (int)m_lastY) < AN_HEIGHT))
+            {
+                return true;
+            }
+            m_lastX = auX;
+            m_lastY = auY;
+            return false;
         }
         #endregion
 
@@ -607,17 +950,49 @@ namespace BlackBoardControl
         /// </summary>
         public int[] GetWacomToPixel(int waX, int waY, int screenWidth, int screenHeight, int bookWidth, int bookHeight, int degree)
         {
-            return null;
+            // The point is turned with the book first, then scaled from the turned book's size
+            // to the screen.
+            Size size = GetWacomBookSize(bookWidth, bookHeight, degree);
+            int[] origpos = GetWacomLeftTopOriginalPoint(waX, waY, bookWidth, bookHeight, degree);
+            int[] pos = new int[2];
+            pos[0] = (int)(origpos[2] * ((double)screenWidth / size.Width));
+            pos[1] = (int)(origpos[3] * ((double)screenHeight / size.Height));
+            return pos;
         }
 
+        /// <summary>
+        /// Slots 0 and 1 hold the point on the device, slots 2 and 3 the point on the turned book
+        /// with its origin at the top left.
+        /// </summary>
         public int[] GetWacomLeftTopOriginalPoint(int waX, int waY, int bookWidth, int bookHeight, int degree)
         {
-            return null;
+            int[] origpos = new int[] { waX, waY, waX, waY };
+            if (degree == 90)
+            {
+                origpos[2] = bookHeight - waY;
+                origpos[3] = waX;
+            }
+            else if (degree == 180)
+            {
+                origpos[2] = bookWidth - waX;
+                origpos[3] = bookHeight - waY;
+            }
+            else if (degree == 270)
+            {
+                origpos[2] = waY;
+                origpos[3] = bookWidth - waX;
+            }
+            return origpos;
         }
 
         private Size GetWacomBookSize(int bookWidth, int bookHeight, int degree)
         {
-            return Size.Empty;
+            // A quarter turn swaps width and height.
+            if (degree == 90 || degree == 270)
+            {
+                return new Size(bookHeight, bookWidth);
+            }
+            return new Size(bookWidth, bookHeight);
         }
 
         /// <summary>
@@ -626,7 +1001,8 @@ namespace BlackBoardControl
         /// </summary>
         public bool IsValidWacomPoint(int waX, int waY, int bookWidth,int bookHeight,int degree)
         {
-            return true;
+            // Both edges are inclusive; the device point does not depend on the degree.
+            return !(waX < 0 || waY < 0 || waX > bookWidth || waY > bookHeight);
         }
         #endregion
         #region uc
@@ -641,7 +1017,12 @@ namespace BlackBoardControl
         /// <returns></returns>
         public Pen CreatePen(Color argColor, DashStyle argDashStyle, float width)
         {
-            return null;
+            Pen pen = new Pen(argColor, width);
+            pen.DashStyle = argDashStyle;
+            // Round caps make consecutive short segments join without visible gaps.
+            pen.StartCap = LineCap.Round;
+            pen.EndCap = LineCap.Round;
+            return pen;
         }
         /// <summary>
         /// 创建一个无端点定义的笔
@@ -652,7 +1033,9 @@ namespace BlackBoardControl
         /// <returns></returns>
         public Pen CreatePenWithoutCap(Color argColor, DashStyle argDashStyle, float width)
         {
-            return null;
+            Pen pen = new Pen(argColor, width);
+            pen.DashStyle = argDashStyle;
+            return pen;
         }
         /// <summary>
         /// 画曲线
@@ -712,38 +1095,86 @@ namespace BlackBoardControl
         #endregion
         public void MoveMouse(int x,  int y)
         {
+            if (AllowChangeCusor) this.Cursor = CustomCursors.Pen;
         }
         bool m_allowChangeCusor;
 
+        /// <summary>
+        /// The cursor of the current mode, when cursor changes are allowed: the eraser of the
+        /// eraser width, the pen, the selection cursor, else the default.
+        /// </summary>
         public void SetPenCursor()
         {
+            if (!AllowChangeCusor) return;
+            switch (m_controllerMode)
+            {
+                case ControllerMode.DrawEraser:
+                    this.Cursor = EraserWidthFactory.Instance.GetEraserWidth(m_eraserWidth).Cursor;
+                    break;
+                case ControllerMode.DrawPen:
+                case ControllerMode.DrawArrow:
+                    this.Cursor = CustomCursors.Pen;
+                    break;
+                case ControllerMode.Select:
+                    this.Cursor = CustomCursors.Select;
+                    break;
+                default:
+                    this.Cursor = Cursors.Default;
+                    break;
+            }
         }
         private void Workbench_Paint(object sender, PaintEventArgs e)
         {
+            if (m_paper != null && PaintTriggerFlag)
+            {
+                m_paper.Render(e.Graphics, this);
+            }
         }
         private void Workbench_MouseDown(object sender, MouseEventArgs e)
         {
+            ((IController)this).OnMouseDown(e);
         }
         private void Workbench_MouseMove(object sender, MouseEventArgs e)
         {
+            ((IController)this).OnMouseMove(e);
         }
         private void Workbench_MouseUp(object sender, MouseEventArgs e)
         {
+            ((IController)this).OnMouseUp(e);
         }
         private void Workbench_MouseClick(object sender, MouseEventArgs e)
         {
+            ((IController)this).OnMouseClick(e);
         }
         private void Workbench_MouseDoubleClick(object sender, MouseEventArgs e)
         {
+            ((IController)this).OnDoubleMouseClick(e);
         }
         private void Workbench_MouseCaptureChanged(object sender, EventArgs e)
         {
+            m_mousedownflag = false;
         }
         private void Workbench_DragEnter(object sender, DragEventArgs e)
         {
+            if (e.Data.GetDataPresent(DataFormats.Bitmap))
+            {
+                e.Effect = DragDropEffects.Copy;
+            }
         }
         private void Workbench_MouseWheel(object sender, MouseEventArgs e)
         {
+            // Zooms only over a background image, by 1.1 per wheel notch around the pointer; a
+            // fraction of a notch zooms by a fraction.
+            if (BackgroundImage != null)
+            {
+                float steps = e.Delta / 120f;
+                float factor = (float)Math.Pow(1.1, steps);
+                Matrix matrix = m_scaleMatrix.Clone();
+                matrix.Translate(-e.X, -e.Y, MatrixOrder.Append);
+                matrix.Scale(factor, factor, MatrixOrder.Append);
+                matrix.Translate(e.X, e.Y, MatrixOrder.Append);
+                this.ScaleBoard = matrix;
+            }
         }
         /// <summary>
         /// The new keyword hides Component.Dispose instead of overriding it. A call made through a
@@ -751,6 +1182,14 @@ namespace BlackBoardControl
         /// </summary>
         public new void Dispose()
         {
+            if (m_scaleMatrix != null)
+                m_scaleMatrix.Dispose();
+            if (m_scaleMatrixRev != null)
+                m_scaleMatrixRev.Dispose();
+            // Modifiable is always true, so disposing this control also disposes its paper.
+            if (Modifiable && m_paper != null)
+                m_paper.Dispose();
+            base.Dispose(true);
         }
         /// <summary>
         /// This is the override that Component.Dispose() calls. Releasing components belongs here,
@@ -758,9 +1197,27 @@ namespace BlackBoardControl
         /// </summary>
         protected override void Dispose(bool disposing)
         {
+            if (disposing && components != null)
+                components.Dispose();
+            base.Dispose(disposing);
         }
         private void InitializeComponent()
         {
+            this.SuspendLayout();
+            // 
+            // TransparentWorkbench
+            // 
+            this.DoubleBuffered = true;
+            this.Paint += new System.Windows.Forms.PaintEventHandler(this.Workbench_Paint);
+            this.MouseDown += new System.Windows.Forms.MouseEventHandler(this.Workbench_MouseDown);
+            this.MouseMove += new System.Windows.Forms.MouseEventHandler(this.Workbench_MouseMove);
+            this.MouseUp += new System.Windows.Forms.MouseEventHandler(this.Workbench_MouseUp);
+            this.MouseClick += new System.Windows.Forms.MouseEventHandler(this.Workbench_MouseClick);
+            this.MouseDoubleClick += new System.Windows.Forms.MouseEventHandler(this.Workbench_MouseDoubleClick);
+            this.MouseCaptureChanged += new System.EventHandler(this.Workbench_MouseCaptureChanged);
+            this.DragEnter += new System.Windows.Forms.DragEventHandler(this.Workbench_DragEnter);
+            this.MouseWheel += new System.Windows.Forms.MouseEventHandler(this.Workbench_MouseWheel);
+            this.ResumeLayout(false);
         }
         /// <summary>
         /// The base class gives an empty body for every IEventHandler method, so each tool
@@ -811,15 +1268,72 @@ namespace BlackBoardControl
             bool m_translated;
             bool m_calcCenter;
             #region mouse event
+            /// <summary>
+            /// A click on an object selects it (Shift adds it to the selection); a press on the
+            /// selection's frame, anchors or rotation handle starts a move, scale or rotation; a
+            /// press on empty space starts a rubber band.
+            /// </summary>
             public override void OnLMouseDown(MouseEventArgs argEvent)
             {
+                IPaper paper = m_workbench.Paper;
+                m_downPoint = argEvent.Location;
+                m_lastPoint = m_downPoint;
+                m_lMoved = false;
+                m_calcCenter = true;
+                bool shiftPressed = (m_workbench.ParentForm == null) ? false : Control.ModifierKeys == Keys.Shift;
+                m_hitResult = paper.HitObjects(m_downPoint, m_workbench);
+                if (m_hitResult == 1)
+                {
+                    m_selectResult = paper.SelectObjects(m_downPoint, m_workbench, shiftPressed);
+                    m_hitResult = (int)Tracker.Translation;
+                }
+                else if (m_hitResult == 0 && !shiftPressed)
+                {
+                    paper.ClearSelectedObjects();
+                }
+                m_workbench.Invalidate(false);
             }
             public override void OnLMouseMove(MouseEventArgs argEvent)
             {
+                IPaper paper = m_workbench.Paper;
+                m_lMoved = true;
+                if (m_hitResult == 0)
+                {
+                    // The old band is drawn again to take it off, then the new one.
+                    DrawSelectRect(m_downPoint, m_lastPoint);
+                    DrawSelectRect(m_downPoint, argEvent.Location);
+                }
+                else if (m_hitResult == (int)Tracker.Translation)
+                {
+                    // The offset runs from the previous move, so the objects follow the pointer.
+                    paper.Translate(m_lastPoint, argEvent.Location, m_workbench);
+                    m_translated = true;
+                }
+                else if (m_hitResult == (int)Tracker.Rotation)
+                {
+                    paper.Rotate(m_lastPoint, argEvent.Location, m_calcCenter, m_workbench);
+                    m_calcCenter = false;
+                }
+                else
+                {
+                    // The scale trackers follow the order of the anchors.
+                    paper.Scale((ScaleAnchor)(m_hitResult - (int)Tracker.ScaleTopLeft), m_lastPoint, argEvent.Location, m_workbench);
+                }
+                m_lastPoint = argEvent.Location;
+                m_workbench.Invalidate(false);
             }
 
             public override void OnLMouseUp(MouseEventArgs argEvent)
             {
+                if (m_hitResult == 0 && m_lMoved)
+                {
+                    DrawSelectRect(m_downPoint, m_lastPoint);
+                    m_selectResult = m_workbench.Paper.SelectObjects(GetNormalRect(m_downPoint, argEvent.Location), m_workbench);
+                }
+                m_translated = false;
+                m_lMoved = false;
+                m_workbench.Invalidate();
+                m_workbench.Focus();
             }
             #endregion
             #region mouse event
@@ -889,9 +1403,18 @@ namespace BlackBoardControl
             public override void OnMouseMove(MouseEventArgs argEvent)
             {
             }
+            /// <summary>
+            /// 绘制选择框: a dotted frame drawn reversibly, so drawing it twice takes it off.
+            /// </summary>
             private Win32.RECT DrawSelectRect(Point argStart, Point argEnd)
             {
-                return default(Win32.RECT);
+                Win32.RECT frm;
+                frm.Left = Math.Min(argStart.X, argEnd.X);
+                frm.Top = Math.Min(argStart.Y, argEnd.Y);
+                frm.Right = Math.Max(argStart.X, argEnd.X);
+                frm.Bottom = Math.Max(argStart.Y, argEnd.Y);
+                ControlPaint.DrawReversibleFrame(m_workbench.RectangleToScreen(GetNormalRect(argStart, argEnd)), Color.Black, FrameStyle.Dashed);
+                return frm;
             }
             /// <summary>
             /// Builds a rectangle from two corners in either order, so a drag in any direction
@@ -899,7 +1422,8 @@ namespace BlackBoardControl
             /// </summary>
             private Rectangle GetNormalRect(Point argPoint1, Point argPoint2)
             {
-                return Rectangle.Empty;
+                return new Rectangle(Math.Min(argPoint1.X, argPoint2.X), Math.Min(argPoint1.Y, argPoint2.Y),
+                    Math.Abs(argPoint1.X - argPoint2.X), Math.Abs(argPoint1.Y - argPoint2.Y));
             }
         }
         /// <summary>
@@ -922,17 +1446,72 @@ namespace BlackBoardControl
             #region mouse event
             public override void OnLMouseDown(MouseEventArgs argEvent)
             {
+                // A new stroke drops the recorder's tail from its Index on.
+                RecorderPlayer recplayer = m_workbench.m_recplayer;
+                if (recplayer != null)
+                {
+                    int count = recplayer.Count;
+                    for (int i = recplayer.Index; i < count; i++)
+                    {
+                        recplayer.RemoveAt(recplayer.Index);
+                    }
+                }
+                m_mousedownflag = true;
+                Record(argEvent.Location);
+                m_lastPoint = m_downPoint = argEvent.Location;
+                m_workbench.BeginStroke(argEvent.Location, null);
             }
             public override void OnLMouseMove(MouseEventArgs argEvent)
             {
+                if (m_mousedownflag)
+                {
+                    Record(argEvent.Location);
+                    // The page draws the new segment and repaints the view.
+                    m_workbench.Paper.ModifyNewObject(argEvent.Location, m_workbench);
+                    m_lastPoint = argEvent.Location;
+                }
             }
 
             public override void OnLMouseUp(MouseEventArgs argEvent)
             {
+                if (!m_mousedownflag)
+                {
+                    return;
+                }
+                // The up point becomes the velocity origin for the next stroke.
+                m_workbench.m_sx = argEvent.Location.X;
+                m_workbench.m_sy = argEvent.Location.Y;
+                m_mousedownflag = false;
+                Record(argEvent.Location);
+                m_workbench.Paper.EndNewObject(argEvent.Location, m_workbench);
+                m_workbench.Invalidate(false);
+            }
+
+            /// <summary>
+            /// Records a point with its page on the recorder, if one is set and mouse triggering
+            /// is on; Index follows the end.
+            /// </summary>
+            private void Record(Point argPoint)
+            {
+                RecorderPlayer recplayer = m_workbench.m_recplayer;
+                if (recplayer != null && m_workbench.MouseTriggerFlag)
+                {
+                    RecordDrawingNode rdn1 = new RecordDrawingNode();
+                    rdn1.Point = argPoint;
+                    rdn1.ParameterArray.Add(m_workbench.Paper);
+                    recplayer.Add(rdn1);
+                    recplayer.Index = recplayer.Count;
+                }
             }
             #endregion
             public override void OnMouseMove(MouseEventArgs argEvent)
             {
+                // The velocity origin follows the pointer only while no button is held.
+                if (!m_mousedownflag)
+                {
+                    m_workbench.m_sx = argEvent.Location.X;
+                    m_workbench.m_sy = argEvent.Location.Y;
+                }
             }
         }
         /// <summary>
@@ -948,19 +1527,37 @@ namespace BlackBoardControl
             Point m_downPoint;
             Point m_lastPoint;
             PointF[] pts;
-            int ctr = 0;
+            int ctr = -1;
             DashStyle dashStyle;
             int pointCount = 0;
             #region mouse event
             public override void OnLMouseDown(MouseEventArgs argEvent)
             {
+                m_lastPoint = m_downPoint = argEvent.Location;
+                ctr = 0;
+                m_workbench.BeginStroke(argEvent.Location, null);
             }
             public override void OnLMouseMove(MouseEventArgs argEvent)
             {
+                if (ctr < 0)
+                {
+                    return;
+                }
+                m_workbench.Paper.ModifyNewObject(argEvent.Location, m_workbench);
+                m_lastPoint = argEvent.Location;
+                ctr++;
             }
 
             public override void OnLMouseUp(MouseEventArgs argEvent)
             {
+                if (ctr < 0)
+                {
+                    return;
+                }
+                // The end point is erased before the eraser stroke closes.
+                m_workbench.Paper.EndNewObject(argEvent.Location, m_workbench);
+                ctr = -1;
+                m_workbench.Invalidate(false);
             }
             #endregion
         }
@@ -1005,15 +1602,27 @@ namespace BlackBoardControl
             }
 
             #region mouse event
+            bool m_drawing;
             public override void OnLMouseDown(MouseEventArgs argEvent)
             {
+                // The arrow runs from the press to the pointer, in the pen colour and width.
+                m_workbench.Paper.ClearSelectedObjects();
+                m_workbench.Paper.BeginNewObject(ObjectType.Arrow, argEvent.Location, m_workbench,
+                    m_workbench.PenColor, m_workbench.PenWidth, DashStyle.Solid);
+                m_drawing = true;
+                m_workbench.Invalidate(false);
             }
             public override void OnLMouseMove(MouseEventArgs argEvent)
             {
-
+                if (m_drawing) m_workbench.Paper.ModifyNewObject(argEvent.Location, m_workbench);
             }
             public override void OnLMouseUp(MouseEventArgs argEvent)
             {
+                if (!m_drawing) return;
+                // On release the arrow becomes an object of the page.
+                m_workbench.Paper.EndNewObject(argEvent.Location, m_workbench);
+                m_drawing = false;
+                m_workbench.Invalidate(false);
             }
             #endregion
         }

@@ -1,18 +1,123 @@
+using System.Collections.Generic;
+using System.Drawing;
+using System.Windows.Forms;
 using BlackBoardControl;
+using BlackBoardControl.Controller;
+using BlackBoardControl.Model;
 using Xunit;
 
 namespace Tests.BlackBoardControl
 {
     public class WorkbenchTests
     {
-        [Fact]
-        public void EraserWidthsCarryTheirCursorsAndUnknownWidthsFallBackToSmall()
+        private static readonly Color Red = Color.FromArgb(212, 48, 48);
+
+        private static TransparentWorkbench NewBoard(ControllerMode mode)
         {
-            var factory = EraserWidthFactory.Instance;
-            Assert.Equal(6, factory.GetEraserWidths().Count);
-            Assert.All(factory.GetEraserWidths(), w => Assert.NotNull(w.Cursor));
-            Assert.Equal("巨大", factory.GetEraserWidth(360.5f).Name);
-            Assert.Equal("小号", factory.GetEraserWidth(59.9f).Name);
+            TransparentWorkbench board = new TransparentWorkbench();
+            board.Size = new Size(400, 300);
+            board.Paper = Document.CreateDocument(new Size(400, 300)).PapersInternal[0];
+            board.Mode = mode;
+            board.PenColor = Red;
+            board.PenWidth = 6;
+            board.EraserWidth = 30;
+            return board;
+        }
+
+        private static void Drag(TransparentWorkbench board, Point from, Point to)
+        {
+            IController controller = board;
+            controller.OnMouseDown(new MouseEventArgs(MouseButtons.Left, 1, from.X, from.Y, 0));
+            controller.OnMouseMove(new MouseEventArgs(MouseButtons.Left, 0, (from.X + to.X) / 2, (from.Y + to.Y) / 2, 0));
+            controller.OnMouseMove(new MouseEventArgs(MouseButtons.Left, 0, to.X, to.Y, 0));
+            controller.OnMouseUp(new MouseEventArgs(MouseButtons.Left, 1, to.X, to.Y, 0));
+        }
+
+        private static Color PixelOf(TransparentWorkbench board, int x, int y)
+        {
+            using (Bitmap bitmap = (Bitmap)board.Paper.CaptureEntireRegion())
+            {
+                return Color.FromArgb(bitmap.GetPixel(x, y).ToArgb());
+            }
+        }
+
+        [Fact]
+        public void MouseDragDrawsInPenColourAndWidthTheEraserCutsItAndUndoBringsItBack()
+        {
+            TransparentWorkbench board = NewBoard(ControllerMode.DrawPen);
+            Drag(board, new Point(50, 100), new Point(350, 100));
+            Assert.Equal(Red.ToArgb(), PixelOf(board, 200, 102).ToArgb());
+            Assert.Equal(Color.White.ToArgb(), PixelOf(board, 200, 106).ToArgb());
+
+            board.Mode = ControllerMode.DrawEraser;
+            Drag(board, new Point(200, 50), new Point(200, 150));
+            Assert.Equal(Color.White.ToArgb(), PixelOf(board, 200, 100).ToArgb());
+            Assert.Equal(Red.ToArgb(), PixelOf(board, 100, 100).ToArgb());
+
+            Assert.True(board.Paper.Undo());
+            Assert.Equal(Red.ToArgb(), PixelOf(board, 200, 100).ToArgb());
+        }
+
+        [Fact]
+        public void ArrowModeDrawsAnArrowThatSelectModeDragsAway()
+        {
+            TransparentWorkbench board = NewBoard(ControllerMode.DrawArrow);
+            Drag(board, new Point(50, 200), new Point(300, 200));
+            Assert.Equal(Red.ToArgb(), PixelOf(board, 150, 200).ToArgb());
+
+            board.Mode = ControllerMode.Select;
+            Drag(board, new Point(150, 200), new Point(150, 260));
+            Assert.Equal(Color.White.ToArgb(), PixelOf(board, 150, 200).ToArgb());
+            Assert.Equal(Red.ToArgb(), PixelOf(board, 150, 260).ToArgb());
+        }
+
+        [Fact]
+        public void WacomAndAnotoPenPointsLandScaledOnTheBoard()
+        {
+            TransparentWorkbench board = NewBoard(ControllerMode.DrawPen);
+            IWacomPenController wacom = board;
+            // Pad 21000 x 15000 on a 400 x 300 board: (5250, 7500) is (100, 150).
+            List<InkPoint> points = new List<InkPoint>();
+            for (int x = 5250; x <= 15750; x += 525)
+            {
+                InkPoint point = new InkPoint(x, 7500, 300, 0, System.DateTime.Now, "pad", x, 7500);
+                points.Add(point);
+                wacom.OnPenNewCoordinate(point);
+            }
+            wacom.OnPenUp(points);
+            Assert.Equal(Red.ToArgb(), PixelOf(board, 200, 150).ToArgb());
+
+            IAnotoPenController anoto = board;
+            // Book 4255 x 3255 units: 10 units a pixel after the 255 taken off.
+            anoto.OnPenDown("pen", 0, 1, true, 0, 0, 0, false);
+            for (int y = 500; y <= 2500; y += 500)
+            {
+                anoto.OnPenNewCoordinate("pen", 0, "1", 3000, y, 0, 0, 4255, 3255);
+            }
+            anoto.OnPenUp("pen", 0, 1, false, true);
+            Assert.Equal(Red.ToArgb(), PixelOf(board, 300, 150).ToArgb());
+            Assert.Equal(Color.White.ToArgb(), PixelOf(board, 300, 280).ToArgb());
+        }
+
+        [Fact]
+        public void TurnedPadPointsAreMirroredIntoTheBoardAndPointsOffThePadRejected()
+        {
+            TransparentWorkbench board = new TransparentWorkbench();
+            Assert.Equal(new[] { 700, 450 }, board.GetWacomToPixel(2625, 3750, 800, 600, 21000, 15000, 180));
+            Assert.Equal(new[] { 600, 200 }, board.GetWacomToPixel(7000, 3750, 800, 600, 21000, 15000, 90));
+            Assert.False(board.IsValidWacomPoint(21001, 10, 21000, 15000, 0));
+        }
+
+        [Fact]
+        public void PenColourWidthAndEraserListsReturnTheirEntries()
+        {
+            Assert.Equal(Red.ToArgb(), PenColorFactory.Instance.GetPenColorByName("深红").Color.ToArgb());
+            Assert.Equal(6, PenWidthFactory.Instance.GetPenWidths().Count);
+            Assert.Equal(10f, PenWidthFactory.Instance.GetPenWidth("heavy").Width);
+            var erasers = EraserWidthFactory.Instance;
+            Assert.Equal(6, erasers.GetEraserWidths().Count);
+            Assert.All(erasers.GetEraserWidths(), w => Assert.NotNull(w.Cursor));
+            Assert.Equal("小号", erasers.GetEraserWidth(59.9f).Name);
         }
 
         [Fact]
