@@ -99,6 +99,13 @@ namespace Tests.BlackBoard
             Assert.False(page.Redo());
             Assert.True(page.UndoAll());
             Assert.Equal(0, page.ObjectCount);
+
+            // The eraser tool leaves a stroke of the page's colour over what it crosses.
+            Stroke(page, ObjectType.WatercolorPen, new Point(20, 50), new Point(380, 50), Color.Black, 6f);
+            Stroke(page, ObjectType.Eraser, new Point(300, 30), new Point(300, 70), 20f);
+            Assert.Equal(2, page.ObjectCount);
+            Assert.Equal(Color.White.ToArgb(), PixelOf(page, 300, 50).ToArgb());
+            Assert.Equal(Color.Black.ToArgb(), PixelOf(page, 280, 50).ToArgb());
         }
 
         [Fact]

@@ -2194,6 +2194,10 @@ namespace BlackBoardControl.Model
         void ICaretaker.AddMemento(IMemento argMemento)
         {
             this.undoStack.Push(argMemento);
+            foreach (IMemento memento in this.redoStack)
+            {
+                ((IDisposable)memento.State).Dispose();
+            }
             this.redoStack.Clear();
         }
 
@@ -2210,6 +2214,7 @@ namespace BlackBoardControl.Model
             IMemento memento = this.undoStack.Pop();
             this.redoStack.Push(this.CreateMemento(memento.Action));
             memento.Originator.Restore(memento);
+            ((IDisposable)memento.State).Dispose();
             return true;
         }
 
@@ -2248,6 +2253,7 @@ namespace BlackBoardControl.Model
             IMemento memento = this.redoStack.Pop();
             this.undoStack.Push(this.CreateMemento(memento.Action));
             memento.Originator.Restore(memento);
+            ((IDisposable)memento.State).Dispose();
             return true;
         }
 

@@ -175,8 +175,7 @@ namespace BlackBoardControl.Model.Object.Vector
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected override Pen CreatePen(Color argColor, DashStyle argDashStyle)
 		{
-			Pen pen = base.CreatePen(argColor, DashStyle.Solid);
-			return pen;
+			return base.CreatePen(argColor, DashStyle.Solid);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
