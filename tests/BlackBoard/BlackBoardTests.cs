@@ -136,6 +136,28 @@ namespace Tests.BlackBoard
         }
 
         [Fact]
+        public void PicturesTakeTheirPlaceAndSizeFromTheImageDataAndTheBackImageFillsThePage()
+        {
+            Paper page = (Paper)NewPage();
+            using (Bitmap red = new Bitmap(10, 10))
+            using (Bitmap blue = new Bitmap(400, 300))
+            {
+                using (Graphics g = Graphics.FromImage(red)) g.Clear(Color.Red);
+                using (Graphics g = Graphics.FromImage(blue)) g.Clear(Color.Blue);
+                page.AddBackGroundImage("blue.png", blue.Size, blue, null);
+                page.SetImage("red.png", red.Size, red, new global::Entity.Bean.ImageData { X = 50, Y = 50, width = 20, height = 20, name = "a" }, Layer.StageLayerMiddle);
+                Assert.Equal("blue.png", page.BackImageName);
+                Assert.Equal(Color.Blue.ToArgb(), PixelOf(page, 390, 290).ToArgb());
+                Assert.Equal(Color.Red.ToArgb(), PixelOf(page, 67, 67).ToArgb());
+                Assert.Equal(Color.Blue.ToArgb(), PixelOf(page, 75, 75).ToArgb());
+
+                page.DeleteImage(Layer.StageLayerMiddle, "a");
+                page.AddBackGroundColor("");
+                Assert.Equal(Color.White.ToArgb(), PixelOf(page, 60, 60).ToArgb());
+            }
+        }
+
+        [Fact]
         public void CopiedObjectsPasteAtThePointAndZOrderDecidesWhatShows()
         {
             IPaper page = NewPage();
