@@ -1,5 +1,7 @@
 using System;
 using System.Windows.Forms;
+using RenleVia.Tm.Bean;
+using RenleVia.Tm.Common;
 
 namespace RenleVia
 {
@@ -8,12 +10,18 @@ namespace RenleVia
     /// </summary>
     public class FrmMain : Form
     {
+        private readonly TmContext _tmContext = new TmContext { ServerPort = TmConstants.SOCKET_PORT, WebServerPort = TmConstants.WEB_PORT };
+
         public FrmMain()
         {
             Text = "WeiKe";
             Width = 1024;
             Height = 700;
             StartPosition = FormStartPosition.CenterScreen;
+
+            // The Tm phone link: its protocol and web servers run while the window is open.
+            _tmContext.StartServers();
+            FormClosed += (sender, e) => _tmContext.StopServers();
         }
     }
 }

@@ -35,7 +35,51 @@ namespace RenleVia.Properties
         /// </summary>
         public static global::RenleVia.Properties.Settings Default
         {
-            get { return null; }
+            get { return defaultInstance; }
+        }
+
+        /// <summary>
+        /// 网络测试的主机（NetworkTest）
+        /// </summary>
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("127.0.0.1")]
+        public string NetworkTestHost
+        {
+            get { return ((string)(this["NetworkTestHost"])); }
+            set { this["NetworkTestHost"] = value; }
+        }
+
+        /// <summary>
+        /// 网络测试的web请求和telnet端口
+        /// </summary>
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("80")]
+        public int NetworkTestPort
+        {
+            get { return ((int)(this["NetworkTestPort"])); }
+            set { this["NetworkTestPort"] = value; }
+        }
+
+        /// <summary>
+        /// 网络测试的TCP连接端口
+        /// </summary>
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("6666")]
+        public int NetworkTestTcpPort
+        {
+            get { return ((int)(this["NetworkTestTcpPort"])); }
+            set { this["NetworkTestTcpPort"] = value; }
+        }
+
+        /// <summary>
+        /// 网络测试Ping的域名
+        /// </summary>
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("localhost")]
+        public string NetworkTestDomainName
+        {
+            get { return ((string)(this["NetworkTestDomainName"])); }
+            set { this["NetworkTestDomainName"] = value; }
         }
     }
 }

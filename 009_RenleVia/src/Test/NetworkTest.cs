@@ -6,6 +6,7 @@ using System.Net.Sockets;
 using System.Runtime.InteropServices;
 using System.Threading;
 using System.Windows.Forms;
+using RenleVia.Properties;
 
 namespace RenleVia.Test
 {
@@ -25,24 +26,25 @@ namespace RenleVia.Test
 		private static extern bool InternetGetConnectedState(int Description, int ReservedValue);
 
 		/// <summary>
-		/// 测试网络是否通畅（这里是百度）。
+		/// 测试网络是否通畅。The host, ports and domain name are settings (this machine by
+		/// default).
 		/// </summary>
 		public static void Test()
 		{
 			try
 			{
 				Console.WriteLine(WebRequestTest() ? "request通畅" : "request不通畅");
-				// The second argument is a timeout in milliseconds, not a port, so this waits up
-				// to 6666 ms on port 80.
-				Console.WriteLine(TcpSocketTest("203.0.113.10", 6666) ? "Socket通畅" : "Socket不通畅");
+				// The second argument is a timeout in milliseconds; the port is the
+				// NetworkTestTcpPort setting.
+				Console.WriteLine(TcpSocketTest(Settings.Default.NetworkTestHost, 6666) ? "Socket通畅" : "Socket不通畅");
 				// The result is discarded here, and the check is repeated below with its output
 				// printed. Each run waits at least 3 s.
-				cmdTelnet("203.0.113.10", 80);
+				cmdTelnet(Settings.Default.NetworkTestHost, Settings.Default.NetworkTestPort);
 				Console.WriteLine(PingTest() ? "Ping通畅" : "Ping不通畅");
 				Console.WriteLine(DnsTest() ? "Dns通畅" : "Dns不通畅");
-				Console.WriteLine(cmdTelnet("203.0.113.10", 80));
+				Console.WriteLine(cmdTelnet(Settings.Default.NetworkTestHost, Settings.Default.NetworkTestPort));
 				Console.WriteLine(IsConnectInternet() ? "InternetGetConnectedState通畅" : "InternetGetConnectedState不通畅");
-				Console.WriteLine("PingIpOrDomainName：" + PingIpOrDomainName("www.baidu.com", 100));
+				Console.WriteLine("PingIpOrDomainName：" + PingIpOrDomainName(Settings.Default.NetworkTestDomainName, 100));
 			}
 			catch (Exception ex)
 			{
@@ -58,7 +60,7 @@ namespace RenleVia.Test
 			HttpWebResponse response = null;
 			try
 			{
-				var url = $"http://203.0.113.10:80";
+				var url = $"http://{Settings.Default.NetworkTestHost}:{Settings.Default.NetworkTestPort}";
 				HttpWebRequest request = (HttpWebRequest)WebRequest.Create(url);
 				response = (HttpWebResponse)request.GetResponse();
 				//获取HTTP返回码
@@ -89,8 +91,8 @@ namespace RenleVia.Test
 		{
 			using (TcpClient tcpclient = new TcpClient())
 			{
-				// The port is always 80; urlStr only supplies the host.
-				var todo = tcpclient.ConnectAsync(urlStr, 80);
+				// urlStr only supplies the host; the port is the NetworkTestTcpPort setting.
+				var todo = tcpclient.ConnectAsync(urlStr, Settings.Default.NetworkTestTcpPort);
 				//等待指定的毫秒数，否则取消操作
 				todo.Wait(timeout);
 				// After the timeout, Connected is still false and the host counts as unreachable.
@@ -112,7 +114,7 @@ namespace RenleVia.Test
 				ping = new Ping();
 				// The timeout is 100 ms, and any exception, such as having no network, returns
 				// false.
-				PingReply pr = ping.Send("203.0.113.10", 100);
+				PingReply pr = ping.Send(Settings.Default.NetworkTestHost, 100);
 				if (pr.Status != IPStatus.Success)
 					return false;
 			}
@@ -140,7 +142,7 @@ namespace RenleVia.Test
 				// A failure in either the local name lookup or the resolve returns false.
 				Console.WriteLine("DnsTest host name: " + Dns.GetHostName());
 				//comment: get IP address for specific hostname 
-				Console.WriteLine("DnsTest IP address: " + Dns.Resolve("203.0.113.10").AddressList[0]);
+				Console.WriteLine("DnsTest IP address: " + Dns.Resolve(Settings.Default.NetworkTestHost).AddressList[0]);
 			}
 			catch (Exception ex)
 			{

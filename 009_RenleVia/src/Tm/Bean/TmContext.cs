@@ -8,6 +8,8 @@ using Nancy.Bootstrapper;
 using RenleVia.Tm.Server;
 using Nancy.Hosting.Self;
 using RenleVia.Bean;
+using RenleVia.Tm.Common;
+using RenleVia.Tm.WebServer;
 
 namespace RenleVia.Tm.Bean
 {
@@ -70,6 +72,38 @@ namespace RenleVia.Tm.Bean
 
         public TmContext()
         {
+            _beginMark = TmConstants.BEGIN_MARK;
+        }
+
+        /// <summary>
+        ///  启动协议服务器（ServerPort）和web服务器（WebServerPort），客户端测试命令默认登记
+        /// </summary>
+        public void StartServers()
+        {
+            if (ProcessRequestCommands == null)
+            {
+                ProcessRequestCommand deviceTest = new DeviceTestCommand();
+                ProcessRequestCommands = new Dictionary<String, ProcessRequestCommand> { { deviceTest.Key, deviceTest } };
+            }
+            ServerConfig = new ServerConfig { Name = TmConstants.SOCKET_DISPLAY_NAME, Ip = "Any", Port = ServerPort };
+            AppServer = new TmServer(this);
+            AppServer.Setup(ServerConfig);
+            AppServerInitialized = AppServer.Start();
+
+            AppWebServer = new NancyHost(new TmBootstrapper(), new Uri("http://localhost:" + WebServerPort));
+            AppWebServer.Start();
+        }
+
+        /// <summary>
+        ///  停止协议服务器和web服务器
+        /// </summary>
+        public void StopServers()
+        {
+            if (AppServer != null)
+                AppServer.Stop();
+            if (AppWebServer != null)
+                AppWebServer.Stop();
+            AppServerInitialized = false;
         }
 
         /// <summary>

@@ -135,19 +135,22 @@ namespace RenleVia.Tm.Server
             //为request添加消息头
             if (!this.m_FoundBegin)
             {
-                // -1 means the begin mark was not found in this buffer.
+                // -1 means the begin mark was not found in this buffer. Otherwise parsedLength
+                // counts this buffer's bytes up to the mark's end, which is fewer than the mark
+                // when the last buffer began it.
                 int beginPos = -1;
+                int parsedLength = 0;
                 //显示无法恢复的（未寻找到）初始状态
                 if (m_BeginSearchState.Matched == 0)
                 {
                     //1.使用请求头匹配模式流,2.初始化为发现请求标示（匹配的流）
-                    beginPos = readBuffer.SearchMark(offset, length, this.m_BeginSearchState);
+                    beginPos = readBuffer.SearchMark(offset, length, this.m_BeginSearchState, out parsedLength);
                 }
                 //如果已经寻找到了开始字段，且长度大于0
                 else if (m_BeginSearchState.Matched > 0)
                 {
                     //1.检查之前匹配的头状态，如果和目前读取的一致，则从头标记的状态开始查询，否则从读取内容开始查询
-                    beginPos = readBuffer.SearchMark(offset, length, this.m_BeginSearchState);
+                    beginPos = readBuffer.SearchMark(offset, length, this.m_BeginSearchState, out parsedLength);
                 }
                 else //没有找到开始字段返回error
                 {
@@ -176,15 +179,14 @@ namespace RenleVia.Tm.Server
                         this.m_SizeLength = 0;
                     }
                     //计算剩余的长度
-                    m_RestLength = offset + length - (beginPos + this.m_BeginMarkLength);//包字节长度
+                    m_RestLength = length - parsedLength;//包字节长度
+                    m_BufferSegments.ClearSegements();
+                    // The buffer restarts with the mark itself, also when nothing follows it yet,
+                    // so the size read later at mark length + 2 is counted from the packet start.
+                    m_BufferSegments.AddSegment(m_BeginSearchState.Mark, 0, m_BeginMarkLength, false);
                     //如果还有剩余的字节，仍然继续做过滤，通过递归的方式，直到把剩余的字节都遍历完
                     if (m_RestLength > 0)
                     {
-                        m_BufferSegments.ClearSegements();
-                        // The buffer restarts with the mark itself, so the size read later at mark
-                        // length + 2 is counted from the packet start.
-                        m_BufferSegments.AddSegment(m_BeginSearchState.Mark, 0, m_BeginMarkLength, false);
-
                         //如果标识了请求头的长度，则至少收集到开始标识的开始一位字节才会递归
                         if (m_BodyLength > 0 && m_RestLength >= 1)
                         {
@@ -198,9 +200,10 @@ namespace RenleVia.Tm.Server
                         }
                         else
                         {
-                            // The same filter keeps reading, and only the bytes after the mark
-                            // count as input.
+                            // The same filter keeps reading: the bytes after the mark go on
+                            // below as the packet's next bytes.
                             this.m_NextReceiveFilter = this;
+                            offset += parsedLength;
                             length = m_RestLength;
                         }
                     }
@@ -211,14 +214,19 @@ namespace RenleVia.Tm.Server
                     }
                     //初始化为发现开始标识为真
                     this.m_FoundBegin = true;
+                    if (m_RestLength == 0)
+                        return NullRequestInfo;
                 }
             }
-            else
             {
                 //发现头标识，但是没有发现头部长度，则长度累加
                 m_BufferSegments.AddSegment(readBuffer, offset, length, toBeCopied);
                 if (!this.m_FoundBodySize)
                 {
+                    // The size is read once the whole header is buffered; a header split across
+                    // reads waits for the next one.
+                    if (m_BufferSegments.Count < m_BeginMarkLength + 4)
+                        return NullRequestInfo;
                     // The header is the mark plus 4 bytes. The size is the UInt16 at mark length +
                     // 2, in machine byte order. With a 4-byte mark, bytes 6 and 7 holding 0x10,
                     // 0x00 give 16 on x86.
@@ -249,32 +257,33 @@ namespace RenleVia.Tm.Server
                     this.m_BodyLength = currentTotalLength;
                     this.m_TotalLength = currentTotalLength;
                     this.m_FoundBodySize = true;
+                }
 
-                    //剩余长度
-                    m_RestLength = this.m_BufferSegments.Count;
-                    // If more is buffered than one packet holds, the extra is trimmed off the end
-                    // and reported as rest, so SuperSocket offers those bytes again.
-                    if (m_RestLength > this.m_TotalLength)
-                    {
-                        this.m_BufferSegments.TrimEnd(m_RestLength - this.m_TotalLength);
-                        this.m_BodyLength = 0;
+                //剩余长度
+                m_RestLength = this.m_BufferSegments.Count;
+                // Once the whole packet is buffered, the extra is trimmed off the end and reported
+                // as rest (it can only come from this read), so SuperSocket offers those bytes
+                // again. The packet goes to the subclass from its first mark byte, and the search
+                // starts over for the next packet.
+                if (m_RestLength >= this.m_TotalLength)
+                {
+                    this.m_BufferSegments.TrimEnd(m_RestLength - this.m_TotalLength);
+                    this.m_BodyLength = 0;
 
-                        rest = m_RestLength - this.m_TotalLength;
-                        this.m_Rest = false;
-                    }
-                    else
-                    {
-                        // The packet is not over yet, so parsing waits for more data. An exact fit
-                        // resets the search state for the next packet.
-                        rest = 0;
-                        this.m_NextReceiveFilter = this;
-                        this.m_Rest = true;
-                        this.State = FilterState.Normal;
-                        if (m_RestLength == this.m_TotalLength)
-                        {
-                            this.InternalReset();
-                        }
-                    }
+                    rest = Math.Min(m_RestLength - this.m_TotalLength, length);
+                    this.m_Rest = false;
+                    var info = this.ProcessMatchedRequest(this.m_BufferSegments.ToArrayData(0, this.m_TotalLength), 0, this.m_TotalLength);
+                    this.m_BufferSegments.ClearSegements();
+                    this.InternalReset();
+                    return info;
+                }
+                else
+                {
+                    // The packet is not over yet, so parsing waits for more data.
+                    rest = 0;
+                    this.m_NextReceiveFilter = this;
+                    this.m_Rest = true;
+                    this.State = FilterState.Normal;
                 }
             }
 

@@ -2,11 +2,17 @@ using SuperSocket.Common;
 using SuperSocket.SocketBase;
 using SuperSocket.SocketBase.Protocol;
 using System.Linq;
+using System.Net;
 
 namespace RenleVia.Tm.Server
 {
     class TmReceiveFilter : FixedBeginMarkReceiveFilter<BinaryRequestInfo>
     {
+        public TmReceiveFilter(IAppServer appServer, IAppSession appSession, IPEndPoint remoteEndPoint, byte[] beginMark)
+            : base(appServer, appSession, remoteEndPoint, beginMark)
+        {
+        }
+
         /// <summary>
         /// 处理已经匹配的请求
         /// </summary>

@@ -25,6 +25,11 @@ namespace RenleVia.Tm.Server
         }
 
         /// <summary>
+        ///  客户端设备唯一ID，客户端测试服务端时记下
+        /// </summary>
+        public string TmDeviceId { get; set; }
+
+        /// <summary>
         /// Gets the Tm server instance
         /// </summary>
         public new TmServer AppServer

@@ -1,12 +1,4 @@
 using Nancy;
-using Nancy.Extensions;
-using System.Data.SQLite;
-using RandomDatabase;
-using Entity;
-using Entity.Proc;
-using Entity.Model;
-using Util.OpenAPI;
-using Util;
 
 namespace RenleVia.Tm.WebServer
 {

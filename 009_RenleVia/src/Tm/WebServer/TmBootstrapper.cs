@@ -1,6 +1,5 @@
 using Nancy;
 using Nancy.Conventions;
-using RenleVia.Tm.WebServer.Routers;
 
 namespace RenleVia.Tm.WebServer {
   public class TmBootstrapper : DefaultNancyBootstrapper {
