@@ -1,7 +1,6 @@
 // Stand-in for Nancy.Hosting.Self and Nancy.Helpers 1.x (not served): the self host over
 // HttpListener, and the URL/JavaScript encoders, which hand on to System.Web.HttpUtility.
 using System;
-using System.Collections.Generic;
 using System.Net;
 using System.Threading;
 using Nancy.Bootstrapper;
@@ -12,16 +11,11 @@ namespace Nancy.Hosting.Self
     /// Listens on the base URIs (localhost stands for every address, as Nancy rewrites it) and
     /// hands each request to the bootstrapper's engine.
     /// </summary>
-    public class NancyHost : IDisposable
+    public class NancyHost
     {
         private readonly INancyBootstrapper _bootstrapper;
         private readonly Uri[] _baseUris;
         private HttpListener _listener;
-
-        public NancyHost(params Uri[] baseUris)
-            : this(new DefaultNancyBootstrapper(), baseUris)
-        {
-        }
 
         public NancyHost(INancyBootstrapper bootstrapper, params Uri[] baseUris)
         {
@@ -49,11 +43,6 @@ namespace Nancy.Hosting.Self
                 return;
             _listener.Close();
             _listener = null;
-        }
-
-        public void Dispose()
-        {
-            Stop();
         }
 
         private void Listen(HttpListener listener)

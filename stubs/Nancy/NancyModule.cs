@@ -45,7 +45,6 @@ namespace Nancy
 
         public object this[string name]
         {
-            get { return _values[name]; }
             set { _values[name] = value; }
         }
 

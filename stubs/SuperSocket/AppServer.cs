@@ -14,21 +14,11 @@ namespace SuperSocket.SocketBase
 {
     public interface IAppServer
     {
-        string Name { get; }
-
-        ILog Logger { get; }
     }
 
     public interface IAppSession
     {
-        string SessionID { get; }
-
-        IPEndPoint RemoteEndPoint { get; }
-
-        void Close();
     }
-
-    public delegate void RequestHandler<TAppSession, TRequestInfo>(TAppSession session, TRequestInfo requestInfo);
 
     public abstract class AppSession<TAppSession, TRequestInfo> : IAppSession
         where TAppSession : AppSession<TAppSession, TRequestInfo>, new()
@@ -36,14 +26,13 @@ namespace SuperSocket.SocketBase
     {
         private Socket _socket;
         private IReceiveFilter<TRequestInfo> _filter;
+        private bool _connected;
 
         public AppServer<TAppSession, TRequestInfo> AppServer { get; private set; }
 
         public string SessionID { get; private set; }
 
         public IPEndPoint RemoteEndPoint { get; private set; }
-
-        public bool Connected { get; private set; }
 
         public ILog Logger
         {
@@ -57,9 +46,9 @@ namespace SuperSocket.SocketBase
 
         public void Close()
         {
-            if (!Connected)
+            if (!_connected)
                 return;
-            Connected = false;
+            _connected = false;
             try { _socket.Shutdown(SocketShutdown.Both); } catch (SocketException) { }
             _socket.Close();
             AppServer.RemoveSession((TAppSession)this);
@@ -85,7 +74,7 @@ namespace SuperSocket.SocketBase
             _socket = socket;
             SessionID = Guid.NewGuid().ToString();
             RemoteEndPoint = (IPEndPoint)socket.RemoteEndPoint;
-            Connected = true;
+            _connected = true;
             _filter = filterFactory.CreateFilter(appServer, this, RemoteEndPoint);
             OnSessionStarted();
             new Thread(ReceiveLoop) { IsBackground = true, Name = "Session " + RemoteEndPoint }.Start();
@@ -99,7 +88,7 @@ namespace SuperSocket.SocketBase
         private void ReceiveLoop()
         {
             var buffer = new byte[4096];
-            while (Connected)
+            while (_connected)
             {
                 int read;
                 try
@@ -117,7 +106,7 @@ namespace SuperSocket.SocketBase
                 }
                 int offset = 0;
                 int length = read;
-                while (length > 0 && Connected)
+                while (length > 0 && _connected)
                 {
                     int rest;
                     var request = _filter.Filter(buffer, offset, length, true, out rest);
@@ -168,22 +157,7 @@ namespace SuperSocket.SocketBase
 
         public ILog Logger { get; private set; }
 
-        /// <summary>
-        /// The port listened on, once started (the free port taken when Config.Port is 0).
-        /// </summary>
-        public int Port
-        {
-            get { return _listener != null ? ((IPEndPoint)_listener.LocalEndpoint).Port : Config.Port; }
-        }
-
         public bool IsRunning { get; private set; }
-
-        public event RequestHandler<TAppSession, TRequestInfo> NewRequestReceived;
-
-        public bool Setup(int port)
-        {
-            return Setup(new ServerConfig { Ip = "Any", Port = port });
-        }
 
         public bool Setup(ServerConfig config)
         {
@@ -228,16 +202,11 @@ namespace SuperSocket.SocketBase
         }
 
         /// <summary>
-        /// Hands a request to NewRequestReceived, or to the session's unknown-request handler when
-        /// nothing is subscribed.
+        /// Handles one request; here it goes to the session's unknown-request handler.
         /// </summary>
         protected virtual void ExecuteCommand(TAppSession session, TRequestInfo requestInfo)
         {
-            var handler = NewRequestReceived;
-            if (handler != null)
-                handler(session, requestInfo);
-            else
-                session.InternalHandleUnknownRequest(requestInfo);
+            session.InternalHandleUnknownRequest(requestInfo);
         }
 
         internal void ExecuteRequest(TAppSession session, TRequestInfo requestInfo)

@@ -67,7 +67,7 @@ namespace SuperSocket.SocketBase.Logging
     /// <summary>
     /// Writes to the standard error stream.
     /// </summary>
-    public class ConsoleLog : ILog
+    internal class ConsoleLog : ILog
     {
         private readonly string _name;
 

@@ -19,25 +19,23 @@ namespace Tests.Tm
     /// </summary>
     public class TmServerTests : IDisposable
     {
-        private readonly TmContext _context = new TmContext { ServerPort = 0, WebServerPort = FreePort() };
+        private readonly TmContext _context = new TmContext();
 
         public TmServerTests()
         {
+            var listeners = new[] { new TcpListener(IPAddress.Loopback, 0), new TcpListener(IPAddress.Loopback, 0) };
+            foreach (var listener in listeners)
+                listener.Start();
+            _context.ServerPort = ((IPEndPoint)listeners[0].LocalEndpoint).Port;
+            _context.WebServerPort = ((IPEndPoint)listeners[1].LocalEndpoint).Port;
+            foreach (var listener in listeners)
+                listener.Stop();
             _context.StartServers();
         }
 
         public void Dispose()
         {
             _context.StopServers();
-        }
-
-        internal static int FreePort()
-        {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            return port;
         }
 
         /// <summary>
@@ -59,7 +57,7 @@ namespace Tests.Tm
         /// </summary>
         private List<JObject> Exchange(int answers, params byte[][] packets)
         {
-            using (var client = new TcpClient("127.0.0.1", _context.AppServer.Port))
+            using (var client = new TcpClient("127.0.0.1", _context.ServerPort))
             {
                 client.NoDelay = true;
                 client.ReceiveTimeout = 5000;
