@@ -99,6 +99,13 @@ namespace Tests.BlackBoard
             Assert.False(page.Redo());
             Assert.True(page.UndoAll());
             Assert.Equal(0, page.ObjectCount);
+
+            // The eraser tool leaves a stroke of the page's colour over what it crosses.
+            Stroke(page, ObjectType.WatercolorPen, new Point(20, 50), new Point(380, 50), Color.Black, 6f);
+            Stroke(page, ObjectType.Eraser, new Point(300, 30), new Point(300, 70), 20f);
+            Assert.Equal(2, page.ObjectCount);
+            Assert.Equal(Color.White.ToArgb(), PixelOf(page, 300, 50).ToArgb());
+            Assert.Equal(Color.Black.ToArgb(), PixelOf(page, 280, 50).ToArgb());
         }
 
         [Fact]
@@ -126,6 +133,28 @@ namespace Tests.BlackBoard
             Assert.Equal(Color.Black.ToArgb(), PixelOf(page, 10, 10).ToArgb());
             Assert.True(page.Undo());
             Assert.Equal(Color.White.ToArgb(), PixelOf(page, 10, 10).ToArgb());
+        }
+
+        [Fact]
+        public void PicturesTakeTheirPlaceAndSizeFromTheImageDataAndTheBackImageFillsThePage()
+        {
+            Paper page = (Paper)NewPage();
+            using (Bitmap red = new Bitmap(10, 10))
+            using (Bitmap blue = new Bitmap(400, 300))
+            {
+                using (Graphics g = Graphics.FromImage(red)) g.Clear(Color.Red);
+                using (Graphics g = Graphics.FromImage(blue)) g.Clear(Color.Blue);
+                page.AddBackGroundImage("blue.png", blue.Size, blue, null);
+                page.SetImage("red.png", red.Size, red, new global::Entity.Bean.ImageData { X = 50, Y = 50, width = 20, height = 20, name = "a" }, Layer.StageLayerMiddle);
+                Assert.Equal("blue.png", page.BackImageName);
+                Assert.Equal(Color.Blue.ToArgb(), PixelOf(page, 390, 290).ToArgb());
+                Assert.Equal(Color.Red.ToArgb(), PixelOf(page, 67, 67).ToArgb());
+                Assert.Equal(Color.Blue.ToArgb(), PixelOf(page, 75, 75).ToArgb());
+
+                page.DeleteImage(Layer.StageLayerMiddle, "a");
+                page.AddBackGroundColor("");
+                Assert.Equal(Color.White.ToArgb(), PixelOf(page, 60, 60).ToArgb());
+            }
         }
 
         [Fact]
