@@ -1339,7 +1339,20 @@ namespace BlackBoardControl
             #region mouse event
             public override void OnRMouseDown(MouseEventArgs argEvent)
             {
- 
+                // Unlike the left button, a right press on a selected object keeps the whole
+                // selection, so a context action applies to all of it.
+                m_downPoint = argEvent.Location;
+                m_lastPoint = m_downPoint;
+                m_hitResult = m_workbench.Paper.HitObjects(argEvent.Location, m_workbench);
+                if (m_hitResult == 1)
+                {
+                    m_selectResult = m_workbench.Paper.SelectObjects(argEvent.Location, m_workbench, false);
+                }
+                else if (m_hitResult == 0)
+                {
+                    m_workbench.Paper.ClearSelectedObjects();
+                }
+                m_workbench.Invalidate(false);
             }
             private void MoveToFirstClick(object sender, EventArgs e)
             {
@@ -1647,6 +1660,7 @@ namespace BlackBoardControl
             }
             public override void OnLMouseClick(MouseEventArgs argEvent)
             {
+                MouseClickFindObject2DFinished(m_workbench.Paper.FindObjects(argEvent.Location, m_workbench), argEvent.Location);
             }
             #region mouse event
             public override void OnLMouseDown(MouseEventArgs argEvent)
@@ -1670,18 +1684,34 @@ namespace BlackBoardControl
             #endregion
             public override void OnMouseMove(MouseEventArgs argEvent)
             {
+                if (argEvent.Location != m_lastPoint)
+                {
+                    m_lastPoint = argEvent.Location;
+                    MouseMoveFindObject2DFinished(m_workbench.Paper.FindObjects(argEvent.Location, m_workbench), argEvent.Location);
+                }
             }
             private void OnMouseMoveFindObject2DFinished(FindObject2DFinishedEventArgs e)
             {
+                if (m_workbench.MouseMoveFindObject2DFinished != null)
+                    m_workbench.MouseMoveFindObject2DFinished(m_workbench, e);
             }
+            /// <summary>
+            /// Raises the workbench's event when objects lie under the point.
+            /// </summary>
             private void MouseMoveFindObject2DFinished(List<IObject2D> object2Ds, Point location)
             {
+                if (object2Ds != null && object2Ds.Count > 0)
+                    OnMouseMoveFindObject2DFinished(new FindObject2DFinishedEventArgs(object2Ds, location));
             }
             private void OnMouseClickFindObject2DFinished(FindObject2DFinishedEventArgs e)
             {
+                if (m_workbench.MouseClickFindObject2DFinished != null)
+                    m_workbench.MouseClickFindObject2DFinished(m_workbench, e);
             }
             private void MouseClickFindObject2DFinished(List<IObject2D> object2Ds, Point location)
             {
+                if (object2Ds != null && object2Ds.Count > 0)
+                    OnMouseClickFindObject2DFinished(new FindObject2DFinishedEventArgs(object2Ds, location));
             }
         }
 

@@ -1,8 +1,10 @@
 using System.Collections.Generic;
 using System.Drawing;
+using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using BlackBoardControl;
 using BlackBoardControl.Controller;
+using BlackBoardControl.Event;
 using BlackBoardControl.Model;
 using Xunit;
 
@@ -69,6 +71,32 @@ namespace Tests.BlackBoardControl
             Drag(board, new Point(150, 200), new Point(150, 260));
             Assert.Equal(Color.White.ToArgb(), PixelOf(board, 150, 200).ToArgb());
             Assert.Equal(Red.ToArgb(), PixelOf(board, 150, 260).ToArgb());
+        }
+
+        [Fact]
+        public void AZoomedBoardDrawsOnThePageAtThePointUnderThePointer()
+        {
+            TransparentWorkbench board = NewBoard(ControllerMode.DrawPen);
+            board.ScaleBoard = new Matrix(2, 0, 0, 2, 0, 0);
+            Drag(board, new Point(100, 100), new Point(300, 100));
+            Assert.Equal(Red.ToArgb(), PixelOf(board, 100, 50).ToArgb());
+            Assert.Equal(Color.White.ToArgb(), PixelOf(board, 200, 100).ToArgb());
+        }
+
+        [Fact]
+        public void SmartTagClickReportsTheObjectsUnderThePointer()
+        {
+            TransparentWorkbench board = NewBoard(ControllerMode.DrawPen);
+            Drag(board, new Point(50, 100), new Point(350, 100));
+            board.Mode = ControllerMode.SmartTag;
+            var found = new List<FindObject2DFinishedEventArgs>();
+            board.MouseClickFindObject2DFinished += (sender, e) => found.Add(e);
+            IController controller = board;
+            controller.OnMouseClick(new MouseEventArgs(MouseButtons.Left, 1, 200, 250, 0));
+            controller.OnMouseClick(new MouseEventArgs(MouseButtons.Left, 1, 200, 100, 0));
+            Assert.Single(found);
+            Assert.Single(found[0].Object2Ds);
+            Assert.Equal(new Point(200, 100), found[0].Location);
         }
 
         [Fact]
