@@ -421,8 +421,8 @@ namespace BlackBoardControl
         #region 变量
         private bool   m_anotoPenDownFlag = false;
         /// <summary>
-        /// Fixed offset applied to Anoto pen positions on each axis (45 horizontally, 35
-        /// vertically). Changing these numbers moves every Anoto stroke by that amount.
+        /// Offset of the Anoto pen on each axis (45 horizontally, 35 vertically). The mapping to
+        /// the board (GetAnotoAuToPixel) places the points without it.
         /// </summary>
         private float  m_anotoPenSx       = 45; //鼠标笔偏移
         private float  m_anotoPenSy       = 35; //鼠标笔偏移
