@@ -125,6 +125,32 @@ namespace Tests.BlackBoard
             Assert.Equal(Color.Black.ToArgb(), PixelOf(page, 100, 150).ToArgb());
         }
 
+        private class CountingView : BlackBoardControl.View.IView
+        {
+            public int Invalidated;
+            public IPaper Paper { get; set; }
+            public IntPtr Handle { get { return IntPtr.Zero; } }
+            public bool Modifiable { get { return true; } }
+            public void Invalidate() { Invalidated++; }
+        }
+
+        [Fact]
+        public void ChangesRepaintTheAttachedViewsUntilTheyAreRemoved()
+        {
+            IPaper page = NewPage();
+            CountingView view = new CountingView();
+            page.AddViews(view);
+            Assert.Same(view, page.ModifiableView);
+            Stroke(page, ObjectType.WatercolorPen, new Point(20, 50), new Point(380, 50), Color.Black, 6f);
+            Assert.True(view.Invalidated > 0);
+
+            page.DelViews(view);
+            int invalidated = view.Invalidated;
+            page.BackColor = Color.Black;
+            Assert.Equal(invalidated, view.Invalidated);
+            Assert.Null(page.ModifiableView);
+        }
+
         [Fact]
         public void BackColourIsAnUndoableStep()
         {
