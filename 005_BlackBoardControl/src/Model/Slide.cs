@@ -12,14 +12,6 @@ namespace BlackBoardControl.Model
     }
 
     /// <summary>
-    /// A page's entry in the slide file; ID is a number (Document.Papers sorts by it).
-    /// </summary>
-    public class XmlData
-    {
-        public string ID { get; set; }
-    }
-
-    /// <summary>
     /// PririraFile (RecordDrawing) holds no slide list itself; each file's Slide is kept here.
     /// </summary>
     public static class PririraFileSlide

@@ -1,6 +1,4 @@
-using System.Collections;
 using System.Collections.Generic;
-using System.Drawing;
 
 namespace RecordDrawing
 {
@@ -11,20 +9,5 @@ namespace RecordDrawing
     public class RecorderPlayer : List<RecordDrawingNode>
     {
         public int Index { get; set; }
-    }
-
-    /// <summary>
-    /// One recorded input point with the objects it was made on (the page).
-    /// </summary>
-    public class RecordDrawingNode
-    {
-        private IList m_parameterArray = new ArrayList();
-
-        public Point Point { get; set; }
-
-        public IList ParameterArray
-        {
-            get { return m_parameterArray; }
-        }
     }
 }
