@@ -763,6 +763,10 @@ namespace BlackBoardControl.Model
                 ((ICaretaker)this).AddMemento(memento);
                 this.Changed();
             }
+            else
+            {
+                ((IDisposable)memento.State).Dispose();
+            }
         }
 
         public bool BoundVisible
