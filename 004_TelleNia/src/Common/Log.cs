@@ -65,61 +65,106 @@ namespace TelleNia.Common
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void AddDefaultTraceListener()
         {
+            lock (locker)
+            {
+                foreach (TraceListener l in Trace.Listeners)
+                    if (l is DefaultTraceListener)
+                        return;
+                Trace.Listeners.Add(new DefaultTraceListener());
+            }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void AddTraceListener(string logFile)
         {
+            lock (locker)
+            {
+                RemoveTraceListener();
+                Utils.CreateFolderIfNotExistSafe(System.IO.Path.GetDirectoryName(System.IO.Path.GetFullPath(logFile)));
+                listener = new TimestampTextWriterTraceListener();
+                listener.Writer = new System.IO.StreamWriter(logFile, true) { AutoFlush = true };
+                Trace.Listeners.Add(listener);
+            }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void RemoveTraceListener()
         {
+            lock (locker)
+            {
+                if (listener == null)
+                    return;
+                Trace.Listeners.Remove(listener);
+                listener.Close();
+                listener = null;
+            }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void Indent()
         {
+            lock (locker)
+            {
+                tabCount++;
+                SetTabString();
+            }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void Unindent()
         {
+            lock (locker)
+            {
+                if (tabCount > 0)
+                    tabCount--;
+                SetTabString();
+            }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void Write(LogLevel level, object obj)
         {
+            if (level >= Level)
+                WriteString(level + ": " + ToDisplay(obj));
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void Write(string format, params object[] args)
         {
+            Write(LogLevel.Info, format, args);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void Write(LogLevel level, string format, params object[] args)
         {
+            if (level >= Level)
+                WriteString(level + ": " + ToDisplay(format, args));
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void Write(string description, Exception ex)
         {
+            Write(LogLevel.Error, description, ex);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void Write(LogLevel level, string description, Exception ex)
         {
+            if (level >= Level)
+                WriteString(level + ": " + description + ": " + ex);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void Write(Exception ex)
         {
+            Write(LogLevel.Error, ex);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void Write(LogLevel level, Exception ex)
         {
+            if (level >= Level)
+                WriteString(level + ": " + ex);
         }
 
         /// <summary>
@@ -129,16 +174,23 @@ namespace TelleNia.Common
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void Write(LogLevel level, CommonTypes.Func<object> action)
         {
+            // The value is only made when the level is logged.
+            if (level >= Level)
+                Write(level, action());
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void Assert(bool condition)
         {
+            if (!condition)
+                Fail(1, "Assertion failed");
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void Assert(bool condition, string format, params object[] args)
         {
+            if (!condition)
+                Fail(1, format, args);
         }
 
         /// <summary>
@@ -148,49 +200,75 @@ namespace TelleNia.Common
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void Assert(bool condition, int skipStackFrames, string format, params object[] args)
         {
+            if (!condition)
+                Fail(skipStackFrames + 1, format, args);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void Fail(string format, params object[] args)
         {
+            Fail(1, format, args);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void Fail(int skipStackFrames, string format, params object[] args)
         {
+            WriteString("FAIL: " + ToDisplay(format, args) + Environment.NewLine + new StackTrace(skipStackFrames + 1, true));
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void Test(string description, long elapsedMilliseconds)
         {
+            WriteString("TEST: " + description + ": " + elapsedMilliseconds + " ms");
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private static void WriteString(string str)
         {
+            lock (locker)
+            {
+                Trace.WriteLine(tabString + str);
+                if (window != null && !window.IsDisposed)
+                    window.WriteLine(tabString + str);
+            }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private static object ToDisplay(object obj)
         {
-            return null;
+            if (obj == null)
+                return "(null)";
+            // Types marked with PrintToStringAttribute are shown with their public properties.
+            return obj.GetType().IsDefined(typeof(PrintToStringAttribute), true) ? ToString(obj) : obj;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private static string ToDisplay(string format, params object[] args)
         {
-            return null;
+            if (args == null || args.Length == 0)
+                return format;
+            var display = new object[args.Length];
+            for (int i = 0; i < args.Length; i++)
+                display[i] = ToDisplay(args[i]);
+            return string.Format(format, display);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private static string ToString(object obj)
         {
-            return null;
+            var text = new System.Text.StringBuilder(obj.GetType().Name).Append(" {");
+            foreach (var property in obj.GetType().GetProperties())
+            {
+                if (property.GetIndexParameters().Length == 0)
+                    text.Append(' ').Append(property.Name).Append(" = ").Append(property.GetValue(obj, null)).Append(';');
+            }
+            return text.Append(" }").ToString();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private static void SetTabString()
         {
+            tabString = new string('\t', tabCount);
         }
 
         #endregion
@@ -204,12 +282,23 @@ namespace TelleNia.Common
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static LogWindow GetLogWindow()
         {
-            return null;
+            lock (locker)
+            {
+                if (window == null || window.IsDisposed)
+                    window = new LogWindow();
+                return window;
+            }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void CloseLogWindow()
         {
+            lock (locker)
+            {
+                if (window != null)
+                    window.Dispose();
+                window = null;
+            }
         }
 
         #endregion

@@ -1,6 +1,7 @@
 using System;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
+using System.Text;
 
 #pragma warning disable 169
 
@@ -77,7 +78,14 @@ namespace TelleNia.Common
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static int SendMessage(IntPtr handle, string strMsg)
         {
-            return 0;
+            // cbData counts the ANSI bytes that lpData is marshalled to, with its closing zero.
+            var data = new CopyDataStruct
+            {
+                dwData = IntPtr.Zero,
+                cbData = Encoding.Default.GetBytes(strMsg).Length + 1,
+                lpData = strMsg
+            };
+            return SendMessage(handle, WM_COPYDATA, 0, ref data);
         }
 
         /// <summary>
@@ -86,6 +94,10 @@ namespace TelleNia.Common
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void SendMessage(string windowName, string strMsg)
         {
+            // Nothing is sent when no window has this title.
+            var handle = FindWindow(null, windowName);
+            if (handle != IntPtr.Zero)
+                SendMessage(handle, strMsg);
         }
         #endregion
     }

@@ -22,19 +22,19 @@ namespace TelleNia.Common
         public object Result
         {
             // Result and Error are read after completion through these properties.
-            get { return default(object); }
-            set { }
+            get { return result; }
+            set { result = value; }
         }
 
         public Exception Error
         {
-            get { return default(Exception); }
-            set { }
+            get { return error; }
+            set { error = value; }
         }
 
         public bool IsStopped
         {
-            get { return true; }
+            get { return finished || !started; }
         }
 
         /// <summary>
@@ -42,6 +42,9 @@ namespace TelleNia.Common
         /// </summary>
         protected override void OnDoWork(DoWorkEventArgs e)
         {
+            started = true;
+            ThreadOperations.Register(this);
+            base.OnDoWork(e);
         }
 
         /// <summary>
@@ -49,6 +52,11 @@ namespace TelleNia.Common
         /// </summary>
         protected override void OnRunWorkerCompleted(RunWorkerCompletedEventArgs e)
         {
+            finished = true;
+            ThreadOperations.Unregister(this);
+            Error = e.Error;
+            Result = e.Error == null && !e.Cancelled ? e.Result : null;
+            base.OnRunWorkerCompleted(e);
         }
 
         /// <summary>
@@ -56,6 +64,10 @@ namespace TelleNia.Common
         /// </summary>
         public void Stop()
         {
+            if (IsBusy && WorkerSupportsCancellation)
+                CancelAsync();
+            finished = true;
+            ThreadOperations.Unregister(this);
         }
     }
 }

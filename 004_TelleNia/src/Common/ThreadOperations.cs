@@ -35,6 +35,7 @@ namespace TelleNia.Common
         /// <param name="doWorkDelegate">Delegate containing the code to run on the worker thread.</param>
         public static void RunMethodAsync(CommonTypes.Action doWorkDelegate)
         {
+            RunMethodAsync(doWorkDelegate, null);
         }
 
         /// <summary>
@@ -45,6 +46,7 @@ namespace TelleNia.Common
         /// <param name="doWorkExceptionDelegate">Delegate containing code to run if there is an exception</param>
         public static void RunMethodAsync(CommonTypes.Action doWorkDelegate, System.Action<Exception> doWorkExceptionDelegate)
         {
+            RunMethodAsync(doWorkDelegate, doWorkExceptionDelegate, null, null);
         }
 
         /// <summary>
@@ -60,6 +62,11 @@ namespace TelleNia.Common
         public static void RunMethodAsync(CommonTypes.Action doWorkDelegate, System.Action<Exception> doWorkExceptionDelegate,
             CommonTypes.Action runWorkerCompletedDelegate, Control invokeControl)
         {
+            RunMethodAsync<object>(() =>
+            {
+                doWorkDelegate();
+                return null;
+            }, doWorkExceptionDelegate, runWorkerCompletedDelegate == null ? null : new System.Action<object>(o => runWorkerCompletedDelegate()), invokeControl);
         }
 
         /// <summary>
@@ -76,6 +83,8 @@ namespace TelleNia.Common
         public static void RunMethodAsync<T>(CommonTypes.Func<T> doWorkDelegate,
             System.Action<Exception> doWorkExceptionDelegate, System.Action<T> runWorkerCompletedDelegate, Control invokeControl)
         {
+            StoppableBackgroundWorker worker;
+            RunMethodAsync(doWorkDelegate, doWorkExceptionDelegate, runWorkerCompletedDelegate, invokeControl, out worker);
         }
 
         /// <summary>
@@ -90,6 +99,7 @@ namespace TelleNia.Common
             System.Action<Exception> doWorkExceptionDelegate,
             System.Action<T> runWorkerCompletedDelegate)
         {
+            RunMethodAsync(doWorkDelegate, doWorkExceptionDelegate, runWorkerCompletedDelegate, null);
         }
 
         /// <summary>
@@ -115,6 +125,30 @@ namespace TelleNia.Common
         {
             // An out parameter must be assigned on every path, so worker is set to null first.
             worker = null;
+            // After StopAllRegisteredThreads no new work starts until ResetRunningState.
+            if (state != ThreadState.Running)
+                return;
+
+            worker = new StoppableBackgroundWorker { WorkerSupportsCancellation = true };
+            worker.DoWork += (sender, e) => e.Result = doWorkDelegate();
+            worker.RunWorkerCompleted += (sender, e) =>
+            {
+                if (e.Cancelled)
+                    return;
+                CommonTypes.Action callback;
+                if (e.Error != null)
+                    callback = doWorkExceptionDelegate == null ? (CommonTypes.Action)(() => Log.Write(e.Error)) : () => doWorkExceptionDelegate(e.Error);
+                else if (runWorkerCompletedDelegate != null)
+                    callback = () => runWorkerCompletedDelegate((T)e.Result);
+                else
+                    return;
+
+                if (invokeControl != null)
+                    InvokeIfRequired(invokeControl, callback);
+                else
+                    callback();
+            };
+            worker.RunWorkerAsync();
         }
 
         /// <summary>
@@ -127,7 +161,7 @@ namespace TelleNia.Common
         public static T RunMethodAsyncAndBlock<T>(CommonTypes.Func<T> doWorkDelegate)
         {
             // The caller's thread waits here until the background call returns its value.
-            return default(T);
+            return RunMethodAsync(doWorkDelegate).WaitForReturn();
         }
 
         /// <summary>
@@ -142,7 +176,7 @@ namespace TelleNia.Common
         public static AsyncMethodHandle<T> RunMethodAsync<T>(CommonTypes.Func<T> doWorkDelegate)
         {
             // The returned handle is the only way to get the result later, through WaitForReturn.
-            return null;
+            return new AsyncMethodHandle<T>(doWorkDelegate);
         }
 
         /// <summary>
@@ -151,11 +185,17 @@ namespace TelleNia.Common
         /// </summary>
         public static T RunMethodIfRequired<T>(CommonTypes.Func<T> doWorkDelegate)
         {
-            return default(T);
+            // On the UI thread the work goes to a background thread; elsewhere it runs in place.
+            return IsUiThreadCurrent() ? RunMethodAsyncAndBlock(doWorkDelegate) : doWorkDelegate();
         }
 
         public static void RunMethodIfRequired(CommonTypes.Action doWorkDelegate)
         {
+            RunMethodIfRequired<object>(() =>
+            {
+                doWorkDelegate();
+                return null;
+            });
         }
 
         /// <summary>
@@ -187,7 +227,7 @@ namespace TelleNia.Common
 
             public bool IsStopped
             {
-                get { return true; }
+                get { return isComplete; }
             }
 
             /// <summary>
@@ -199,7 +239,7 @@ namespace TelleNia.Common
             {
                 // Waits with no time limit; because the result is read once, a second call after
                 // completion gets nothing further.
-                return default(T);
+                return WaitForReturn(Timeout.Infinite);
             }
 
             /// <summary>
@@ -211,7 +251,20 @@ namespace TelleNia.Common
             {
                 // timeoutMillis is in milliseconds; the wait ends when it runs out even if the
                 // method has not finished.
-                return default(T);
+                lock (monitor)
+                {
+                    if (!isComplete)
+                        Monitor.Wait(monitor, timeoutMillis);
+                    if (!isComplete)
+                        return default(T);
+                    var exception = thrownException;
+                    var value = returnValue;
+                    thrownException = null;
+                    returnValue = default(T);
+                    if (exception != null)
+                        throw new EncapsulatedException(exception);
+                    return value;
+                }
             }
 
             /// <summary>
@@ -224,6 +277,32 @@ namespace TelleNia.Common
                 // Logged before the thread is started, so this line always comes before anything
                 // the delegate logs.
                 TraceFactory.Logger.Verbose("New monitored thread created, before run.");
+                if (state != ThreadState.Running)
+                {
+                    isComplete = true;
+                    return;
+                }
+                thread = new Thread(() =>
+                {
+                    try
+                    {
+                        returnValue = doWorkDelegate();
+                    }
+                    catch (ThreadAbortException)
+                    {
+                        Thread.ResetAbort();
+                    }
+                    catch (Exception ex)
+                    {
+                        thrownException = ex;
+                    }
+                    finally
+                    {
+                        Complete();
+                    }
+                }) { IsBackground = true };
+                Register(this);
+                thread.Start();
             }
 
             /// <summary>
@@ -231,6 +310,20 @@ namespace TelleNia.Common
             /// </summary>
             public void Stop()
             {
+                Unregister(this);
+                if (thread != null && thread.IsAlive)
+                    thread.Abort();
+                Complete();
+            }
+
+            private void Complete()
+            {
+                lock (monitor)
+                {
+                    isComplete = true;
+                    Monitor.PulseAll(monitor);
+                }
+                Unregister(this);
             }
         }
 
@@ -250,8 +343,8 @@ namespace TelleNia.Common
 
             public Exception OriginalException
             {
-                get { return default(Exception); }
-                private set { }
+                get { return originalException; }
+                private set { originalException = value; }
             }
 
             /// <summary>
@@ -259,9 +352,9 @@ namespace TelleNia.Common
             /// be null, or reading ex.Message throws.
             /// </summary>
             public EncapsulatedException(Exception ex)
-                : base(ex.Message)
+                : base(ex.Message, ex)
             {
-
+                OriginalException = ex;
             }
         }
 
@@ -272,6 +365,11 @@ namespace TelleNia.Common
         /// </summary>
         public static void InvokeIfRequired(Control control, CommonTypes.Action action)
         {
+            InvokeIfRequiredImpl<object>(control, () =>
+            {
+                action();
+                return null;
+            }, false);
         }
 
         /// <summary>
@@ -279,11 +377,16 @@ namespace TelleNia.Common
         /// </summary>
         public static void BeginInvokeIfRequired(Control control, CommonTypes.Action action)
         {
+            InvokeIfRequiredImpl<object>(control, () =>
+            {
+                action();
+                return null;
+            }, true);
         }
 
         public static T InvokeIfRequired<T>(Control control, CommonTypes.Func<T> action)
         {
-            return default(T);
+            return InvokeIfRequiredImpl(control, action, false);
         }
 
         /// <summary>
@@ -292,7 +395,14 @@ namespace TelleNia.Common
         /// </summary>
         private static T InvokeIfRequiredImpl<T>(Control control, CommonTypes.Func<T> action, bool async)
         {
-            return default(T);
+            if (!control.InvokeRequired)
+                return action();
+            if (async)
+            {
+                control.BeginInvoke(action);
+                return default(T);
+            }
+            return (T)control.Invoke(action);
         }
 
         #endregion
@@ -307,6 +417,11 @@ namespace TelleNia.Common
         /// <param name="process"></param>
         public static void Register(IStoppable process)
         {
+            lock (threads)
+            {
+                if (!threads.Contains(process))
+                    threads.Add(process);
+            }
         }
 
         /// <summary>
@@ -317,6 +432,10 @@ namespace TelleNia.Common
         /// <param name="process"></param>
         public static void Unregister(IStoppable process)
         {
+            lock (threads)
+            {
+                threads.Remove(process);
+            }
         }
 
         /// <summary>
@@ -324,6 +443,15 @@ namespace TelleNia.Common
         /// </summary>
         public static void StopAllRegisteredThreads()
         {
+            List<IStoppable> running;
+            lock (threads)
+            {
+                state = ThreadState.Stopped;
+                running = new List<IStoppable>(threads);
+                threads.Clear();
+            }
+            foreach (var process in running)
+                process.Stop();
         }
 
         /// <summary>
@@ -331,6 +459,7 @@ namespace TelleNia.Common
         /// </summary>
         internal static void ResetRunningState()
         {
+            state = ThreadState.Running;
         }
 
         #endregion
@@ -345,6 +474,11 @@ namespace TelleNia.Common
         /// <param name="delayMillis"></param>
         public static void DelayInvoke(CommonTypes.Action action, uint delayMillis)
         {
+            RunMethodAsync(() =>
+            {
+                Thread.Sleep(TimeSpan.FromMilliseconds(delayMillis));
+                action();
+            });
         }
 
         #endregion
@@ -356,6 +490,7 @@ namespace TelleNia.Common
         /// </summary>
         public static void CaptureUiThreadAsCurrent()
         {
+            uiThreadId = Thread.CurrentThread.ManagedThreadId;
         }
 
         /// <summary>
@@ -363,6 +498,7 @@ namespace TelleNia.Common
         /// </summary>
         public static void ForgetCurrentUiThread()
         {
+            uiThreadId = -1;
         }
 
         /// <summary>
@@ -370,7 +506,7 @@ namespace TelleNia.Common
         /// </summary>
         public static bool IsUiThreadCurrent()
         {
-            return true;
+            return uiThreadId == Thread.CurrentThread.ManagedThreadId;
         }
         #endregion
     }

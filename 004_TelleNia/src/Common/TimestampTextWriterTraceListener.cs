@@ -1,3 +1,4 @@
+using System;
 using System.Diagnostics;
 
 namespace TelleNia.Common
@@ -10,6 +11,7 @@ namespace TelleNia.Common
         /// </summary>
         public override void WriteLine(string message)
         {
+            base.WriteLine(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss.fff") + " " + message);
         }
     }
 }

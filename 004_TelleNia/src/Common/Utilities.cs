@@ -175,7 +175,10 @@ namespace TelleNia.Common {
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static string GetTemporaryFilename(string filename) {
-            return FormatTempFilename(GetUniqueFilename(filename, Path.GetTempPath()));
+            // The time-stamped name is the one checked for uniqueness, and the path in the temp
+            // folder is returned.
+            var folder = Path.GetTempPath();
+            return Path.Combine(folder, GetUniqueFilename(FormatTempFilename(filename), folder));
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -749,7 +749,7 @@ namespace TelleNia.Common
         /// </summary>
         public static bool IsBase64String(string str)
         {
-            return new Regex(@"[A-Za-z0-9\+\/\=]").IsMatch(str);
+            return new Regex(@"^[A-Za-z0-9\+\/\=]+$").IsMatch(str);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -1417,7 +1417,7 @@ namespace TelleNia.Common
                 str = str.Replace("&amp;", "&");
                 str = str.Replace("&lt;", "<");
                 str = str.Replace("&gt;", ">");
-                str = str.Replace("&nbsp;", ((char)9).ToString());
+                // HtmlEncode writes both tabs and spaces as &nbsp;, which decodes to a space.
                 str = str.Replace("&nbsp;", ((char)32).ToString());
             }
 
@@ -2173,7 +2173,11 @@ namespace TelleNia.Common
         {
             HttpStatusCode? httpStatusCode;
 
-            return HttpPost(url, data, out httpStatusCode);
+            var result = HttpPost(url, data, out httpStatusCode);
+            // A failed request (null result) is sent again, up to maxRetryCount more times.
+            for (var retry = 0; result == null && retry < maxRetryCount; retry++)
+                result = HttpPost(url, data, out httpStatusCode);
+            return result;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -2201,16 +2205,27 @@ namespace TelleNia.Common
         {
             string downloadedExceptionMessage;
 
-            return HttpDownload(url, outStream, out httpStatusCode, null, out downloadedExceptionMessage, downloadProgressCallback);
+            return HttpDownload(url, outStream, out httpStatusCode, ref cancelFlag, null, out downloadedExceptionMessage, downloadProgressCallback);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static bool HttpDownload(string url, Stream outStream, out HttpStatusCode? httpStatusCode, IDownloadItem downloadItem, out string downloadedExceptionMessage, CommonTypes.Action<long, long> downloadProgressCallback = null)
         {
+            var cancelFlag = false;
+
+            return HttpDownload(url, outStream, out httpStatusCode, ref cancelFlag, downloadItem, out downloadedExceptionMessage, downloadProgressCallback);
+        }
+
+        /// <summary>
+        /// cancelFlag is the caller's own variable, read before each block; a download item's
+        /// state sets it too.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private static bool HttpDownload(string url, Stream outStream, out HttpStatusCode? httpStatusCode, ref bool cancelFlag, IDownloadItem downloadItem, out string downloadedExceptionMessage, CommonTypes.Action<long, long> downloadProgressCallback)
+        {
             HttpWebRequest request = null;
             HttpWebResponse response = null;
             Stream input = null;
-            var cancelFlag = false;
             var keepDownload = true;
 
             downloadedExceptionMessage = string.Empty;
@@ -2302,8 +2317,13 @@ namespace TelleNia.Common
                         break;
                 }
 
-                if (FileExists(outStream.ToString()))
-                    DeleteFile(outStream.ToString());
+                // A partial download into a file is removed; the file is closed first.
+                var outFile = outStream as FileStream;
+                if (outFile != null && FileExists(outFile.Name))
+                {
+                    outFile.Close();
+                    DeleteFile(outFile.Name);
+                }
 
                 return false;
             }
@@ -3031,6 +3051,16 @@ namespace TelleNia.Common
             // This is a substring match, so "note" also matches notepad.exe and any other name
             // containing it. A null or empty name gives LIKE '%%', which matches every process.
             var query = $"SELECT * FROM Win32_Process WHERE Name LIKE '%{escapedName}%'";
+
+            // WMI answers only on Windows (Mono's System.Management throws), so elsewhere the same
+            // match, ignoring case as LIKE does, runs over the process list.
+            if (Environment.OSVersion.Platform != PlatformID.Win32NT)
+            {
+                foreach (var p in Process.GetProcesses())
+                    if (p.ProcessName.IndexOf(processName ?? string.Empty, StringComparison.OrdinalIgnoreCase) >= 0)
+                        returnValues[p.Id] = null;
+                return returnValues;
+            }
 
             using (var searcher = new ManagementObjectSearcher(query))
             using (var results = searcher.Get())

@@ -58,7 +58,8 @@ namespace TelleNia.Common.SharedMemory
         /// </summary>
         public override bool Open()
         {
-            return true;
+            _isOpened = base.Open();
+            return _isOpened;
         }
 
         /// <summary>
@@ -67,6 +68,30 @@ namespace TelleNia.Common.SharedMemory
         /// <param name="source"></param>
         public virtual void Enqueue(T source)
         {
+            Lock();
+            try
+            {
+                if (IsFull)
+                {
+                    if (!AllowOverwrite)
+                        throw new System.InvalidOperationException("The queue is full.");
+                    // The oldest item gives way to the new one.
+                    Head = (Head + 1) % Capacity;
+                    Size = Size - 1;
+                }
+                Write(ItemPosition(Tail), ref source);
+                Tail = (Tail + 1) % Capacity;
+                Size = Size + 1;
+            }
+            finally
+            {
+                Unlock();
+            }
+        }
+
+        private long ItemPosition(int index)
+        {
+            return _headerSize + _customHeaderSize + (long)index * _sizeOfT;
         }
 
         /// <summary>
@@ -77,7 +102,21 @@ namespace TelleNia.Common.SharedMemory
         {
             // default(T) is the zero-initialised value of the struct, which can look the same as a
             // real stored item.
-            return default(T);
+            Lock();
+            try
+            {
+                if (IsEmpty)
+                    throw new System.InvalidOperationException("The queue is empty.");
+                T item;
+                Read(ItemPosition(Head), out item);
+                Head = (Head + 1) % Capacity;
+                Size = Size - 1;
+                return item;
+            }
+            finally
+            {
+                Unlock();
+            }
         }
 
         /// <summary>
@@ -89,6 +128,7 @@ namespace TelleNia.Common.SharedMemory
         public virtual void WriteHeader<TY>(long position, ref TY source)
             where TY : struct
         {
+            Write(position, ref source);
         }
 
         /// <summary>
@@ -100,9 +140,7 @@ namespace TelleNia.Common.SharedMemory
         public virtual void ReadHeader<TY>(long position, out TY data)
             where TY : struct
         {
-            // The out parameter must be assigned before returning, so data starts as the zeroed
-            // TY.
-            data = new TY();
+            Read(position, out data);
         }
 
         /// <summary>
@@ -122,8 +160,8 @@ namespace TelleNia.Common.SharedMemory
         #region Properties
         public bool IsOpened
         {
-            get { return true; }
-            set { }
+            get { return _isOpened; }
+            set { _isOpened = value; }
         }
 
         /// <summary>
@@ -133,7 +171,7 @@ namespace TelleNia.Common.SharedMemory
         {
             // IsFull and IsEmpty are virtual so derived queues can compute them from their own
             // layout.
-            get { return true; }
+            get { return Size >= Capacity; }
         }
 
         /// <summary>
@@ -141,7 +179,7 @@ namespace TelleNia.Common.SharedMemory
         /// </summary>
         public virtual bool IsEmpty
         {
-            get { return true; }
+            get { return Size == 0; }
         }
 
         /// <summary>
@@ -151,8 +189,8 @@ namespace TelleNia.Common.SharedMemory
         {
             // AllowOverwrite decides whether an Enqueue on a full queue may replace the oldest
             // item.
-            get { return true; }
-            set { }
+            get { return _allowOverwrite; }
+            set { _allowOverwrite = value; }
         }
 
         /// <summary>
@@ -161,8 +199,8 @@ namespace TelleNia.Common.SharedMemory
         private int Capacity
         {
             // Capacity counts items of T, not bytes.
-            get { return default(int); }
-            set { }
+            get { return _capacity; }
+            set { _capacity = value; }
         }
 
         /// <summary>
@@ -172,8 +210,8 @@ namespace TelleNia.Common.SharedMemory
         {
             // Head, Tail and Size are read from the header fields at offsets 0, 4 and 8 in the
             // shared buffer.
-            get { return default(int); }
-            set { }
+            get { return ReadHeader<int>(_queueHeadPosotion); }
+            set { WriteHeader(_queueHeadPosotion, ref value); }
         }
 
         /// <summary>
@@ -181,8 +219,8 @@ namespace TelleNia.Common.SharedMemory
         /// </summary>
         private int Tail
         {
-            get { return default(int); }
-            set { }
+            get { return ReadHeader<int>(_queueTailPosotion); }
+            set { WriteHeader(_queueTailPosotion, ref value); }
         }
 
         /// <summary>
@@ -190,8 +228,8 @@ namespace TelleNia.Common.SharedMemory
         /// </summary>
         private int Size
         {
-            get { return default(int); }
-            set { }
+            get { return ReadHeader<int>(_queueSizePosotion); }
+            set { WriteHeader(_queueSizePosotion, ref value); }
         }
         #endregion
     }

@@ -113,11 +113,11 @@ namespace TelleNia.Plugin.Shared
 
         public static string StartConvertProcess(string excuteFileName, string[] arguments)
         {
-            // The arguments are joined with single spaces and no quoting, so an argument that
-            // contains a space splits into several arguments in the child process.
+            // Each argument is quoted, so one that contains a space reaches the child process whole.
+            string commandLine = "\"" + string.Join("\" \"", arguments) + "\"";
             if (PluginUtils.IsWorkingInWebWindow())
-                return StartConvertProcessAsElevatedUser(excuteFileName, string.Join(" ", arguments));
-            return StartConvertProcessAsStandardUser(excuteFileName, string.Join(" ", arguments));
+                return StartConvertProcessAsElevatedUser(excuteFileName, commandLine);
+            return StartConvertProcessAsStandardUser(excuteFileName, commandLine);
         }
 
         public static string StartConvertProcessAsStandardUser(string excuteFileName, string arguments)

@@ -57,14 +57,14 @@ namespace TelleNia.Plugin.Shared
                 return value;
             }
             int num = code % 4;
-            // Codes below 8 are negated. Because >> is an arithmetic shift, a negative num2 only
-            // moves toward -1 and never reaches 0, so this loop does not end for codes 1 to 7.
+            // Codes below 8 are negated, and total counts the set bits of num2. The shift is
+            // unsigned, so a negative num2 also reaches 0 (its sign bit is counted as a bit).
             int num2 = code < 8 ? -code : code;
             int total = 0;
             while (num2 != 0)
             {
-                total += num2 % 2;
-                num2 = num2 >> 1;
+                total += num2 & 1;
+                num2 = (int)((uint)num2 >> 1);
             }
             int num3 = code << num;
             if (num3 > 0x100)
@@ -213,9 +213,8 @@ namespace TelleNia.Plugin.Shared
             {
                 return (a == b);
             }
-            // When both arrays are non-null this is a reference comparison, so arrays with the
-            // same contents but different instances are unequal.
-            return a.Equals(b);
+            // Two non-null arrays are equal when they hold equal elements in the same order.
+            return System.Linq.Enumerable.SequenceEqual(a, b);
         }
 
         internal static IDisposable DisableLayoutRecursive(Control c)

@@ -24,10 +24,13 @@ namespace TelleNia.Plugin.Shared.Properties
             set { this["Tracing"] = value; }
         }
 
+        /// <summary>
+        /// null until a version has been saved.
+        /// </summary>
         [UserScopedSetting]
         public string LastPluginVersion
         {
-            get { return (string)this["LastPluginVersion"]; }
+            get { return string.IsNullOrEmpty((string)this["LastPluginVersion"]) ? null : (string)this["LastPluginVersion"]; }
             set { this["LastPluginVersion"] = value; }
         }
     }
