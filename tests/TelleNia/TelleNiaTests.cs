@@ -523,6 +523,34 @@ namespace Tests.TelleNia
         }
 
         [Fact]
+        public void WpsToPdfRunsTheHelperAndReturnsItsAnswer()
+        {
+            using (var temp = new TempFolder())
+            {
+                // "3" is WpsHelper's own WPS→PDF command; this machine has no WPS, so the helper
+                // answers "0:1/<not installed>".
+                var result = PluginUtils.KingsoftOfficeToPdf(temp.File("in file.doc"), temp.File("out file.pdf"), "3", null);
+
+                Assert.False(result.IsSuccess);
+                Assert.Equal(1, result.Status);
+                Assert.NotEmpty(result.Message);
+            }
+        }
+
+        [Fact]
+        public void ArgumentsWithSpacesReachTheHelperWhole()
+        {
+            using (var temp = new TempFolder())
+            {
+                var resultFile = temp.File("result dir/out file.txt");
+                var output = PluginUtils.StartConvertProcess(PluginUtils.GetWpsHelperFullFileName(), new[] { "3", resultFile });
+
+                Assert.Contains("args[1] = " + resultFile, output);
+                Assert.Equal("1:invalid parameter", File.ReadAllText(resultFile));
+            }
+        }
+
+        [Fact]
         public void PropertyValueIsComputedForEveryCode()
         {
             Assert.Equal(9, PluginUtilities.CalculatePropertyValue(9, 0));

@@ -3057,8 +3057,17 @@ namespace TelleNia.Common
             if (Environment.OSVersion.Platform != PlatformID.Win32NT)
             {
                 foreach (var p in Process.GetProcesses())
-                    if (p.ProcessName.IndexOf(processName ?? string.Empty, StringComparison.OrdinalIgnoreCase) >= 0)
-                        returnValues[p.Id] = null;
+                {
+                    try
+                    {
+                        if (p.ProcessName.IndexOf(processName ?? string.Empty, StringComparison.OrdinalIgnoreCase) >= 0)
+                            returnValues[p.Id] = null;
+                    }
+                    catch (InvalidOperationException)
+                    {
+                        // The process ended after the list was taken.
+                    }
+                }
                 return returnValues;
             }
 
