@@ -270,7 +270,7 @@ namespace Tests.TelleNia
         [Fact]
         public void RegistryValuesAreWrittenAndReadBack()
         {
-            var key = @"Software\TelleNiaTests\" + Guid.NewGuid().ToString("N");
+            var key = @"Software\TelleNiaTests-" + Guid.NewGuid().ToString("N");
             try
             {
                 RegistryAccess.SetValue(RegistryHive.CurrentUser, key, "count", 5);

@@ -1,13 +1,21 @@
+using System;
+using System.Security.Principal;
+using Microsoft.Win32;
+
 namespace TelleNia.Common
 {
     public class UacHelper
     {
+        private const string UacPolicyKey = @"HKEY_LOCAL_MACHINE\SOFTWARE\Microsoft\Windows\CurrentVersion\Policies\System";
+
         /// <summary>
         /// Reports whether the current process runs with elevated rights.
         /// </summary>
         public static bool IsCurrentProcessElevated()
         {
-            return true;
+            // With UAC on, only an elevated token carries the administrators role; without UAC an
+            // administrator always runs elevated.
+            return new WindowsPrincipal(WindowsIdentity.GetCurrent()).IsInRole(WindowsBuiltInRole.Administrator);
         }
 
         /// <summary>
@@ -18,7 +26,9 @@ namespace TelleNia.Common
         /// </value>
         public static bool IsCurrentProcessVirtualized()
         {
-            return true;
+            // File and registry virtualization applies to 32-bit processes that UAC runs without
+            // elevation.
+            return IsUacEnabled() && IntPtr.Size == 4 && !IsCurrentProcessElevated();
         }
 
         /// <summary>
@@ -26,7 +36,7 @@ namespace TelleNia.Common
         /// </summary>
         public static bool IsUacEnabled()
         {
-            return true;
+            return Convert.ToInt32(Registry.GetValue(UacPolicyKey, "EnableLUA", null) ?? 0) != 0;
         }
 
         /// <summary>
@@ -34,7 +44,18 @@ namespace TelleNia.Common
         /// </summary>
         public static bool IsUserAdmin()
         {
-            return true;
+            // Membership of the administrators group counts even without elevation; where the
+            // groups cannot be listed, the role check decides.
+            try
+            {
+                var groups = WindowsIdentity.GetCurrent().Groups;
+                if (groups != null && groups.Contains(new SecurityIdentifier(WellKnownSidType.BuiltinAdministratorsSid, null)))
+                    return true;
+            }
+            catch (NotImplementedException)
+            {
+            }
+            return IsCurrentProcessElevated();
         }
     }
 }

@@ -8,13 +8,12 @@ using TelleNia.Plugin.Shared;
 namespace PptTools
 {
     /// <summary>
-    /// Runs the WPS→PDF helper program (WpsHelper.exe beside this assembly) for PluginUtils and
+    /// Runs the WPS→PDF helper program (PluginUtils.KSOHelperFileNameS in the application folder) and
     /// turns the result file it writes ("code:payload", where a conversion's payload is
     /// "status/message") into a MethodResult.
     /// </summary>
     public static class LocalCodeService
     {
-        private const string HelperFileName = "WpsHelper.exe";
         // The helper's own separator between the result code and its payload (003 Program).
         private const char ResultSeparator = ':';
 
@@ -38,8 +37,7 @@ namespace PptTools
         /// </summary>
         public static MethodResult KingsoftOfficeToPdfWorkingInWebWindow(string commandType, string srcFileName, string targetFileName, string logFileName)
         {
-            var exe = Path.Combine(PluginUtils.GetAppPath(), HelperFileName);
-            var output = PluginUtils.StartConvertProcess(exe, new[] { commandType, logFileName, srcFileName, targetFileName });
+            var output = PluginUtils.StartConvertProcess(PluginUtils.GetWpsHelperFullFileName(), new[] { commandType, logFileName, srcFileName, targetFileName });
             TelleNia.VbaLibrary.VbaLibrary.AddToLog("LocalCodeService.KingsoftOfficeToPdf " + output);
             return ReadResult(logFileName);
         }

@@ -10,6 +10,9 @@ namespace TelleNia.Plugin.Shared
     /// </summary>
     public partial class PluginUtils
     {
+        /// <summary>
+        /// The WPS→PDF helper program, relative to the application folder.
+        /// </summary>
         public static string KSOHelperFileNameS = "WpsHelper.exe";
 
         /// <summary>
