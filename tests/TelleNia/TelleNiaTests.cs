@@ -105,6 +105,13 @@ namespace Tests.TelleNia
         }
 
         [Fact]
+        public void RelativeTimeCountsDaysAcrossYears()
+        {
+            Assert.Equal("800天前", Utils.GetStandardDateTime(DateTime.Now.AddDays(-800).ToString("yyyy-MM-dd HH:mm:ss")));
+            Assert.Equal("2天前", Utils.GetStandardDateTime(DateTime.Now.AddDays(-2).ToString("yyyy-MM-dd HH:mm:ss")));
+        }
+
+        [Fact]
         public void Base64CheckRejectsStringsWithOtherCharacters()
         {
             Assert.True(Utils.IsBase64String("aGVsbG8="));

@@ -944,8 +944,9 @@ namespace TelleNia.Common
                 diff = 1;
             }
 
+            // Across years the days are counted between the two dates, whatever the year gap.
             if (diff == 365)
-                return ((DateTime.Now.DayOfYear + (365 - bTime.DayOfYear)) + "天前");
+                return ((DateTime.Now.Date - bTime.Date).Days + "天前");
 
             if (diff == 1)
                 return ((DateTime.Now.DayOfYear - bTime.DayOfYear) + "天前");
