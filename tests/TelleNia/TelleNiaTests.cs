@@ -105,6 +105,21 @@ namespace Tests.TelleNia
         }
 
         [Fact]
+        public void CompressedMetafileIsUnpacked()
+        {
+            using (var temp = new TempFolder())
+            {
+                using (var gzip = new System.IO.Compression.GZipStream(File.Create(temp.File("pic.wmz")), System.IO.Compression.CompressionMode.Compress))
+                    gzip.Write(new byte[] { 1, 2, 3 }, 0, 3);
+                File.WriteAllText(temp.File("bad.wmz"), "not gzip");
+
+                Assert.True(Utils.WmzToWmf(temp.File("pic.wmz"), temp.File("pic.wmf")));
+                Assert.Equal(new byte[] { 1, 2, 3 }, File.ReadAllBytes(temp.File("pic.wmf")));
+                Assert.False(Utils.WmzToWmf(temp.File("bad.wmz"), temp.File("bad.wmf")));
+            }
+        }
+
+        [Fact]
         public void RelativeTimeCountsDaysAcrossYears()
         {
             Assert.Equal("800天前", Utils.GetStandardDateTime(DateTime.Now.AddDays(-800).ToString("yyyy-MM-dd HH:mm:ss")));

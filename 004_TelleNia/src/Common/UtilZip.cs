@@ -9,13 +9,13 @@ namespace TelleNia.Common
     public static class UtilZip
     {
         /// <summary>
-        /// Extracts a gzip-compressed metafile (a .wmz) next to itself, at the upper-cased path
-        /// with .WMF in place of .WMZ, where the callers look for it. Returns false when the file
+        /// Extracts a gzip-compressed metafile (a .wmz) next to itself, at the same path with .WMF
+        /// in place of its extension, where the callers look for it. Returns false when the file
         /// is missing or not gzip.
         /// </summary>
         public static bool ExtractFile(string fileName)
         {
-            var target = fileName.ToUpper().Replace(".WMZ", ".WMF");
+            var target = Path.ChangeExtension(fileName, ".WMF");
             try
             {
                 using (var input = new GZipInputStream(File.OpenRead(fileName)))

@@ -3530,13 +3530,13 @@ namespace TelleNia.Common
         public static bool WmzToWmf(string srcWmzFile, string targetWmfFile)
         {
             // The extension check ignores case. The extracted file is expected at the same path
-            // with ".WMF" in place of ".WMZ"; the path is upper-cased, which case-insensitive
-            // Windows paths accept. true reflects only the extraction, so a missing WMF or a
-            // failed copy still returns true.
+            // with ".WMF" in place of the extension; the rest of the path keeps its case, so it
+            // is found on case-sensitive file systems too. true reflects only the extraction, so
+            // a missing WMF or a failed copy still returns true.
             if (!srcWmzFile.ToUpper().EndsWith(".WMZ"))
                 return false;
 
-            var strWmfFile = srcWmzFile.ToUpper().Replace(".WMZ", ".WMF");
+            var strWmfFile = Path.ChangeExtension(srcWmzFile, ".WMF");
 
             if (UtilZip.ExtractFile(srcWmzFile))
             {
@@ -3557,7 +3557,7 @@ namespace TelleNia.Common
             if (!srcWmzFile.ToUpper().EndsWith(".WMZ"))
                 return false;
 
-            var strWmfFile = srcWmzFile.ToUpper().Replace(".WMZ", ".WMF");
+            var strWmfFile = Path.ChangeExtension(srcWmzFile, ".WMF");
 
             if (UtilZip.ExtractFile(srcWmzFile))
             {
