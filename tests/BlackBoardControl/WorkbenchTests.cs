@@ -8,7 +8,7 @@ using BlackBoardControl.Event;
 using BlackBoardControl.Model;
 using Xunit;
 
-namespace Tests.BlackBoardControl
+namespace Tests.BlackBoardWorkbench
 {
     public class WorkbenchTests
     {
