@@ -1,6 +1,6 @@
 using System;
 
-namespace Utils
+namespace RenleVia.Utils
 {
     public class ConfigUtils
     {

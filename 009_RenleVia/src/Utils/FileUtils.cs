@@ -1,6 +1,6 @@
 using System.IO;
 
-namespace Utils
+namespace RenleVia.Utils
 {
     public class FileUtils
     {

@@ -1,6 +1,6 @@
 using System.Text;
 
-namespace Utils
+namespace RenleVia.Utils
 {
     public class StringUtils
     {

@@ -2,7 +2,7 @@ using System;
 using System.Text;
 using System.Windows.Forms;
 using Entity.Bean;
-using Utils;
+using RenleVia.Utils;
 
 namespace RenleVia.Wacom.Pendo
 {
