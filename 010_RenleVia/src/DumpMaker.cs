@@ -17,7 +17,8 @@ namespace RenleVia
 		/// </summary>
 		[System.Runtime.InteropServices.DllImport("kernel32", EntryPoint = "GetCurrentThreadId")]
 		private static extern uint GetCurrentThreadId();
-		[System.Runtime.InteropServices.DllImport("Dbghelp.dll", EntryPoint = "MiniDumpWriteDump")]
+		// "dbgHelp", as TelleNia.Common imports the same library (Windows matches names without case)
+		[System.Runtime.InteropServices.DllImport("dbgHelp", EntryPoint = "MiniDumpWriteDump")]
 		private static extern bool MiniDumpWriteDump(System.IntPtr hProcess, uint ProcessId, System.IntPtr hFile, int DumpType, ref global::RenleVia.DumpMaker.MINIDUMP_EXCEPTION_INFORMATION ExceptionParam, System.IntPtr UserStreamParam, System.IntPtr CallbackParam);
 		/// <summary>
 		/// Covers exceptions on non-UI threads. The runtime ends the process once this handler
