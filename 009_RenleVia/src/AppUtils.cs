@@ -68,6 +68,7 @@ namespace RenleVia
         public static void WriteLastTextBookInfo(string textbookId, string chapterId)
         {
             string path = AppUtils.GetTARootPath() + "/LastTextBook";
+            Directory.CreateDirectory(path);
             File.WriteAllText(path+"/LatestBookOfChapter" , chapterId);
             File.WriteAllText(path + "/LatestTextbookofLearningStage", textbookId);
         }
@@ -1655,7 +1656,8 @@ namespace RenleVia
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static string GetLocalhostIdPath()
         {
-            return GetAppDataPath() + @"\localhost.id";
+            // the folder of the localhost.id file (GetLocalhostIdFullFileName)
+            return GetAppDataPath();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -2484,7 +2486,7 @@ namespace RenleVia
                 
                 using (var nms = new MemoryStream())
                 {
-                    newImage.Save(nms, ImageFormat.Jpeg);
+                    newImage.Save(nms, encoder, encoderParams);
                     
                     bytes = new byte[nms.Length];
                     Buffer.BlockCopy(nms.GetBuffer(), 0, bytes, 0, bytes.Length);
@@ -2779,14 +2781,16 @@ namespace RenleVia
             vendorId = productId = 0;
             string DeviceID = dvi.dbcc_name;
             string[] deviceInfoArray = DeviceID.Split('#');
-            string vendorStr = deviceInfoArray[1];
-            string productStr = deviceInfoArray[2];
+            // \\?\USB#VID_2047&PID_03E0#instance#{guid}: both ids are in the second part
+            string[] idArray = deviceInfoArray[1].Split('&');
+            string vendorStr = idArray[0];
+            string productStr = idArray.Length > 1 ? idArray[1] : string.Empty;
             string[] vid = vendorStr.Split('_');
-            string[] pid = productStr.Split('&');
+            string[] pid = productStr.Split('_');
             if (vid.Length > 1 && pid.Length > 1)
             {
                 string id1 = vid[1];
-                string id2 = pid[0].Substring(4);
+                string id2 = pid[1];
                 vendorId = Convert.ToInt32(id1, 16);
                 productId = Convert.ToInt32(id2, 16);
             }

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Entity.Bean;
 using System.Drawing;
-using Entity.Constant;
 
 namespace RenleVia
 {
@@ -98,7 +97,7 @@ namespace RenleVia
             _backgroundImages = new List<BackgroundImage>();
             // Index 0 is always the default picture, and the lookups below fall back to it. Its
             // thumbnail is a 380 by 280 AliceBlue solid image.
-            _backgroundImages.Add(new BackgroundImage("comm/backgroundimage/"+ BACK_IMAGE_DEFAULT_NAME, ClassUtil.GetResourceString("DEFAULT_BACKGROUND"), CreateColorImage(380, 280, Color.AliceBlue)));
+            _backgroundImages.Add(new BackgroundImage { CodeName = "comm/backgroundimage/"+ BACK_IMAGE_DEFAULT_NAME, DisplayName = ClassUtil.GetResourceString("DEFAULT_BACKGROUND"), ThunbImage = CreateColorImage(380, 280, Color.AliceBlue) });
  
         }
 
@@ -132,7 +131,7 @@ namespace RenleVia
             for (int i = 0; i < _backgroundImages.Count; i++)
             {
                 // A null entry code name would throw here; a null argument simply never matches.
-                if (_backgroundImages[i].BackgroundCodeName .Equals(bgCodeName))
+                if (_backgroundImages[i].CodeName .Equals(bgCodeName))
                 {
                     return i;
                 }
@@ -152,9 +151,9 @@ namespace RenleVia
             // index 0 instead of throwing.
             if (index >= 0 && index < _backgroundImages.Count)
             {
-                return _backgroundImages[index].BackgroundCodeName;
+                return _backgroundImages[index].CodeName;
             }
-            return _backgroundImages[0].BackgroundCodeName;
+            return _backgroundImages[0].CodeName;
         }
 
         /// <summary>
@@ -183,19 +182,19 @@ namespace RenleVia
             BackgroundImage backgroundImage = GetBackgroundImage(bgCodeName);
             // Solid colours have no file behind them, so the caller gets null and must paint the
             // colour instead.
-            if (IsBackColor(backgroundImage.BackgroundCodeName))
+            if (IsBackColor(backgroundImage.CodeName))
             {
                 return null;
             }
             else {
                 // The code name is a relative resource path, for example
                 // "comm/backgroundimage/bg.jpg", which is resolved to a full file name.
-                if (String.IsNullOrEmpty(backgroundImage.BackgroundCodeName))
+                if (String.IsNullOrEmpty(backgroundImage.CodeName))
                 {
                     return null;
                 }
                 else {
-                    return ClassUtil.GetResourceFullFileName(backgroundImage.BackgroundCodeName);
+                    return ClassUtil.GetResourceFullFileName(backgroundImage.CodeName);
                 }
             } 
         }
@@ -222,18 +221,17 @@ namespace RenleVia
         /// <returns></returns>
         public bool IsDefault(BackgroundImage backgroundImage) {
             // Empty code or display names are treated as the default.
-            if (String.IsNullOrEmpty(backgroundImage.BackgroundCodeName)) return true;
-            if (String.IsNullOrEmpty(backgroundImage.BackgroundDisplayName)) return true;
+            if (String.IsNullOrEmpty(backgroundImage.CodeName)) return true;
+            if (String.IsNullOrEmpty(backgroundImage.DisplayName)) return true;
           
             // A substring match, so any code name containing "bg.jpg" or "DEFAULT_BACKGROUND"
             // counts as default.
-            return (backgroundImage.BackgroundCodeName.Contains("bg.jpg") || backgroundImage.BackgroundCodeName.Contains("DEFAULT_BACKGROUND"));
+            return (backgroundImage.CodeName.Contains("bg.jpg") || backgroundImage.CodeName.Contains("DEFAULT_BACKGROUND"));
         }
 
         public bool IsDefault(String backCodeName) {
-            // Unlike the overload above, this checks a different path fragment and throws on a
-            // null name.
-            return backCodeName.IndexOf("comm/comm/bg.jpg") >= 0;
+            // Unlike the overload above, this checks the default's path and throws on a null name.
+            return backCodeName.IndexOf("comm/backgroundimage/" + BACK_IMAGE_DEFAULT_NAME) >= 0;
         }
 
         /// <summary>

@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.SQLite;
+using System.IO;
+using System.Linq;
 using Entity;
 using TelleNia.Common;
 using RenleVia.Bean;
@@ -19,7 +21,7 @@ namespace RenleVia.SQLite
         public static readonly object locker = new object();
 
         /// <summary>
-        /// Path of the database file; the constructor shown leaves it unset.
+        /// Path of the database file, set by the constructor.
         /// </summary>
         private string _dataFile;
 
@@ -27,6 +29,11 @@ namespace RenleVia.SQLite
         /// One shared connection per instance; OpenConnection and CloseConnection manage it.
         /// </summary>
         private SQLiteConnection _conn;
+
+        /// <summary>
+        /// The id of the last row inserted, kept when the connection closes.
+        /// </summary>
+        private long _lastInsertRowId;
 
         /// <summary>
         ///     私有内部类，实现精确的延迟加载
@@ -51,11 +58,9 @@ namespace RenleVia.SQLite
             /// </summary>
             public static CysavanSQLiteHelper Instance
             {
-                // Returns default, which is null for a class, rather than the _instance built by
-                // the static initializer.
                 get
                 {
-                    return default(CysavanSQLiteHelper);
+                    return _instance;
                 }
             }
         }
@@ -67,8 +72,7 @@ namespace RenleVia.SQLite
         {
             get
             {
-                // Null on every call, so Instance.Something throws NullReferenceException.
-                return default(CysavanSQLiteHelper);
+                return Nest.Instance;
             }
         }
 
@@ -78,6 +82,7 @@ namespace RenleVia.SQLite
         /// </summary>
         private CysavanSQLiteHelper()
         {
+            _dataFile = AppUtils.GetCysavanDbPath();
         }
 
         /// <summary>
@@ -85,8 +90,9 @@ namespace RenleVia.SQLite
         /// </summary>
         public int InsertMicroCourse(string fileName, User user, MicroCourse microCourse)
         {
-            // Returns zero; nothing is inserted and none of the arguments are read.
-            return 0;
+            return InsertLocus(fileName, user.Md5UserId, microCourse.MicroCourseName, microCourse.MicroCourseDescription,
+                LocusType.MicroCourse, microCourse.PaperCount, microCourse.Duration, user.UserName,
+                serverSubjectId: microCourse.ServerSubjectId);
         }
 
         /// <summary>
@@ -98,9 +104,18 @@ namespace RenleVia.SQLite
             string examId = "", string examSrcUrl = "", string tags = "", int serverSubjectId = 0, long serverLocusId = 0
         )
         {
-            // The optional exam, tag and server fields default to empty or zero when omitted; the
-            // method returns zero in any case.
-            return 0;
+            // Returns the LocalLocusId of the new row.
+            lock (locker)
+            {
+                Insert("Locus", new Dictionary<string, object>
+                {
+                    { "FileName", fileName }, { "Md5UserId", md5UserId }, { "LocusName", locusName },
+                    { "LocusDescription", locusDescription }, { "LocusType", (int)locusType }, { "PaperCount", paperCount },
+                    { "Duration", duration }, { "UploadUser", uploadUser }, { "ExamId", examId }, { "ExamSrcUrl", examSrcUrl },
+                    { "Tags", tags }, { "ServerSubjectId", serverSubjectId }, { "ServerLocusId", serverLocusId }
+                });
+                return (int)LastInsertRowId();
+            }
         }
 
 
@@ -111,9 +126,12 @@ namespace RenleVia.SQLite
         /// <param name="fieldName"></param>
         private object GetDataFieldValue(DataRow dataRow, string fieldName)
         {
-            // Null for every row and field name, so a missing column and a present one look the
-            // same.
-            return null;
+            var o = dataRow[fieldName];
+            if (o == DBNull.Value)
+            {
+                o = null;
+            }
+            return o;
         }
 
         /// <summary>
@@ -121,6 +139,17 @@ namespace RenleVia.SQLite
         /// </summary>
         private void OpenConnection()
         {
+            if (_conn == null)
+            {
+                Directory.CreateDirectory(AppUtils.GetCysavanRootPath());
+                _conn = new SQLiteConnection(@"Data Source=" + _dataFile);
+                _conn.Open();
+                new SQLiteCommand("CREATE TABLE IF NOT EXISTS Locus(LocalLocusId INTEGER PRIMARY KEY AUTOINCREMENT, FileName TEXT, Md5UserId TEXT, LocusName TEXT, LocusDescription TEXT, LocusType INTEGER, PaperCount INTEGER, Duration INTEGER, UploadUser TEXT, ExamId TEXT, ExamSrcUrl TEXT, Tags TEXT, ServerSubjectId INTEGER, ServerLocusId INTEGER)", _conn).ExecuteNonQuery();
+            }
+            if (_conn.State == ConnectionState.Closed)
+            {
+                _conn.Open();
+            }
         }
 
         /// <summary>
@@ -128,6 +157,16 @@ namespace RenleVia.SQLite
         /// </summary>
         private void CloseConnection()
         {
+            if (_conn.State == ConnectionState.Open)
+            {
+                // last_insert_rowid() belongs to the connection, so it is kept before closing.
+                try
+                {
+                    _lastInsertRowId = (long)new SQLiteCommand("select last_insert_rowid()", _conn).ExecuteScalar();
+                    _conn.Close();
+                }
+                catch { }
+            }
         }
 
         /// <summary>
@@ -137,8 +176,23 @@ namespace RenleVia.SQLite
         /// <returns>返回数据集合</returns>
         public DataTable ExecuteDatatable(string cmdText)
         {
-            // Every ExecuteDatatable overload returns null, so check for it before reading Rows.
-            return null;
+            lock (locker)
+            {
+                DataTable dt = new DataTable();
+                try
+                {
+                    OpenConnection();
+                    SQLiteCommand cmd = new SQLiteCommand(cmdText, _conn);
+                    SQLiteDataAdapter sda = new SQLiteDataAdapter(cmd);
+                    sda.Fill(dt);
+                    dt.TableName = "Table" + DateTime.Now.ToString("yyyyMMddHHmmss");
+                }
+                finally
+                {
+                    CloseConnection();
+                }
+                return dt;
+            }
         }
 
         /// <summary>
@@ -149,8 +203,24 @@ namespace RenleVia.SQLite
         /// <returns>返回数据集合</returns>
         public DataTable ExecuteDatatable(string cmdText, Dictionary<string, object> dicParameters)
         {
-            // dicParameters is ignored; nothing is converted into SQLite parameters.
-            return null;
+            lock (locker)
+            {
+                DataTable dt = new DataTable();
+                try
+                {
+                    OpenConnection();
+                    SQLiteCommand cmd = new SQLiteCommand(cmdText, _conn);
+                    SQLiteDataAdapter sda = new SQLiteDataAdapter(cmd);
+                    cmd.Parameters.AddRange(GetParametersList(dicParameters).ToArray());
+                    sda.Fill(dt);
+                    dt.TableName = "Table" + DateTime.Now.ToString("yyyyMMddHHmmss");
+                }
+                finally
+                {
+                    CloseConnection();
+                }
+                return dt;
+            }
         }
 
         /// <summary>
@@ -161,7 +231,24 @@ namespace RenleVia.SQLite
         /// <returns>返回数据集合</returns>
         public DataTable ExecuteDatatable(string cmdText, IEnumerable<SQLiteParameter> parameters)
         {
-            return null;
+            lock (locker)
+            {
+                DataTable dt = new DataTable();
+                try
+                {
+                    OpenConnection();
+                    SQLiteCommand cmd = new SQLiteCommand(cmdText, _conn);
+                    SQLiteDataAdapter sda = new SQLiteDataAdapter(cmd);
+                    cmd.Parameters.AddRange(parameters.ToArray());
+                    sda.Fill(dt);
+                    dt.TableName = "Table" + DateTime.Now.ToString("yyyyMMddHHmmss");
+                }
+                finally
+                {
+                    CloseConnection();
+                }
+                return dt;
+            }
         }
 
         /// <summary>
@@ -172,9 +259,26 @@ namespace RenleVia.SQLite
         /// <returns>返回受影响的行数</returns>
         public int ExecuteNonQuery(string cmdText, Dictionary<string, object> dicParameters)
         {
-            // Each ExecuteNonQuery overload reports zero affected rows, which also reads as
-            // failure to callers comparing against 1.
-            return 0;
+            lock (locker)
+            {
+                int result = -1;
+                using (SQLiteCommand cmd = new SQLiteCommand())
+                {
+                    cmd.CommandText = cmdText;
+                    cmd.Parameters.AddRange(GetParametersArray(dicParameters));
+                    try
+                    {
+                        OpenConnection();
+                        cmd.Connection = _conn;
+                        result = cmd.ExecuteNonQuery();
+                    }
+                    finally
+                    {
+                        CloseConnection();
+                    }
+                }
+                return result;
+            }
         }
 
         /// <summary>
@@ -185,7 +289,26 @@ namespace RenleVia.SQLite
         /// <returns>返回受影响的行数</returns>
         public int ExecuteNonQuery(string cmdText, List<SQLiteParameter> parameters)
         {
-            return 0;
+            lock (locker)
+            {
+                int result = -1;
+                using (SQLiteCommand cmd = new SQLiteCommand())
+                {
+                    cmd.CommandText = cmdText;
+                    cmd.Parameters.AddRange(parameters.ToArray());
+                    try
+                    {
+                        OpenConnection();
+                        cmd.Connection = _conn;
+                        result = cmd.ExecuteNonQuery();
+                    }
+                    finally
+                    {
+                        CloseConnection();
+                    }
+                }
+                return result;
+            }
         }
 
         /// <summary>
@@ -195,7 +318,29 @@ namespace RenleVia.SQLite
         /// <param name="commandParameters">参数元素列表</param>
         public int ExecuteNonQuery(string cmdText, params SQLiteParameter[] commandParameters)
         {
-            return 0;
+            lock (locker)
+            {
+                int result = -1;
+                using (SQLiteCommand cmd = new SQLiteCommand())
+                {
+                    cmd.CommandText = cmdText;
+                    if ((commandParameters != null) && (commandParameters.Length != 0))
+                    {
+                        cmd.Parameters.AddRange(commandParameters);
+                    }
+                    try
+                    {
+                        OpenConnection();
+                        cmd.Connection = _conn;
+                        result = cmd.ExecuteNonQuery();
+                    }
+                    finally
+                    {
+                        CloseConnection();
+                    }
+                }
+                return result;
+            }
         }
 
         /// <summary>
@@ -206,7 +351,10 @@ namespace RenleVia.SQLite
         /// <param name="commandParameters">参数元素列表</param>
         public int ExecuteNonQuery(CommandType cmdType, string cmdText, params SQLiteParameter[] commandParameters)
         {
-            return 0;
+            lock (locker)
+            {
+                return ExecuteNonQuery(null, cmdType, cmdText, commandParameters);
+            }
         }
 
         /// <summary>
@@ -217,8 +365,14 @@ namespace RenleVia.SQLite
         /// <param name="commandParameters">参数元素列表</param>
         public int ExecuteNonQuery(SQLiteTransaction trans, string cmdText, params SQLiteParameter[] commandParameters)
         {
-            // The transaction argument is not used; nothing is committed or rolled back here.
-            return 0;
+            lock (locker)
+            {
+                SQLiteCommand cmd = new SQLiteCommand();
+                PrepareCommand(cmd, trans.Connection == null ? _conn : trans.Connection, trans, CommandType.Text, cmdText, commandParameters);
+                int result = cmd.ExecuteNonQuery();
+                cmd.Parameters.Clear();
+                return result;
+            }
         }
 
         /// <summary>
@@ -231,7 +385,16 @@ namespace RenleVia.SQLite
         public int ExecuteNonQuery(SQLiteTransaction trans, CommandType cmdType, string cmdText,
             params SQLiteParameter[] commandParameters)
         {
-            return 0;
+            lock (locker)
+            {
+                SQLiteCommand cmd = new SQLiteCommand();
+                if (trans == null)
+                    OpenConnection();
+                PrepareCommand(cmd, trans == null || trans.Connection == null ? _conn : trans.Connection, trans, cmdType, cmdText, commandParameters);
+                int result = cmd.ExecuteNonQuery();
+                cmd.Parameters.Clear();
+                return result;
+            }
         }
 
         /// <summary>
@@ -241,9 +404,26 @@ namespace RenleVia.SQLite
         /// <param name="dicParameters">参数字典</param>
         public object ExecuteScalar(string cmdText, Dictionary<string, object> dicParameters)
         {
-            // The ExecuteScalar overloads return null, and the generic ones default(T): zero for
-            // value types, null for reference types.
-            return null;
+            lock (locker)
+            {
+                object obj = null;
+                try
+                {
+                    OpenConnection();
+                    SQLiteCommand cmd = new SQLiteCommand(cmdText, _conn);
+                    cmd.Parameters.AddRange(GetParametersArray(dicParameters));
+                    obj = cmd.ExecuteScalar();
+                    if ((Object.Equals(obj, null)) || (Object.Equals(obj, System.DBNull.Value)))
+                    {
+                        obj = null;
+                    }
+                }
+                finally
+                {
+                    CloseConnection();
+                }
+                return obj;
+            }
         }
 
         /// <summary>
@@ -253,7 +433,26 @@ namespace RenleVia.SQLite
         /// <param name="parameters">参数队列</param>
         public object ExecuteScalar(string cmdText, List<SQLiteParameter> parameters)
         {
-            return null;
+            lock (locker)
+            {
+                object obj = null;
+                try
+                {
+                    OpenConnection();
+                    SQLiteCommand cmd = new SQLiteCommand(cmdText, _conn);
+                    cmd.Parameters.AddRange(parameters.ToArray());
+                    obj = cmd.ExecuteScalar();
+                    if ((Object.Equals(obj, null)) || (Object.Equals(obj, System.DBNull.Value)))
+                    {
+                        obj = null;
+                    }
+                }
+                finally
+                {
+                    CloseConnection();
+                }
+                return obj;
+            }
         }
 
         /// <summary>
@@ -263,7 +462,29 @@ namespace RenleVia.SQLite
         /// <param name="commandParameters">参数列表</param>
         public object ExecuteScalar(string cmdText, params SQLiteParameter[] commandParameters)
         {
-            return null;
+            lock (locker)
+            {
+                object obj = null;
+                try
+                {
+                    OpenConnection();
+                    SQLiteCommand cmd = new SQLiteCommand(cmdText, _conn);
+                    if ((commandParameters != null) && (commandParameters.Length != 0))
+                    {
+                        cmd.Parameters.AddRange(commandParameters);
+                    }
+                    obj = cmd.ExecuteScalar();
+                    if ((Object.Equals(obj, null)) || (Object.Equals(obj, System.DBNull.Value)))
+                    {
+                        obj = null;
+                    }
+                }
+                finally
+                {
+                    CloseConnection();
+                }
+                return obj;
+            }
         }
 
         /// <summary>
@@ -273,7 +494,15 @@ namespace RenleVia.SQLite
         /// <param name="dicParameters">参数字典</param>
         public T ExecuteScalar<T>(string cmdText, Dictionary<string, object> dicParameters)
         {
-            return default(T);
+            lock (locker)
+            {
+                object obj = ExecuteScalar(cmdText, dicParameters);
+                if (obj == null)
+                {
+                    return default(T);
+                }
+                return (T)Convert.ChangeType(obj, typeof(T));
+            }
         }
 
         /// <summary>
@@ -283,7 +512,15 @@ namespace RenleVia.SQLite
         /// <param name="parameters">参数队列</param>
         public T ExecuteScalar<T>(string cmdText, List<SQLiteParameter> parameters)
         {
-            return default(T);
+            lock (locker)
+            {
+                object obj = ExecuteScalar(cmdText, parameters);
+                if (obj == null)
+                {
+                    return default(T);
+                }
+                return (T)Convert.ChangeType(obj, typeof(T));
+            }
         }
 
         /// <summary>
@@ -293,7 +530,15 @@ namespace RenleVia.SQLite
         /// <param name="commandParameters">参数列表</param>
         public T ExecuteScalar<T>(string cmdText, params SQLiteParameter[] commandParameters)
         {
-            return default(T);
+            lock (locker)
+            {
+                object obj = ExecuteScalar(cmdText, commandParameters);
+                if (obj == null)
+                {
+                    return default(T);
+                }
+                return (T)Convert.ChangeType(obj, typeof(T));
+            }
         }
 
         /// <summary>
@@ -302,8 +547,12 @@ namespace RenleVia.SQLite
         /// <param name="dicParameters">参数字典</param>
         private List<SQLiteParameter> GetParametersList(Dictionary<string, object> dicParameters)
         {
-            // All three parameter builders return null rather than an empty collection.
-            return null;
+            var lstParameters = new List<SQLiteParameter>();
+            foreach (KeyValuePair<string, object> item in dicParameters)
+            {
+                lstParameters.Add(new SQLiteParameter(item.Key, item.Value));
+            }
+            return lstParameters;
         }
 
         /// <summary>
@@ -312,7 +561,7 @@ namespace RenleVia.SQLite
         /// <param name="dicParameters">参数字典</param>
         private SQLiteParameter[] GetParametersArray(Dictionary<string, object> dicParameters)
         {
-            return null;
+            return GetParametersList(dicParameters).ToArray();
         }
 
         /// <summary>
@@ -321,7 +570,7 @@ namespace RenleVia.SQLite
         /// <param name="parameters">参数队列</param>
         private SQLiteParameter[] GetParametersArray(List<SQLiteParameter> parameters)
         {
-            return null;
+            return parameters.ToArray();
         }
 
         /// <summary>
@@ -330,8 +579,7 @@ namespace RenleVia.SQLite
         /// <param name="data">需要处理的字符串</param>
         public string Escape(string data)
         {
-            // Returns null for any input, including null and empty strings.
-            return null;
+            return data.Replace("'", "''");
         }
 
         /// <summary>
@@ -342,9 +590,11 @@ namespace RenleVia.SQLite
         /// <returns>成功返回1，失败返回0</returns>
         public int Insert(string tableName, Dictionary<string, object> dic)
         {
-            // Documented as 1 on success and 0 on failure; this body returns 0, so callers see
-            // every insert as failed.
-            return 0;
+            lock (locker)
+            {
+                var parameters = dic.ToDictionary(e => "@" + e.Key, e => e.Value);
+                return ExecuteNonQuery($"insert into {tableName}({string.Join(",", dic.Keys)}) values({string.Join(",", dic.Keys.Select(k => "@" + k))})", parameters);
+            }
         }
 
         /// <summary>
@@ -357,8 +607,12 @@ namespace RenleVia.SQLite
         /// <returns>成功返回1，失败返回0</returns>
         public int Update(string tableName, Dictionary<string, object> dicData, string colCond, object varCond)
         {
-            // Same 0 result as Insert; the condition column and value go unused.
-            return 0;
+            lock (locker)
+            {
+                var parameters = dicData.ToDictionary(e => "@" + e.Key, e => e.Value);
+                parameters["@cond_" + colCond] = varCond;
+                return ExecuteNonQuery($"update {tableName} set {string.Join(",", dicData.Keys.Select(k => $"{k} = @{k}"))} where {colCond} = @cond_{colCond}", parameters);
+            }
         }
 
         /// <summary>
@@ -370,7 +624,15 @@ namespace RenleVia.SQLite
         /// <returns>成功返回1，失败返回0</returns>
         public int Update(string tableName, Dictionary<string, object> dicData, Dictionary<string, object> dicCond)
         {
-            return 0;
+            lock (locker)
+            {
+                var parameters = dicData.ToDictionary(e => "@" + e.Key, e => e.Value);
+                foreach (var item in dicCond)
+                {
+                    parameters["@cond_" + item.Key] = item.Value;
+                }
+                return ExecuteNonQuery($"update {tableName} set {string.Join(",", dicData.Keys.Select(k => $"{k} = @{k}"))} where {string.Join(" and ", dicCond.Keys.Select(k => $"{k} = @cond_{k}"))}", parameters);
+            }
         }
 
         /// <summary>
@@ -378,8 +640,10 @@ namespace RenleVia.SQLite
         /// </summary>
         public long LastInsertRowId()
         {
-            // Zero; SQLite rowids start at 1 for a fresh table, so zero never names a real row.
-            return 0;
+            lock (locker)
+            {
+                return _lastInsertRowId;
+            }
         }
 
         /// <summary>
@@ -395,6 +659,25 @@ namespace RenleVia.SQLite
             CommandType cmdType,
             string cmdText, SQLiteParameter[] cmdParms)
         {
+            lock (locker)
+            {
+                if (conn.State != ConnectionState.Open)
+                    conn.Open();
+
+                cmd.Connection = conn;
+                cmd.CommandText = cmdText;
+
+                if (trans != null)
+                    cmd.Transaction = trans;
+
+                cmd.CommandType = cmdType;
+
+                if (cmdParms != null)
+                {
+                    foreach (SQLiteParameter parm in cmdParms)
+                        cmd.Parameters.Add(parm);
+                }
+            }
         }
     }
 }

@@ -3,6 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.SQLite;
+using System.IO;
 using System.Linq;
 
 namespace RenleVia.SQLite
@@ -22,7 +23,10 @@ namespace RenleVia.SQLite
         /// Only the nested holder calls this, so the process has a single helper, and all database
         /// work shares one connection and one lock.
         /// </summary>
-        private KTSLSQLiteHelper() { }
+        private KTSLSQLiteHelper()
+        {
+            _dataFile = AppUtils.GetKtslDbPath();
+        }
 
         /// <summary>
         /// The holder class builds the instance the first time Instance is read, not when locker or
@@ -64,6 +68,11 @@ namespace RenleVia.SQLite
         /// </summary>
         private SQLiteConnection _conn;
 
+        /// <summary>
+        /// 本连接最后插入的行ID, 在关闭连接前记下
+        /// </summary>
+        private Int64 _lastInsertRowId;
+
         #endregion
 
         /// <summary>
@@ -79,10 +88,9 @@ namespace RenleVia.SQLite
             lock (locker)
             {
                 var parameters = new Dictionary<string, object> { { "@OpenId", openId } };
-                // If OpenId hits a unique or primary key, SQLite's REPLACE deletes the old row and
-                // inserts a new one. Columns not named here, the LastLesson fields, then take
-                // their defaults instead of keeping their values.
-                var result = this.ExecuteNonQuery("INSERT OR REPLACE INTO LessonRecord(OpenId, LessonInProgress) VALUES(@OpenId, 1)", parameters);
+                // OpenId is the primary key: for an existing row the insert is ignored (no changed
+                // rows), so the LastLesson fields keep their values and the update below sets the flag.
+                var result = this.ExecuteNonQuery("INSERT OR IGNORE INTO LessonRecord(OpenId, LessonInProgress) VALUES(@OpenId, 1)", parameters);
                 // This is reached only when the insert reported no changed rows. An exception from
                 // the insert is not caught here, so it reaches the caller without the update being
                 // tried.
@@ -137,9 +145,9 @@ namespace RenleVia.SQLite
                     { "@LessonClassNo", lastClass.LessonClassNo },
                     { "@LessonTimeDiff", lastClass.LessonTimeDiff }
                 };
-                // The same REPLACE rule applies here: on a key conflict, LessonInProgress is not
-                // listed and is reset to its default.
-                var r = this.ExecuteNonQuery("INSERT OR REPLACE INTO LessonRecord(OpenId ,LastLessonId, LastLessonClassId, LastLessonClassNo, LastLessonTimeDiff) VALUES(@OpenId, @LessonId, @LessonClassId, @LessonClassNo, @LessonTimeDiff)", parameters);
+                // The same rule applies here: on a key conflict the insert is ignored and the update
+                // below writes the last class, keeping LessonInProgress.
+                var r = this.ExecuteNonQuery("INSERT OR IGNORE INTO LessonRecord(OpenId ,LastLessonId, LastLessonClassId, LastLessonClassNo, LastLessonTimeDiff) VALUES(@OpenId, @LessonId, @LessonClassId, @LessonClassNo, @LessonTimeDiff)", parameters);
                 if (r <= 0)
                 {
                     r = this.ExecuteNonQuery("update LessonRecord set LastLessonId = @LessonId, LastLessonClassId = @LessonClassId, LastLessonClassNo = @LessonClassNo, LastLessonTimeDiff = @LessonTimeDiff where OpenId = @OpenId", parameters);
@@ -196,7 +204,10 @@ namespace RenleVia.SQLite
             // later change to the path does not reach an existing connection.
             if (_conn == null)
             {
+                Directory.CreateDirectory(AppUtils.GetMilefenAppDataPath());
                 _conn = new SQLiteConnection(@"Data Source=" + _dataFile);
+                _conn.Open();
+                new SQLiteCommand("CREATE TABLE IF NOT EXISTS LessonRecord(OpenId TEXT PRIMARY KEY, LessonInProgress INTEGER DEFAULT 0, LastLessonId INTEGER, LastLessonClassId INTEGER, LastLessonClassNo INTEGER, LastLessonTimeDiff INTEGER)", _conn).ExecuteNonQuery();
             }
 
             // Each non-transaction helper opens here and closes again in its finally, so the file
@@ -215,8 +226,13 @@ namespace RenleVia.SQLite
             if (_conn.State == ConnectionState.Open)
             {
                 // Errors from Close are swallowed so they never replace an exception that is
-                // already leaving the command through the caller's finally.
-                try { _conn.Close(); }
+                // already leaving the command through the caller's finally. last_insert_rowid()
+                // belongs to the connection, so it is kept before the connection is closed.
+                try
+                {
+                    _lastInsertRowId = (Int64)new SQLiteCommand("select last_insert_rowid()", _conn).ExecuteScalar();
+                    _conn.Close();
+                }
                 catch { }
             }
         }
@@ -738,7 +754,7 @@ namespace RenleVia.SQLite
         {
             lock (locker)
             {
-                return (Int64)this.ExecuteScalar("select last_insert_rowid()");
+                return _lastInsertRowId;
             }
         }
 

@@ -22,6 +22,11 @@ namespace System.Data.SQLite
 
 		private void CheckColumnName(string colName)
 		{
+			// A table cannot hold two columns of the same name.
+			if (_lst.Any(c => c.ColumnName == colName))
+			{
+				throw new ArgumentException("Column name of \"" + colName + "\" is already existed.");
+			}
 		}
 
 		#region IList<SQLiteColumn> 成员
