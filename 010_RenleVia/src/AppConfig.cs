@@ -29,7 +29,11 @@ namespace RenleVia {
 
         public static string AppMainWindowTitle { get { return _appMainWindowTitle; } set { _appMainWindowTitle = value; } }
 
-        public static string MessageBoxTitle { get { return _messageBoxTitle; } set { _messageBoxTitle = value; } }
+        /// <summary>
+        /// Until startup code sets a title, the localized one that the message boxes refresh in
+        /// AppConstants is shown.
+        /// </summary>
+        public static string MessageBoxTitle { get { return _messageBoxTitle.Length == 0 ? AppConstants.MESSAGE_BOX_TITLE : _messageBoxTitle; } set { _messageBoxTitle = value; } }
 
         /// <summary>
         /// The website and API root, from the "BaseUrl" setting; every website URL of AppUtils starts with it.
