@@ -2740,6 +2740,8 @@ namespace RenleVia
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void VlcMediaPlayerPlay(string mediaFullPath, string mediaTitle)
         {
+            // the player program (VlcMediaPlayer.exe <video> [title]) beside this one
+            StartProcess(AppPath + @"\VlcMediaPlayer.exe", new[] { mediaFullPath, mediaTitle });
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
