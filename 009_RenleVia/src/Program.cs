@@ -13,6 +13,9 @@ namespace RenleVia
         {
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
+            // the log files and the server settings (AppConfig, from WeiKe.exe.config)
+            AppUtils.LogSetting();
+            AppUtils.ConnectingSetting();
             Application.Run(new FrmMain());
         }
     }
