@@ -1,7 +1,6 @@
 // Stand-in for System.Data.SQLite, the ADO.NET provider whose native part (SQLite.Interop.dll) is
 // Windows-only: the classes and members the program calls, each handing on to Mono.Data.Sqlite,
 // which runs on the system libsqlite3.
-using System.Collections.Generic;
 using System.Data;
 using Mono.Data.Sqlite;
 

@@ -69,6 +69,9 @@ namespace Tests.WeiKe
                 Assert.Equal("http://127.0.0.1:8080/api_sync/u1", AppUtils.GetWebsiteSyncDataUrl("u1"));
                 Assert.Equal("http://127.0.0.1:8080/upload_location?file_size=12&user_id=u1", AppUtils.GetWebsiteUploadLocusUrl(12, "u1"));
                 Assert.Equal("http://127.0.0.1:8080/board/TextEditor?from=a+b%26c", AppUtils.GetWebsiteTextEditorFullFileName("a b&c"));
+
+                AppConfig.BaseUrl = "http://127.0.0.1";
+                Assert.True(AppUtils.IsNetworkAvailable());
             }
             finally
             {
@@ -142,6 +145,23 @@ namespace Tests.WeiKe
             Assert.Same(dot, AppUtils.FindObject(found, ref last));
             Assert.Same(dot, last);
             Assert.True(Line(1).Contains(new PointF(5, 1)));
+        }
+
+        [Fact]
+        public void ClipboardGetsTheFileToPaste()
+        {
+            bool set = false;
+            string[] files = null;
+            var thread = new System.Threading.Thread(() =>
+            {
+                set = AppUtils.ClipboardSetData("/tmp/board.png");
+                files = System.Windows.Forms.Clipboard.GetFileDropList().Cast<string>().ToArray();
+            });
+            thread.SetApartmentState(System.Threading.ApartmentState.STA);
+            thread.Start();
+            thread.Join();
+            Assert.True(set);
+            Assert.Equal(new[] { "/tmp/board.png" }, files);
         }
 
         private static Bitmap NoisyImage()
