@@ -2226,7 +2226,8 @@ namespace RenleVia
         {
             System.Net.NetworkInformation.Ping myPing = new System.Net.NetworkInformation.Ping();
             
-            String host = AppConfig.BaseUrl.Replace(@"http://", @"");
+            // the host alone, also for https and an address with a port or a path
+            String host = new Uri(AppConfig.BaseUrl).Host;
             System.Net.NetworkInformation.PingReply reply = myPing.Send(host, 2000);//第一个参数为ip地址，第二个参数为ping的时间 
             if (reply.Status != System.Net.NetworkInformation.IPStatus.Success)
             {

@@ -70,7 +70,6 @@ namespace Tests.WeiKe
                 Assert.Equal("http://127.0.0.1:8080/upload_location?file_size=12&user_id=u1", AppUtils.GetWebsiteUploadLocusUrl(12, "u1"));
                 Assert.Equal("http://127.0.0.1:8080/board/TextEditor?from=a+b%26c", AppUtils.GetWebsiteTextEditorFullFileName("a b&c"));
 
-                AppConfig.BaseUrl = "http://127.0.0.1";
                 Assert.True(AppUtils.IsNetworkAvailable());
             }
             finally
