@@ -1,4 +1,4 @@
-﻿using System;
+using System;
 using BlackBoardControl.Model.Object;
 using System.Collections.Generic;
 using System.Collections.Specialized;
