@@ -19,5 +19,13 @@ namespace Entity.Bean
         public string ClassName { get; set; }
 
         public bool IsFreeClass { get; set; }
+
+        public long LessonId { get; set; }
+
+        public int LessonClassId { get; set; }
+
+        public int LessonClassNo { get; set; }
+
+        public long LessonTimeDiff { get; set; }
     }
 }
