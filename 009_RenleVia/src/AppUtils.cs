@@ -1,4 +1,4 @@
-﻿using System;
+using System;
 using BlackBoardControl.Model.Object;
 using System.Collections.Generic;
 using System.Collections.Specialized;
@@ -68,6 +68,7 @@ namespace RenleVia
         public static void WriteLastTextBookInfo(string textbookId, string chapterId)
         {
             string path = AppUtils.GetTARootPath() + "/LastTextBook";
+            Directory.CreateDirectory(path);
             File.WriteAllText(path+"/LatestBookOfChapter" , chapterId);
             File.WriteAllText(path + "/LatestTextbookofLearningStage", textbookId);
         }
@@ -1655,7 +1656,8 @@ namespace RenleVia
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static string GetLocalhostIdPath()
         {
-            return GetAppDataPath() + @"\localhost.id";
+            // the folder of the localhost.id file (GetLocalhostIdFullFileName)
+            return GetAppDataPath();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -2224,7 +2226,8 @@ namespace RenleVia
         {
             System.Net.NetworkInformation.Ping myPing = new System.Net.NetworkInformation.Ping();
             
-            String host = AppConfig.BaseUrl.Replace(@"http://", @"");
+            // the host alone, also for https and an address with a port or a path
+            String host = new Uri(AppConfig.BaseUrl).Host;
             System.Net.NetworkInformation.PingReply reply = myPing.Send(host, 2000);//第一个参数为ip地址，第二个参数为ping的时间 
             if (reply.Status != System.Net.NetworkInformation.IPStatus.Success)
             {
@@ -2484,7 +2487,7 @@ namespace RenleVia
                 
                 using (var nms = new MemoryStream())
                 {
-                    newImage.Save(nms, ImageFormat.Jpeg);
+                    newImage.Save(nms, encoder, encoderParams);
                     
                     bytes = new byte[nms.Length];
                     Buffer.BlockCopy(nms.GetBuffer(), 0, bytes, 0, bytes.Length);
@@ -2738,6 +2741,8 @@ namespace RenleVia
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void VlcMediaPlayerPlay(string mediaFullPath, string mediaTitle)
         {
+            // the player program (VlcMediaPlayer.exe <video> [title]) beside this one
+            StartProcess(AppPath + @"\VlcMediaPlayer.exe", new[] { mediaFullPath, mediaTitle });
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -2779,14 +2784,16 @@ namespace RenleVia
             vendorId = productId = 0;
             string DeviceID = dvi.dbcc_name;
             string[] deviceInfoArray = DeviceID.Split('#');
-            string vendorStr = deviceInfoArray[1];
-            string productStr = deviceInfoArray[2];
+            // \\?\USB#VID_2047&PID_03E0#instance#{guid}: both ids are in the second part
+            string[] idArray = deviceInfoArray[1].Split('&');
+            string vendorStr = idArray[0];
+            string productStr = idArray.Length > 1 ? idArray[1] : string.Empty;
             string[] vid = vendorStr.Split('_');
-            string[] pid = productStr.Split('&');
+            string[] pid = productStr.Split('_');
             if (vid.Length > 1 && pid.Length > 1)
             {
                 string id1 = vid[1];
-                string id2 = pid[0].Substring(4);
+                string id2 = pid[1];
                 vendorId = Convert.ToInt32(id1, 16);
                 productId = Convert.ToInt32(id2, 16);
             }
