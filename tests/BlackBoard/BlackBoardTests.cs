@@ -2,7 +2,10 @@ using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Drawing.Imaging;
+using System.Collections.Generic;
 using System.IO;
+using BlackBoardControl;
+using BlackBoardControl.Controller;
 using BlackBoardControl.Model;
 using RecordDrawing;
 using Xunit;
@@ -96,6 +99,13 @@ namespace Tests.BlackBoard
             Assert.False(page.Redo());
             Assert.True(page.UndoAll());
             Assert.Equal(0, page.ObjectCount);
+
+            // The eraser tool leaves a stroke of the page's colour over what it crosses.
+            Stroke(page, ObjectType.WatercolorPen, new Point(20, 50), new Point(380, 50), Color.Black, 6f);
+            Stroke(page, ObjectType.Eraser, new Point(300, 30), new Point(300, 70), 20f);
+            Assert.Equal(2, page.ObjectCount);
+            Assert.Equal(Color.White.ToArgb(), PixelOf(page, 300, 50).ToArgb());
+            Assert.Equal(Color.Black.ToArgb(), PixelOf(page, 280, 50).ToArgb());
         }
 
         [Fact]
@@ -115,6 +125,32 @@ namespace Tests.BlackBoard
             Assert.Equal(Color.Black.ToArgb(), PixelOf(page, 100, 150).ToArgb());
         }
 
+        private class CountingView : BlackBoardControl.View.IView
+        {
+            public int Invalidated;
+            public IPaper Paper { get; set; }
+            public IntPtr Handle { get { return IntPtr.Zero; } }
+            public bool Modifiable { get { return true; } }
+            public void Invalidate() { Invalidated++; }
+        }
+
+        [Fact]
+        public void ChangesRepaintTheAttachedViewsUntilTheyAreRemoved()
+        {
+            IPaper page = NewPage();
+            CountingView view = new CountingView();
+            page.AddViews(view);
+            Assert.Same(view, page.ModifiableView);
+            Stroke(page, ObjectType.WatercolorPen, new Point(20, 50), new Point(380, 50), Color.Black, 6f);
+            Assert.True(view.Invalidated > 0);
+
+            page.DelViews(view);
+            int invalidated = view.Invalidated;
+            page.BackColor = Color.Black;
+            Assert.Equal(invalidated, view.Invalidated);
+            Assert.Null(page.ModifiableView);
+        }
+
         [Fact]
         public void BackColourIsAnUndoableStep()
         {
@@ -123,6 +159,28 @@ namespace Tests.BlackBoard
             Assert.Equal(Color.Black.ToArgb(), PixelOf(page, 10, 10).ToArgb());
             Assert.True(page.Undo());
             Assert.Equal(Color.White.ToArgb(), PixelOf(page, 10, 10).ToArgb());
+        }
+
+        [Fact]
+        public void PicturesTakeTheirPlaceAndSizeFromTheImageDataAndTheBackImageFillsThePage()
+        {
+            Paper page = (Paper)NewPage();
+            using (Bitmap red = new Bitmap(10, 10))
+            using (Bitmap blue = new Bitmap(400, 300))
+            {
+                using (Graphics g = Graphics.FromImage(red)) g.Clear(Color.Red);
+                using (Graphics g = Graphics.FromImage(blue)) g.Clear(Color.Blue);
+                page.AddBackGroundImage("blue.png", blue.Size, blue, null);
+                page.SetImage("red.png", red.Size, red, new global::Entity.Bean.ImageData { X = 50, Y = 50, width = 20, height = 20, name = "a" }, Layer.StageLayerMiddle);
+                Assert.Equal("blue.png", page.BackImageName);
+                Assert.Equal(Color.Blue.ToArgb(), PixelOf(page, 390, 290).ToArgb());
+                Assert.Equal(Color.Red.ToArgb(), PixelOf(page, 67, 67).ToArgb());
+                Assert.Equal(Color.Blue.ToArgb(), PixelOf(page, 75, 75).ToArgb());
+
+                page.DeleteImage(Layer.StageLayerMiddle, "a");
+                page.AddBackGroundColor("");
+                Assert.Equal(Color.White.ToArgb(), PixelOf(page, 60, 60).ToArgb());
+            }
         }
 
         [Fact]
@@ -188,6 +246,49 @@ namespace Tests.BlackBoard
             Assert.Equal(1, document.PapersInternal.Count);
             Assert.Equal(new[] { document.PapersInternal[0].XmlData }, file.Slide);
             Assert.Equal(document.PapersInternal, document.Papers);
+        }
+    }
+    public class PenInputTests
+    {
+        private static InkPoint Ink(int x, int y, int pressure)
+        {
+            return new InkPoint(x, y, pressure, 0, DateTime.Now, "pen", x, y);
+        }
+
+        [Fact]
+        public void PenPointsDrawEraseAndTakeTheirWidthFromPressure()
+        {
+            Paper paper = (Paper)Document.CreateDocument(new Size(400, 300)).PapersInternal[0];
+            PaperContext context = paper.PaperContext;
+            context.PenColor = Color.Red;
+            context.PenWidth = 6f;
+            for (int x = 20; x <= 380; x += 40)
+            {
+                context.OnPenNewCoordinate(paper, Ink(x, 50, 500), true);
+            }
+            context.OnPenUp(paper, new List<InkPoint>(), true);
+
+            context.Mode = ControllerMode.DrawEraser;
+            context.EraserWidth = 20f;
+            context.OnPenNewCoordinate(paper, Ink(200, 30, 500), true);
+            context.OnPenNewCoordinate(paper, Ink(200, 70, 500), true);
+            context.OnPenUp(paper, new List<InkPoint>(), true);
+
+            // A stroke handed over whole at pen up; heavy pressure picks the widest step of the pen width.
+            context.Mode = ControllerMode.DrawPen;
+            context.PenWidthMode = PenWidthMode.VariableWidth;
+            context.PenWidthObject = PenWidthFactory.Instance.GetPenWidth("HEAVY");
+            context.OnPenUp(paper, new List<InkPoint> { Ink(20, 150, 1000), Ink(380, 150, 1000) }, true);
+            context.OnPenUp(paper, new List<InkPoint> { Ink(20, 250, 100), Ink(380, 250, 100) }, true);
+
+            Assert.Equal(4, paper.ObjectCount);
+            using (Bitmap bitmap = (Bitmap)paper.CaptureEntireRegion())
+            {
+                Assert.Equal(Color.Red.ToArgb(), bitmap.GetPixel(100, 50).ToArgb());
+                Assert.Equal(Color.White.ToArgb(), bitmap.GetPixel(200, 50).ToArgb());
+                Assert.Equal(Color.Red.ToArgb(), bitmap.GetPixel(100, 154).ToArgb());
+                Assert.Equal(Color.White.ToArgb(), bitmap.GetPixel(100, 254).ToArgb());
+            }
         }
     }
 }
