@@ -154,16 +154,15 @@ namespace RenleVia
                     _webSocket.Closed -= new EventHandler(websocket_Closed);
                     _webSocket.Error -= new EventHandler<ErrorEventArgs>(websocket_Error);
                     _webSocket.MessageReceived -= new EventHandler<MessageReceivedEventArgs>(websocket_MessageReceived);
-                    // The socket is nulled only if it was connecting or open. Otherwise the
-                    // handler-less instance stays in _webSocket, and CanSendToWebsocket still
-                    // returns true.
+                    // A connecting or open socket is closed; either way the handler-less
+                    // instance is dropped, so CanSendToWebsocket returns false after a close.
                     if (_webSocket.State == WebSocketState.Connecting || _webSocket.State == WebSocketState.Open)
                     {
                         _webSocket.Close();
-                        _webSocket = null;
                         Thread.Sleep(100);
                         LogHelper.Info("WebSocket关闭成功........................", false);
                     }
+                    _webSocket = null;
 
                 }
                 _isProcessWebSocket = false;
@@ -179,6 +178,9 @@ namespace RenleVia
         /// </summary>
         private void websocket_Opened(object sender, EventArgs e)
         {
+            // 设备端(dtt)注册
+            _registerWebSocketFrom = "dtt";
+            RegisterWebSocket();
         }
 
         /// <summary>
@@ -203,7 +205,8 @@ namespace RenleVia
                 // 一分钟
                 Thread.Sleep(60 * 1000);
 
-                String url = ConfigurationManager.AppSettings["WebSocket"];
+                // The configured URL (key WebSocketUrl), the one the link was opened with.
+                String url = Session.WSUrl;
                 // Reopening runs on another thread because OpenWebSocket takes locker, which this
                 // handler still holds. The log line below is written before the connection has
                 // actually opened.
@@ -228,16 +231,16 @@ namespace RenleVia
         /// <param name="recievedMessage"></param>
         private void ParseWebSocketMessage(String recievedMessage)
         {
-            // Reading a missing key with the indexer throws KeyNotFoundException. A malformed
-            // message therefore aborts parsing on the receive thread.
+            // A missing "from" or "data" reads as empty; a message that is not JSON, or has no
+            // type or action, aborts parsing on the receive thread.
             Dictionary<String, Object> recievemessage = JSONHelper.ToJsonObject(recievedMessage);
             String type = recievemessage["type"] != null ? (String)recievemessage["type"] : "";
             String action = recievemessage["action"] != null ? (String)recievemessage["action"] : "";
 
             if (type.Equals("request"))
             {
-                String from = recievemessage["from"] != null ? (String)recievemessage["from"] : "";
-                JToken data = recievemessage["data"] as JToken;
+                String from = recievemessage.ContainsKey("from") && recievemessage["from"] != null ? (String)recievemessage["from"] : "";
+                JToken data = recievemessage.ContainsKey("data") ? recievemessage["data"] as JToken : null;
                 if (action.Equals("setMacAddrModeReq"))
                 {
                     LogHelper.Info("手动切换笔套模式", false);
@@ -271,8 +274,8 @@ namespace RenleVia
             }
             else if (type.Equals("response"))
             {
-                String from = recievemessage["from"] != null ? (String)recievemessage["from"] : "";
-                JToken data = recievemessage["data"] as JToken;
+                String from = recievemessage.ContainsKey("from") && recievemessage["from"] != null ? (String)recievemessage["from"] : "";
+                JToken data = recievemessage.ContainsKey("data") ? recievemessage["data"] as JToken : null;
                 if (action.Equals("registerWebSocketRsp"))
                 {
                 }
@@ -560,7 +563,7 @@ namespace RenleVia
                         {
                             if (GciPadController.Model != null && GciPadController.Model.CurrentPaper != null && AppSettingsHelper.Instance.IsTeacherClient())
                                 GciPadController.Model.CurrentPaper.WritePenInkForXYMNotRenew(0, SourceDateTime.TimestampMillis(), (int)x, (int)y, status1, 0);
-                            if (GciPadController.Model != null && GciPadController.Model.CurrentPaper != null && AppSettingsHelper.Instance.IsStudentClient())
+                            if (GciPadController.Model != null && GciPadController.Model.StandPaper != null && AppSettingsHelper.Instance.IsStudentClient())
                                 GciPadController.Model.StandPaper.WritePenInkForXYMNotRenew(0, SourceDateTime.TimestampMillis(), (int)x, (int)y, status1, 0);
                         }
                     }

@@ -1,4 +1,5 @@
 using RenleVia.Wacom.PendoBtap;
+using RenleVia.Ixnetec.PendoBtap;
 using System.Collections.Generic;
 
 namespace RenleVia.Bean{

@@ -9,6 +9,10 @@ namespace RenleVia.Bean
 		PendoAp,
 		BrarezaAp,
 		BrarezaWifiQa,
-		PendoApV2
+		PendoApV2,
+		/// <summary>
+		/// The Pendo Bluetooth 2.0 access point (BTAP frames over a serial port).
+		/// </summary>
+		PendoBT20
 	}
 }

@@ -12,7 +12,7 @@ namespace RenleVia.Bean{
         /// <summary>
         /// 线段开始时间
         /// </summary>
-        public DateTime StartDateTime
+        public DateTime StartTime
         {
             // Time range and point index range of one stroke segment. End marks the first pen
             // lift, and Stop marks where the segment finishes.
@@ -27,7 +27,7 @@ namespace RenleVia.Bean{
         /// <summary>
         /// 线段结束时间(指第一个笔画的弹起时间)
         /// </summary>
-        public DateTime EndDateTime
+        public DateTime EndTime
         {
             // The time of the first pen lift within the segment, not the segment's last point.
             get { return _endTime; }
@@ -93,6 +93,14 @@ namespace RenleVia.Bean{
         /// <summary>
         /// 片段类型
         /// </summary>
+        private long _elapsedMilliseconds;
+        public long ElapsedMilliseconds
+        {
+            // Milliseconds from the previous segment's EndTime to this segment's StartTime (0 for the first).
+            get { return _elapsedMilliseconds; }
+            set { _elapsedMilliseconds = value; }
+        }
+
         private PointSegmentType _pointSegmentType;
         /// <summary>
         /// 片段类型

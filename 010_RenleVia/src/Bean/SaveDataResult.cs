@@ -63,6 +63,13 @@ namespace RenleVia.Bean
         public Object Tag { get { return _Tag; } set { _Tag = value; } }
 
         /// <summary>
+        /// 是否出错, 出错时的消息编号和内容
+        /// </summary>
+        public bool IsError { get; set; }
+        public int MessageId { get; set; }
+        public string MessageText { get { return _Message; } set { _Message = value; } }
+
+        /// <summary>
         /// 保存数据是否成功
         /// </summary>
         public Boolean IsSuccess

@@ -2,6 +2,7 @@ using RenleVia.Bean;
 using RenleVia.ComSerialPort;
 using RenleVia.Core.Util;
 using RenleVia.Wacom.PendoBtap;
+using RenleVia.Ixnetec.PendoBtap;
 using System.Runtime.CompilerServices;
 
 namespace RenleVia.Brareza
@@ -57,11 +58,11 @@ namespace RenleVia.Brareza
         public ComSerialPortDeviceStatus UsbDeviceStatus { [MethodImpl(MethodImplOptions.NoInlining)] get { return _usbDeviceStatus; } [MethodImpl(MethodImplOptions.NoInlining)] set { _usbDeviceStatus = value; } }
         public ComSerialPortDeviceStatus WifiQaDeviceStatus { [MethodImpl(MethodImplOptions.NoInlining)] get { return _wifiQaDeviceStatus; } [MethodImpl(MethodImplOptions.NoInlining)] set { _wifiQaDeviceStatus = value; } }
 
-        public bool IsUsbConnected { [MethodImpl(MethodImplOptions.NoInlining)] get {return default(bool); } }
-        public bool IsUsbDisconnected { [MethodImpl(MethodImplOptions.NoInlining)] get { return default(bool); } }
+        public bool IsUsbConnected { [MethodImpl(MethodImplOptions.NoInlining)] get { return _usbDeviceStatus == ComSerialPortDeviceStatus.Connect; } }
+        public bool IsUsbDisconnected { [MethodImpl(MethodImplOptions.NoInlining)] get { return _usbDeviceStatus == ComSerialPortDeviceStatus.Disconnect; } }
 
-        public bool IsWifiQaConnected { [MethodImpl(MethodImplOptions.NoInlining)] get { return default(bool); } }
-        public bool IsWifiQaDisconnected { [MethodImpl(MethodImplOptions.NoInlining)] get { return default(bool); } }
+        public bool IsWifiQaConnected { [MethodImpl(MethodImplOptions.NoInlining)] get { return _wifiQaDeviceStatus == ComSerialPortDeviceStatus.Connect; } }
+        public bool IsWifiQaDisconnected { [MethodImpl(MethodImplOptions.NoInlining)] get { return _wifiQaDeviceStatus == ComSerialPortDeviceStatus.Disconnect; } }
 
         #endregion
 
@@ -76,13 +77,13 @@ namespace RenleVia.Brareza
         public void ServiceDisconnect() { _isServiceConnected = false; }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public void UsbDeviceConnect() { }
+        public void UsbDeviceConnect() { _usbDeviceStatus = ComSerialPortDeviceStatus.Connect; }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public void UsbDeviceDisconnect() { }
+        public void UsbDeviceDisconnect() { _usbDeviceStatus = ComSerialPortDeviceStatus.Disconnect; }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public void WifiQaDeviceConnect() { }
+        public void WifiQaDeviceConnect() { _wifiQaDeviceStatus = ComSerialPortDeviceStatus.Connect; }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public void WifiQaDeviceDisconnect() { }
+        public void WifiQaDeviceDisconnect() { _wifiQaDeviceStatus = ComSerialPortDeviceStatus.Disconnect; }
         #endregion
     }
 }

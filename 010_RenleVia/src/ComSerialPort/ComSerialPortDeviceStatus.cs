@@ -6,6 +6,11 @@ namespace RenleVia.ComSerialPort
 		/// DeviceDisConnect is 0, so a default status reads as disconnected.
 		/// </summary>
 		DeviceDisConnect,
-		DeviceConnected
+		DeviceConnected,
+		// The names the answer devices use for the same two states.
+		Connect = DeviceConnected,
+		Disconnect = DeviceDisConnect,
+		UsbConnected = DeviceConnected,
+		UsbDisconnected = DeviceDisConnect
 	}
 }

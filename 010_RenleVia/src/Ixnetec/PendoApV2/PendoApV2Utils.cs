@@ -1,5 +1,6 @@
 using RenleVia.Ixnetec.PendoBtap;
 using System.Linq;
+using RenleVia.Wacom.PendoBtap;
 
 namespace RenleVia.Ixnetec.PendoApV2 {
 	/// <summary>
@@ -69,41 +70,43 @@ namespace RenleVia.Ixnetec.PendoApV2 {
 		/// </summary>
 		public static int GetButtonValues(string buttons) {
 			int v = 0;
+			// Whole button names, so "False" does not also count as F.
+			string[] names = buttons.Split(new char[] { ',', ' ', ';', '|' }, System.StringSplitOptions.RemoveEmptyEntries);
 
-			if ( buttons.Contains("False") ) {
+			if ( names.Contains("False") ) {
 				v |= BUTTON_VALUE_FALSE;
 			}
-			if ( buttons.Contains("True") ) {
+			if ( names.Contains("True") ) {
 				v |= BUTTON_VALUE_TRUE;
 			}
-			if ( buttons.Contains("A") ) {
+			if ( names.Contains("A") ) {
 				v |= BUTTON_VALUE_A;
 			}
-			if ( buttons.Contains("B") ) {
+			if ( names.Contains("B") ) {
 				v |= BUTTON_VALUE_B;
 			}
-			if ( buttons.Contains("C") ) {
+			if ( names.Contains("C") ) {
 				v |= BUTTON_VALUE_C;
 			}
-			if ( buttons.Contains("D") ) {
+			if ( names.Contains("D") ) {
 				v |= BUTTON_VALUE_D;
 			}
-			if ( buttons.Contains("E") ) {
+			if ( names.Contains("E") ) {
 				v |= BUTTON_VALUE_E;
 			}
-			if ( buttons.Contains("F") ) {
+			if ( names.Contains("F") ) {
 				v |= BUTTON_VALUE_F;
 			}
-			if ( buttons.Contains("G") ) {
+			if ( names.Contains("G") ) {
 				v |= BUTTON_VALUE_G;
 			}
-			if ( buttons.Contains("OK") ) {
+			if ( names.Contains("OK") ) {
 				v |= BUTTON_VALUE_OK;
 			}
-			if ( buttons.Contains("Next") ) {
+			if ( names.Contains("Next") ) {
 				v |= BUTTON_VALUE_NEXT;
 			}
-			if ( buttons.Contains("Prev") ) {
+			if ( names.Contains("Prev") ) {
 				v |= BUTTON_VALUE_PREV;
 			}
 

@@ -17,6 +17,10 @@ namespace RenleVia.Ixnetec.PendoBtap {
 		public string ObjectId { get => _objectId; set => _objectId = value; }
 		public List<IPaper> Papers { get => _papers; set => _papers = value; }
 		/// <summary>
+		/// 作答结束时的页(编号)
+		/// </summary>
+		public List<string> EndPaperIds { get; set; } = new List<string>();
+		/// <summary>
 		/// 微课
 		/// </summary>
 		public MicroCourse MicroCourse { get => _microCourse; set => _microCourse = value; }

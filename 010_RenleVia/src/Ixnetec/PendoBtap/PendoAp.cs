@@ -15,6 +15,10 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using TbSchoolBase.Manager;
+using RenleVia.Wacom.PendoBtap;
+using RenleVia.Common;
+using BlackBoardControl.Model;
+using System.IO;
 
 namespace RenleVia.Ixnetec.PendoBtap {
 
@@ -113,6 +117,11 @@ namespace RenleVia.Ixnetec.PendoBtap {
 		public string NoteId { get => _noteId; set => _noteId = value; }
 		public List<PendoClientDevice> ClientDevices { get => _clientDevices; set => _clientDevices = value; }
 		public Dictionary<string, PendoClientDevice> ClientDeviceIdMapping { get => _clientDeviceIdMapping; set => _clientDeviceIdMapping = value; }
+
+		/// <summary>
+		/// 作答数据(报文与页面图片)的保存目录
+		/// </summary>
+		public string SaveDataPath { get; set; } = Path.Combine(Path.GetTempPath(), "WeiKe", "ApUploadNote");
 
 		public Dictionary<AuthorMacMode, Dictionary<string, PendoClientDevice>> ClientDeviceModeMapping { get => _clientDeviceModeMapping; set => _clientDeviceModeMapping = value; }
 
@@ -358,6 +367,62 @@ namespace RenleVia.Ixnetec.PendoBtap {
 			}
 		}
 
+
+		/// <summary>
+		/// 保存客户端上传的作答板: 报文(JSON)及页面图片(PNG)写入保存目录
+		/// </summary>
+		private SaveDataResult SaveClientBoardAuthorData(SaveDataType saveDataType, string noteId, string studentId, ClientBoardAuthorDataTag tag, ExamSubjective currentExam) {
+			Directory.CreateDirectory(SaveDataPath);
+			string fileName = Path.Combine(SaveDataPath, noteId + "_" + studentId + "_" + tag.PageNo);
+			File.WriteAllText(fileName + ".json", tag.JsonData);
+
+			SaveDataResult saveDataResult = new SaveDataResult();
+			saveDataResult.MacImageWithBgSrcs = new Dictionary<string, List<string>>();
+			if ( !string.IsNullOrEmpty(tag.ImageBase64Png) ) {
+				File.WriteAllBytes(fileName + ".png", Convert.FromBase64String(tag.ImageBase64Png));
+				saveDataResult.MacImageWithBgSrcs[studentId] = new List<string> { fileName + ".png" };
+			}
+			saveDataResult.Tag = tag;
+			saveDataResult.Status = SaveDataStatus.Suc_OK_AndMergeSuc;
+			return saveDataResult;
+		}
+
+		/// <summary>
+		/// 保存外接设备(笔套)的作答: 每个有笔迹的设备在试卷文档中得到一页, 写入其笔迹, 作为该设备的作答
+		/// </summary>
+		private SaveDataResult SaveExternDeviceData(SaveDataType saveDataType, string deviceId, List<PendoClientDevice> clientDevices, PendoClientDevice clientDevice, ExamSubjective currentExam, string studentId) {
+			SaveDataResult saveDataResult = new SaveDataResult();
+			if ( currentExam == null ) {
+				saveDataResult.IsError = true;
+				saveDataResult.MessageId = BoardAuthorMessageId.ERROR;
+				saveDataResult.MessageText = "no exam";
+				return saveDataResult;
+			}
+			if ( currentExam.Document == null ) {
+				currentExam.Document = BlackBoardControl.Model.Document.CreateDocument(ExportImageSize);
+			}
+			if ( currentExam.Answers == null ) {
+				currentExam.Answers = new Dictionary<string, AnswerInfo>();
+			}
+
+			saveDataResult.MacImageWithBgSrcs = new Dictionary<string, List<string>>();
+			foreach ( PendoClientDevice device in clientDevices ) {
+				if ( device.PointCount == 0 ) {
+					continue;
+				}
+				Paper paper = (Paper)currentExam.Document.NewPaper();
+				device.WriteRecords(paper, device.Points, 0, device.PointCount, device.PointRecords);
+
+				AnswerInfo answer = new AnswerInfo();
+				answer.ObjectId = device.StudentId;
+				answer.Papers = new List<IPaper> { paper };
+				answer.EndPaperIds.Add(paper.Id);
+				currentExam.Answers[device.DeviceId] = answer;
+				device.ClearPoints();
+			}
+			saveDataResult.Status = SaveDataStatus.Suc_OK_AndMergeSuc;
+			return saveDataResult;
+		}
 
 		public Dictionary<string, bool> GetStudentsCallInfo(JToken data) {
 			JArray students = data["Data"]["student_list"] as JArray;

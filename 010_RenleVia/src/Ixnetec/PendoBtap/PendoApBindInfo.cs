@@ -1,4 +1,5 @@
 using RenleVia.Bean;
+using RenleVia.Wacom.PendoBtap;
 
 namespace RenleVia.Ixnetec.PendoBtap {
 	/// <summary>

@@ -7,6 +7,10 @@ namespace RenleVia.Wacom.PendoBtap
 		/// </summary>
 		Disable,
 		ApMode,
-		RealTime
+		RealTime,
+		/// <summary>
+		/// Count of the modes above (the end of the range).
+		/// </summary>
+		END
 	}
 }

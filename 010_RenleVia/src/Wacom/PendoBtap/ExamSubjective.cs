@@ -5,6 +5,8 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
+using RenleVia.Ixnetec.PendoBtap;
+using TelleNia.XBjData;
 
 namespace RenleVia.Wacom.PendoBtap
 {
@@ -84,6 +86,30 @@ namespace RenleVia.Wacom.PendoBtap
         {
             get { return _pointSegments; }
             set { _pointSegments = value; }
+        }
+
+        /// <summary>
+        /// 各模板(组)的考生、作答状态及考生编码
+        /// </summary>
+        public List<ExamStudent> ExamStudents { get; set; }
+        public List<ExamStatus> ExamStatuses { get; set; }
+        public List<string> ExamEncrypts { get; set; }
+
+        /// <summary>
+        /// 作答结束: 每组考生的状态为考试结束
+        /// </summary>
+        public void EndNoteResult(List<ExamStudent> examStudents, List<ExamStatus> examStatuses)
+        {
+            this.ExamStatuses = examStudents.Select(examStudent => ExamStatus.ExamFinish).ToList();
+        }
+
+        /// <summary>
+        /// 停止作答: 已结束的组保持结束, 其余为未考试
+        /// </summary>
+        public void StopNoteStatus(List<ExamStudent> examStudents, List<ExamStatus> examStatuses)
+        {
+            this.ExamStatuses = examStudents.Select((examStudent, i) =>
+                examStatuses != null && i < examStatuses.Count ? examStatuses[i] : ExamStatus.NoExam).ToList();
         }
 
         /// <summary>

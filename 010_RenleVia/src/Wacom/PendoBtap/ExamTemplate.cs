@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using TelleNia.XBjData;
 
 namespace RenleVia.Wacom.PendoBtap
 {
@@ -27,6 +29,18 @@ namespace RenleVia.Wacom.PendoBtap
         {
             get { return this._fullFileName; }
             set { this._fullFileName = value; }
+        }
+
+        /// <summary>
+        /// 模板类型(1/2/3为A/B/C组)、名称、编号及其学生
+        /// </summary>
+        public int TemplateType { get; set; }
+        public String TemplateName { get; set; }
+        public String TemplateId { get; set; }
+        public List<ExamStudent.Student> Students { get; set; }
+
+        public ExamTemplate()
+        {
         }
 
         /// <summary>

@@ -3,6 +3,7 @@ using RenleVia.ComSerialPort;
 using System;
 using System.IO;
 using System.IO.Ports;
+using RenleVia.Ixnetec.PendoBtap;
 
 namespace RenleVia.Wacom.PendoBtap
 {
@@ -120,6 +121,44 @@ namespace RenleVia.Wacom.PendoBtap
             set { _lastGetAllA4StateTime = value; }
         }
 
+        /// <summary>
+        /// 设备类型码、软件版本、设备ID(软件版本应答的内容)
+        /// </summary>
+        private byte[] _mcBytes;
+        public byte[] McBytes
+        {
+            get { return _mcBytes; }
+            set { _mcBytes = value; }
+        }
+
+        public String Mc
+        {
+            get { return _mcBytes == null ? null : PendoBtapPacketUtils.FormatPacketContent(_mcBytes).Replace(" ", ""); }
+        }
+
+        private byte[] _versionBytes;
+        public byte[] VersionBytes
+        {
+            get { return _versionBytes; }
+            set { _versionBytes = value; }
+        }
+
+        private byte[] _deviceIdBytes;
+        public byte[] DeviceIdBytes
+        {
+            get { return _deviceIdBytes; }
+            set { _deviceIdBytes = value; }
+        }
+
+        /// <summary>
+        /// 未处理完的接收数据
+        /// </summary>
+        private PendoApReceiveData _receiveData = new PendoApReceiveData(new byte[0], 0);
+        public PendoApReceiveData ReceiveData
+        {
+            get { return _receiveData; }
+            set { _receiveData = value; }
+        }
         #endregion
 
         #region Constructor

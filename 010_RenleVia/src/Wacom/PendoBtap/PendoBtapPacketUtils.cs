@@ -84,14 +84,13 @@ namespace RenleVia.Wacom.PendoBtap
                 (byte) 0x00,// RES_6
                 (byte) 0x00,// BLE_DIRECTION
                 (byte) 0x01,// COMMAND_TYPE
-                (byte) 0x08,// CONTENT_LENGTH_1
+                (byte) 0x06,// CONTENT_LENGTH_1
                 (byte) 0x00,// CONTENT_LENGTH_2
-                (byte) 0x00,
-                (byte) 0x00,// CHECKSUM
+                (byte) 0x00, (byte) 0x00, (byte) 0x00, (byte) 0x00, (byte) 0x00, (byte) 0x00,
+                (byte) 0x00, (byte) 0x00,// CHECKSUM
             };
 
-            // Six 0xff content bytes are written over the template; with a 14-byte template this
-            // needs CONTENT_BEGIN_INDEX to leave room for them ahead of the checksum.
+            // Six 0xff content bytes (every MAC) are written over the template, ahead of the checksum.
             command[BtapPacketConstants.CONTENT_BEGIN_INDEX] = (byte)0xff;
             command[BtapPacketConstants.CONTENT_BEGIN_INDEX + 1] = (byte)0xff;
             command[BtapPacketConstants.CONTENT_BEGIN_INDEX + 2] = (byte)0xff;
@@ -123,10 +122,11 @@ namespace RenleVia.Wacom.PendoBtap
                 (byte) 0x00,// RES_6
                 (byte) 0x00,// BLE_DIRECTION
                 (byte) 0x01,// COMMAND_TYPE
-                (byte) 0x0e,// CONTENT_LENGTH_1
+                (byte) 0x07,// CONTENT_LENGTH_1
                 (byte) 0x00,// CONTENT_LENGTH_2
                 (byte) 0x01,
-                (byte) 0x00,// CHECKSUM
+                (byte) 0x00, (byte) 0x00, (byte) 0x00, (byte) 0x00, (byte) 0x00, (byte) 0x00,
+                (byte) 0x00, (byte) 0x00,// CHECKSUM
             };
 
             command[BtapPacketConstants.CONTENT_BEGIN_INDEX] = (byte)0;
@@ -158,10 +158,11 @@ namespace RenleVia.Wacom.PendoBtap
                 (byte) 0x00,// RES_6
                 (byte) 0x00,// BLE_DIRECTION
                 (byte) 0x01,// COMMAND_TYPE
-                (byte) 0x0e,// CONTENT_LENGTH_1
+                (byte) 0x07,// CONTENT_LENGTH_1
                 (byte) 0x00,// CONTENT_LENGTH_2
                 (byte) 0x00,
-                (byte) 0x00,// CHECKSUM
+                (byte) 0x00, (byte) 0x00, (byte) 0x00, (byte) 0x00, (byte) 0x00, (byte) 0x00,
+                (byte) 0x00, (byte) 0x00,// CHECKSUM
             };
 
             // The mode's numeric value goes into the first content byte, ahead of the six MAC
@@ -196,7 +197,7 @@ namespace RenleVia.Wacom.PendoBtap
                 (byte) 0x01,// CONTENT_LENGTH_1
                 (byte) 0x00,// CONTENT_LENGTH_2
                 (byte) 0x00,
-                (byte) 0x00,// CHECKSUM
+                (byte) 0x00, (byte) 0x00,// CHECKSUM
             };
 
             // A content value of 0xff asks for every paper, where GetBtapGetA4StateCommand puts a
@@ -228,7 +229,7 @@ namespace RenleVia.Wacom.PendoBtap
                 (byte) 0x01,// CONTENT_LENGTH_1
                 (byte) 0x00,// CONTENT_LENGTH_2
                 (byte) 0x00,
-                (byte) 0x00,// CHECKSUM
+                (byte) 0x00, (byte) 0x00,// CHECKSUM
             };
 
             // Only the first byte of the MAC array is sent; the other five are not used.
@@ -264,8 +265,8 @@ namespace RenleVia.Wacom.PendoBtap
                 // Moudle address
                 (byte) 0xff, (byte) 0xff, (byte) 0xff, (byte) 0xff, (byte) 0xff, (byte) 0xff,
 
-                (byte) 0x00,
-                (byte) 0x00,// CHECKSUM
+                (byte) 0x00,// Result
+                (byte) 0x00, (byte) 0x00,// CHECKSUM
             };
 
             // Device MAC fills the first six content bytes and the module MAC the next six; both
@@ -307,7 +308,7 @@ namespace RenleVia.Wacom.PendoBtap
                 (byte) 0x01,// CONTENT_LENGTH_1
                 (byte) 0x00,// CONTENT_LENGTH_2
                 (byte) 0x00,// Enable
-                (byte) 0x00,// CHECKSUM
+                (byte) 0x00, (byte) 0x00,// CHECKSUM
             };
 
             // Start and stop build the same frame apart from this content byte, 0x01 to start and
@@ -338,7 +339,7 @@ namespace RenleVia.Wacom.PendoBtap
                 (byte) 0x01,// CONTENT_LENGTH_1
                 (byte) 0x00,// CONTENT_LENGTH_2
                 (byte) 0x00,// Enable
-                (byte) 0x00,// CHECKSUM
+                (byte) 0x00, (byte) 0x00,// CHECKSUM
             };
 
             command[BtapPacketConstants.CONTENT_BEGIN_INDEX] = (byte)0x00;
@@ -402,9 +403,50 @@ namespace RenleVia.Wacom.PendoBtap
 
         public static bool IsValidWacomData(byte[] command, int index, int len)
         {
-            // Returns true only when len is zero; the array and index are not read.
-            if (len == 0) return true;
-            else return false;
+            // A whole frame of len bytes at index: both head bytes, the content length that the
+            // frame declares, and the checksum over everything before the last two bytes.
+            if (len < BtapPacketConstants.CONTENT_BEGIN_INDEX + 2 || index + len > command.Length) return false;
+            if (command[index] != BtapPacketConstants.HEAD_1 || command[index + 1] != BtapPacketConstants.HEAD_2) return false;
+            if (GetContentLength(command, index) + BtapPacketConstants.CONTENT_BEGIN_INDEX + 2 != len) return false;
+            int checkSum = 0;
+            for (int i = index; i < index + len - 2; i++)
+            {
+                checkSum += command[i];
+            }
+            return command[index + len - 2] == (byte)(checkSum & 255) && command[index + len - 1] == (byte)((checkSum >> 8) & 255);
+        }
+
+        /// <summary>
+        /// 内容长度(低字节在前)
+        /// </summary>
+        public static int GetContentLength(byte[] data, int index)
+        {
+            return data[index + BtapPacketConstants.CONTENT_LENGTH_INDEX] | data[index + BtapPacketConstants.CONTENT_LENGTH_INDEX + 1] << 8;
+        }
+
+        /// <summary>
+        /// 查找下一个完整的数据包: 返回包头位置, len返回包长; 数据不完整时返回-1, len为0
+        /// (包头之前及校验不过的字节由调用者丢弃)
+        /// </summary>
+        public static int FindPacket(byte[] data, int index, int count, out int len)
+        {
+            len = 0;
+            for (int i = index; i < index + count - 1; i++)
+            {
+                if (data[i] != BtapPacketConstants.HEAD_1 || data[i + 1] != BtapPacketConstants.HEAD_2)
+                    continue;
+                if (index + count - i < BtapPacketConstants.CONTENT_BEGIN_INDEX)
+                    return -1;
+                int packetLen = GetContentLength(data, i) + BtapPacketConstants.CONTENT_BEGIN_INDEX + 2;
+                if (index + count - i < packetLen)
+                    return -1;
+                if (IsValidWacomData(data, i, packetLen))
+                {
+                    len = packetLen;
+                    return i;
+                }
+            }
+            return -1;
         }
 
         #endregion

@@ -12,6 +12,16 @@ namespace RenleVia.Wacom.PendoBtap
 
         private string _answerButtonText;
 
+        public PendoButtonContent()
+        {
+        }
+
+        public PendoButtonContent(string functionButtonText, string answerButtonText)
+        {
+            _functionButtonText = functionButtonText;
+            _answerButtonText = answerButtonText;
+        }
+
         public string FunctionButtonText
         {
             get { return _functionButtonText; }

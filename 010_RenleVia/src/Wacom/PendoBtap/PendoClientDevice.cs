@@ -43,12 +43,12 @@ namespace RenleVia.Wacom.PendoBtap
         /// <summary>
         /// 登录用户ID
         /// </summary>
-        private readonly string _userId;
+        private string _userId;
 
         /// <summary>
         /// 登录用户姓名
         /// </summary>
-        private readonly string _userName;
+        private string _userName;
 
         /// <summary>
         /// 作答有效的笔记总数
@@ -237,6 +237,34 @@ namespace RenleVia.Wacom.PendoBtap
         public string UserName
         {
             get { return _userName; }
+        }
+
+        /// <summary>
+        /// 学生ID(绑定的登录用户)
+        /// </summary>
+        public string StudentId
+        {
+            get { return _userId; }
+        }
+
+        /// <summary>
+        /// 笔迹颜色
+        /// </summary>
+        public Color PenColor { get; set; } = Color.Black;
+
+        /// <summary>
+        /// 学生作答板
+        /// </summary>
+        [Newtonsoft.Json.JsonIgnore]
+        public BoardAuthor BoardAuthor { get; set; }
+
+        /// <summary>
+        /// 解除绑定的用户
+        /// </summary>
+        public void ClearBindUserInfo()
+        {
+            _userId = null;
+            _userName = null;
         }
 
         /// <summary>
@@ -666,6 +694,10 @@ namespace RenleVia.Wacom.PendoBtap
             }
         }
 
+#if RECORD_WRITER
+        // Left out of the build until the record writer joins: it needs Record(string recordId),
+        // Record.AppendInkStroke, RecorderPlayer.GetRecord(), PenDataWriter, RenderEngine and
+        // SimpleInkStroke, which the record model (015, 005 RecordDrawing) does not have yet.
         /// <summary>
         //写小记录
         /// </summary>
@@ -735,6 +767,8 @@ namespace RenleVia.Wacom.PendoBtap
             }
         }
 
+#endif
+
         /// <summary>
         /// 当前作答是否有效
         /// </summary>
@@ -753,7 +787,7 @@ namespace RenleVia.Wacom.PendoBtap
             {
                 // Decimal division of (100 + 2·Force) by 100. Force 60 gives 2.2 and Force 0 gives
                 // 1. A jump above 1 needs Force to rise by more than 50 between points.
-                decimal thicknessInClient = (100 + Points[i].Force * 2) / 100;
+                decimal thicknessInClient = (100 + Points[i].Force * 2) / 100M;
                 // The first point seeds the comparison. A thickness of exactly 0 would be treated
                 // as no previous point again.
                 if (temp == 0)
@@ -787,7 +821,7 @@ namespace RenleVia.Wacom.PendoBtap
             {
                 // Same formula as IsKeepNote. A thickness of at least 2.5 means Force of at least
                 // 75, for example Force 75 gives (100+150)/100 = 2.5.
-                decimal thicknessInClient = (100 + Points[i].Force * 2) / 100;
+                decimal thicknessInClient = (100 + Points[i].Force * 2) / 100M;
                 if (thicknessInClient >= 2.5M)
                     bigCount++;
                 // Two thick points anywhere in the range, not necessarily adjacent, keep the

@@ -1,0 +1,208 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Linq;
+using System.Threading;
+using BtapAp;
+using Newtonsoft.Json.Linq;
+using RenleVia;
+using RenleVia.Bean;
+using RenleVia.Wacom.PendoBtap;
+using WacomDeviceHelper;
+using Xunit;
+
+namespace Tests.AnswerDevices
+{
+    static class Wait
+    {
+        public static bool Until(Func<bool> condition, int ms = 5000)
+        {
+            for (int i = 0; i < ms / 20; i++)
+            {
+                if (condition()) return true;
+                Thread.Sleep(20);
+            }
+            return condition();
+        }
+    }
+
+    public class BtapFrameTests
+    {
+        static byte[] Content(byte[] frame)
+        {
+            return frame.Skip(BtapPacketConstants.CONTENT_BEGIN_INDEX).Take(PendoBtapPacketUtils.GetContentLength(frame, 0)).ToArray();
+        }
+
+        [Fact]
+        public void BuildersMakeFramesWhoseChecksumVerifiesAndContentIsIntact()
+        {
+            byte[] mac = PendoBtapPacketUtils.GetMacAddrData("01:02:03:04:05:06");
+            byte[] module = PendoBtapPacketUtils.GetMacAddrData("10:20:30:40:50:60");
+            byte[][] frames =
+            {
+                PendoBtapPacketUtils.GetBtapDeleteAllAuthorMacAddrCommand(),
+                PendoBtapPacketUtils.GetBtapDeleteAuthorMacAddrCommand(mac),
+                PendoBtapPacketUtils.GetBtapUpdataAuthorMacAddrCommand(mac, AuthorMacMode.RealTime),
+                PendoBtapPacketUtils.GetBtapGetAllA4StateCommand(),
+                PendoBtapPacketUtils.GetBtapGetA4StateCommand(mac),
+                PendoBtapPacketUtils.GetBtapRequestSendDataCommand(mac, module, false),
+                PendoBtapPacketUtils.GetBtapStartRoutingCommand(),
+                PendoBtapPacketUtils.GetBtapStopRoutingCommand(),
+            };
+            foreach (byte[] frame in frames)
+                Assert.True(PendoBtapPacketUtils.IsValidWacomData(frame), PendoBtapPacketUtils.FormatPacketContent(frame));
+
+            Assert.Equal(Enumerable.Repeat((byte)0xff, 6), Content(frames[0]));
+            Assert.Equal(new byte[] { 0, 6, 5, 4, 3, 2, 1 }, Content(frames[1]));
+            Assert.Equal(new byte[] { 2, 6, 5, 4, 3, 2, 1 }, Content(frames[2]));
+            Assert.Equal(new byte[] { 0xff }, Content(frames[3]));
+            Assert.Equal(new byte[] { 6 }, Content(frames[4]));
+            Assert.Equal(mac.Concat(module).Concat(new byte[] { 1 }), Content(frames[5]));
+            Assert.Equal(new byte[] { 1 }, Content(frames[6]));
+            Assert.Equal(new byte[] { 0 }, Content(frames[7]));
+        }
+
+        [Fact]
+        public void ReceivedFramesAreFoundPastNoiseAndRejectedWhenBrokenOrIncomplete()
+        {
+            byte[] frame = BtapAccessPoint.Frame(BtapPacketConstants.COMMAND_A4_STATE, new byte[] { 6, 5, 4, 3, 2, 1, 1, 0xc4 });
+            byte[] data = new byte[] { 0x00, 0xfd, 0x13 }.Concat(frame).ToArray();
+            int len;
+            Assert.Equal(3, PendoBtapPacketUtils.FindPacket(data, 0, data.Length, out len));
+            Assert.Equal(frame.Length, len);
+
+            Assert.Equal(-1, PendoBtapPacketUtils.FindPacket(data, 0, data.Length - 1, out len));
+            Assert.Equal(0, len);
+
+            byte[] broken = (byte[])frame.Clone();
+            broken[BtapPacketConstants.CONTENT_BEGIN_INDEX] ^= 0x01;
+            Assert.False(PendoBtapPacketUtils.IsValidWacomData(broken));
+            Assert.Equal(-1, PendoBtapPacketUtils.FindPacket(broken, 0, broken.Length, out len));
+
+            Assert.Null(PendoBtapPacketUtils.GetPointData(new byte[6], 0));
+            BlackBoardControl.PressurePoint point = PendoBtapPacketUtils.GetPointData(new byte[] { 0x10, 0x27, 0x00, 0x01, 0x00, 0x01 }, 0);
+            Assert.Equal(10000, point.X);
+            Assert.Equal(65537, point.Y);
+        }
+    }
+
+    [Collection("BtapDeviceHelper")]
+    public class AnswerSessionTests : IDisposable
+    {
+        readonly BtapAccessPoint ap = new BtapAccessPoint();
+
+        public AnswerSessionTests()
+        {
+            Environment.SetEnvironmentVariable("COM211", ap.PortPath);
+        }
+
+        public void Dispose()
+        {
+            BtapDeviceHelper.Instance.Close();
+            ap.Dispose();
+        }
+
+        [Fact]
+        public void AStrokeFromTheAccessPointBecomesInkAndAnAnswer()
+        {
+            string message;
+            BtapDeviceHelper helper = BtapDeviceHelper.Instance;
+            Assert.True(helper.Open("COM211", out message), message);
+            Assert.True(Wait.Until(() => ap.IsRouting && helper.IsTestSuccess));
+            Assert.True(Wait.Until(() => helper.PendoAp.PendoApDevices["COM211"].DeviceIdBytes != null));
+
+            const string mac = "0A:0B:0C:0D:0E:0F";
+            ClientDeviceHelper.Instance.BindMacAddr(7, mac, "s7", "Student 7");
+            Assert.True(Wait.Until(() => ap.AuthorMacs.ContainsKey(mac)));
+            Assert.Equal((byte)AuthorMacMode.ApMode, ap.AuthorMacs[mac]);
+
+            ExamSubjective exam = helper.StartAnswer("exam-1", new List<ExamTemplate>(), "paper-1");
+            Assert.True(ap.SendStroke(mac, new[] { new Point(50, 60), new Point(80, 90), new Point(120, 100) }, 80));
+
+            PendoClientDevice device = ClientDeviceHelper.Instance.GetClientDevice(mac);
+            Assert.True(Wait.Until(() => device.BoardAuthor.Paper.ObjectCount == 1), "live ink");
+            Assert.Equal(4, device.PointCount);
+            Assert.True(device.IsKeepAnswer(0, device.PointCount));
+
+            SaveDataResult result = helper.StopAnswer();
+            Assert.False(result.IsError, result.MessageText);
+            Assert.True(result.IsSuccess);
+            Assert.Equal("s7", exam.GetAnswerInfo(mac).ObjectId);
+            Assert.Equal(1, ((BlackBoardControl.Model.IPaper)exam.GetFirstPaper(mac)).ObjectCount);
+            Assert.True(helper.PendoAp.IsEndAnswer);
+        }
+
+        [Fact]
+        public void ASleeveThatIsNotBoundMayNotSend()
+        {
+            string message;
+            Assert.True(BtapDeviceHelper.Instance.Open("COM211", out message), message);
+            Assert.True(Wait.Until(() => ap.IsRouting));
+            Assert.False(ap.SendStroke("01:01:01:01:01:01", new[] { new Point(1, 1) }, 80));
+        }
+    }
+
+    [Collection("BtapDeviceHelper")]
+    public class WebSocketLinkTests : IDisposable
+    {
+        readonly BtapAccessPoint ap = new BtapAccessPoint();
+        readonly WebSocketServer.WebSocketServer server = new WebSocketServer.WebSocketServer(0);
+        readonly List<JObject> received = new List<JObject>();
+
+        public WebSocketLinkTests()
+        {
+            Environment.SetEnvironmentVariable("COM212", ap.PortPath);
+            BtapDeviceHelper.Instance.PortName = "COM212";
+            server.MessageReceived += m => { lock (received) received.Add(JObject.Parse(m)); };
+        }
+
+        public void Dispose()
+        {
+            WebSocketHelper.Instance.CloseWebSocket();
+            BtapDeviceHelper.Instance.Close();
+            server.Dispose();
+            ap.Dispose();
+        }
+
+        JObject Find(string action)
+        {
+            lock (received) return received.FirstOrDefault(m => (string)m["action"] == action);
+        }
+
+        [Fact]
+        public void TheWebSideSwitchesModeBindsASleeveAndPings()
+        {
+            WebSocketHelper.Instance.OpenWebSocket(server.Url);
+            Assert.True(Wait.Until(() => Find("registerWebSocketReq") != null), "registered");
+            Assert.Equal("dtt", (string)Find("registerWebSocketReq")["from"]);
+
+            server.Send("{\"type\":\"request\",\"action\":\"switchModeReq\",\"from\":\"dtb\",\"data\":{\"mode\":4,\"deviceId\":\"D-1\"}}");
+            Assert.True(Wait.Until(() => Find("switchModeRsp") != null), "switchModeRsp");
+            JToken switched = Find("switchModeRsp")["data"];
+            Assert.Equal(0, (int)switched["status"]);
+            Assert.Equal("D-1", (string)switched["deviceId"]);
+            Assert.True(Wait.Until(() => ap.IsRouting), "the access point was opened");
+
+            server.Send("{\"type\":\"request\",\"action\":\"bindMacAddrReq\",\"data\":{\"deviceNo\":3,\"mac\":\"01:02:03:04:05:06\",\"userId\":\"u3\",\"userName\":\"Three\"}}");
+            Assert.True(Wait.Until(() => Find("macAddrSummary") != null), "macAddrSummary");
+            JArray devices = (JArray)Find("macAddrSummary")["data"]["clientDevices"];
+            Assert.Contains(devices, d => (string)d["DeviceId"] == "01:02:03:04:05:06" && (string)d["UserId"] == "u3");
+            Assert.True(Wait.Until(() => ap.AuthorMacs.ContainsKey("01:02:03:04:05:06")));
+
+            byte[] pong = null;
+            server.PongReceived += p => pong = p;
+            server.Ping(new byte[] { 1, 2, 3 });
+            Assert.True(Wait.Until(() => pong != null), "pong");
+            Assert.Equal(new byte[] { 1, 2, 3 }, pong);
+        }
+
+        [Fact]
+        public void AClosedLinkNoLongerSends()
+        {
+            WebSocketHelper.Instance.OpenWebSocket(server.Url);
+            Assert.True(Wait.Until(() => Find("registerWebSocketReq") != null));
+            WebSocketHelper.Instance.CloseWebSocket();
+            Assert.False(WebSocketHelper.Instance.CanSendToWebsocket());
+        }
+    }
+}
