@@ -112,9 +112,15 @@ namespace Tests.AnswerDevices
             Assert.True(Wait.Until(() => helper.PendoAp.PendoApDevices["COM211"].DeviceIdBytes != null));
 
             const string mac = "0A:0B:0C:0D:0E:0F";
+            RenleVia.Event.PendoClientDeviceStatusChangedEventArgs status = null;
+            helper.ClientDeviceStatusChanged += (s, e) => status = e;
             ClientDeviceHelper.Instance.BindMacAddr(7, mac, "s7", "Student 7");
             Assert.True(Wait.Until(() => ap.AuthorMacs.ContainsKey(mac)));
             Assert.Equal((byte)AuthorMacMode.ApMode, ap.AuthorMacs[mac]);
+            Assert.True(Wait.Until(() => status != null), "A4 state");
+            Assert.Equal(mac, status.MacAddr);
+            Assert.Equal(ClientDeviceState.Online, status.ClientDeviceState);
+            Assert.Equal(-60, status.Rssi);
 
             ExamSubjective exam = helper.StartAnswer("exam-1", new List<ExamTemplate>(), "paper-1");
             Assert.True(ap.SendStroke(mac, new[] { new Point(50, 60), new Point(80, 90), new Point(120, 100) }, 80));

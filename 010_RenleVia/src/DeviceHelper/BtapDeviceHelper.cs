@@ -2,6 +2,8 @@ using Entity.Bean;
 using Lessons.Model;
 using RenleVia;
 using RenleVia.Bean;
+using RenleVia.ComSerialPort;
+using RenleVia.Event;
 using RenleVia.Ixnetec.PendoBtap;
 using RenleVia.Wacom.PendoBtap;
 using System;
@@ -43,6 +45,16 @@ namespace WacomDeviceHelper
         public bool IsTestSuccess { get; private set; }
 
         /// <summary>
+        /// 接收器打开或关闭
+        /// </summary>
+        public event EventHandler<PendoApSerialPortDeviceChangedEventArgs> SerialPortDeviceChanged;
+
+        /// <summary>
+        /// 笔套状态(在线、信号强度)变化
+        /// </summary>
+        public event EventHandler<PendoClientDeviceStatusChangedEventArgs> ClientDeviceStatusChanged;
+
+        /// <summary>
         /// 每个客户端设备正在写的一笔
         /// </summary>
         private readonly Dictionary<string, List<InkPoint>> _strokes = new Dictionary<string, List<InkPoint>>();
@@ -81,6 +93,7 @@ namespace WacomDeviceHelper
             {
                 message = "open " + portName + " failed: " + result;
                 LogHelper.Info(message, false);
+                OnSerialPortDeviceChanged(ComSerialPortDeviceStatus.Disconnect, 1, message);
                 return false;
             }
             PendoApDevice apDevice = new PendoApDevice(PendoAp);
@@ -92,7 +105,14 @@ namespace WacomDeviceHelper
             Send(new PendoBtapSendPacket(apDevice, PendoBtapPacketUtils.GetBtapSoftwareVersionCommand(), "software version"));
             Send(new PendoBtapSendPacket(apDevice, PendoBtapPacketUtils.GetBtapStartRoutingCommand(), "start routing"));
             message = "";
+            OnSerialPortDeviceChanged(ComSerialPortDeviceStatus.Connect, 0, message);
             return true;
+        }
+
+        private void OnSerialPortDeviceChanged(ComSerialPortDeviceStatus deviceStatus, int status, string message)
+        {
+            SerialPortDeviceChanged?.Invoke(this, new PendoApSerialPortDeviceChangedEventArgs(deviceStatus, status, message, PendoAp.PendoApDevices.Count));
+            WebSocketHelper.Instance.ResponseOnOpenApResult(status, message, PendoAp.PendoApDevices.Count, ApDeviceType.PendoBT20);
         }
 
         /// <summary>
@@ -106,7 +126,23 @@ namespace WacomDeviceHelper
                 apDevice.UsbDeviceDisconnectPcomm();
                 apDevice.SerialPortPcomm.Close();
             }
-            PendoAp.PendoApDevices.Clear();
+            if (PendoAp.PendoApDevices.Count > 0)
+            {
+                PendoAp.PendoApDevices.Clear();
+                OnSerialPortDeviceChanged(ComSerialPortDeviceStatus.Disconnect, 0, "");
+            }
+        }
+
+        /// <summary>
+        /// 获取所有笔套的A4状态
+        /// </summary>
+        public void GetAllA4State()
+        {
+            foreach (PendoApDevice apDevice in PendoAp.PendoApDevices.Values.ToList())
+            {
+                if (apDevice.IsCanGetAllA4State())
+                    Send(new PendoBtapSendPacket(apDevice, PendoBtapPacketUtils.GetBtapGetAllA4StateCommand(), "all A4 state"));
+            }
         }
 
         /// <summary>
@@ -266,9 +302,12 @@ namespace WacomDeviceHelper
                         state.Rssi = (sbyte)packet[i + 7];
                         if (clientDevice != null)
                         {
+                            bool isChanged = clientDevice.ClientDeviceState != state.ClientDeviceState || clientDevice.Rssi != state.Rssi;
                             clientDevice.ClientDeviceState = state.ClientDeviceState;
                             clientDevice.Rssi = state.Rssi;
                             state.ClientDeviceType = clientDevice.ClientDeviceType;
+                            if (isChanged)
+                                ClientDeviceStatusChanged?.Invoke(this, new PendoClientDeviceStatusChangedEventArgs(mac, state.ClientDeviceState, state.Rssi));
                         }
                         macStates[mac] = state;
                     }

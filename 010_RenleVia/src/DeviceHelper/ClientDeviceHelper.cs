@@ -34,7 +34,7 @@ namespace WacomDeviceHelper
         }
 
         /// <summary>
-        /// 绑定笔套与用户: 新设备有自己的作答板, 以接收器模式授权给接收器; 应答所有设备
+        /// 绑定笔套与用户: 新设备有自己的作答板, 以接收器模式授权给接收器并获取其状态; 应答所有设备
         /// </summary>
         public void BindMacAddr(int deviceNo, string mac, string userId, string userName)
         {
@@ -53,6 +53,8 @@ namespace WacomDeviceHelper
             PendoAp.IsBindMacAddr = true;
 
             BtapDeviceHelper.Instance.SendToAll(PendoBtapPacketUtils.GetBtapUpdataAuthorMacAddrCommand(PendoBtapPacketUtils.GetMacAddrData(mac), clientDevice.AuthorMacMode), "bind " + mac);
+            // 连接笔套即获取一次A4状态
+            BtapDeviceHelper.Instance.GetAllA4State();
             WebSocketHelper.Instance.ResponseOnMacAddrSummary(0, "", PendoAp.ClientDevices);
         }
 
