@@ -222,7 +222,16 @@ namespace RenleVia
         {
             String recievedMessage = e.Message;
             LogHelper.Info("接收到消息【" + recievedMessage + "】", true);
-            this.ParseWebSocketMessage(recievedMessage);
+            // A message that cannot be handled is logged and dropped; thrown on the socket's
+            // receive thread it would end the program.
+            try
+            {
+                this.ParseWebSocketMessage(recievedMessage);
+            }
+            catch (Exception ex)
+            {
+                LogHelper.Info("无法处理消息【" + recievedMessage + "】" + ex.Message, false);
+            }
         }
 
         /// <summary>
@@ -232,7 +241,7 @@ namespace RenleVia
         private void ParseWebSocketMessage(String recievedMessage)
         {
             // A missing "from" or "data" reads as empty; a message that is not JSON, or has no
-            // type or action, aborts parsing on the receive thread.
+            // type or action, aborts parsing (the caller logs it).
             Dictionary<String, Object> recievemessage = JSONHelper.ToJsonObject(recievedMessage);
             String type = recievemessage["type"] != null ? (String)recievemessage["type"] : "";
             String action = recievemessage["action"] != null ? (String)recievemessage["action"] : "";

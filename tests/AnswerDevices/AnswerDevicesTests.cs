@@ -86,6 +86,43 @@ namespace Tests.AnswerDevices
         }
     }
 
+    public class PendoApV2AndBrarezaTests
+    {
+        [Fact]
+        public void PendoApV2ButtonsAndReceiverCount()
+        {
+            Assert.Equal(RenleVia.Ixnetec.PendoApV2.PendoApV2Utils.BUTTON_VALUE_FALSE | RenleVia.Ixnetec.PendoApV2.PendoApV2Utils.BUTTON_VALUE_A | RenleVia.Ixnetec.PendoApV2.PendoApV2Utils.BUTTON_VALUE_OK,
+                RenleVia.Ixnetec.PendoApV2.PendoApV2Utils.GetButtonValues("False,A,OK"));
+            Assert.Equal("√", RenleVia.Ixnetec.PendoApV2.PendoApV2Utils.GetButtonText(RenleVia.Ixnetec.PendoApV2.PendoApV2Utils.BUTTON_VALUE_TRUE).AnswerButtonText);
+
+            var device = new RenleVia.Ixnetec.PendoApV2.PendoApV2Device(new RenleVia.Ixnetec.PendoBtap.PendoAp()) { NeedApDeviceCount = 2 };
+            device.UsbDeviceConnect(1);
+            Assert.True(device.IsUsbDisconnected);
+            device.UsbDeviceConnect(1);
+            Assert.True(device.IsUsbConnected);
+            device.UsbDeviceDisconnect();
+            Assert.Equal(0, device.ApDeviceCount);
+        }
+
+        [Fact]
+        public void BrarezaIdsAnswersModesAndConnections()
+        {
+            Assert.Equal("0A0B0C0D", RenleVia.Brareza.BrarezaApUtils.GetDeviceIdString(RenleVia.Brareza.BrarezaApUtils.GetDeviceId("0A:0B:0C:0D")));
+            Assert.Equal("AC√", RenleVia.Brareza.BrarezaApUtils.GetAnswerString(RenleVia.Core.Answer.A | RenleVia.Core.Answer.C | RenleVia.Core.Answer.True));
+            Assert.False(RenleVia.Brareza.BrarezaApUtils.IsQuestionMode(RenleVia.Brareza.BrarezaClientDeviceMode.Write));
+            Assert.True(RenleVia.Brareza.BrarezaApUtils.IsQuestionMode(RenleVia.Brareza.BrarezaClientDeviceMode.MultiQuestion));
+            BlackBoardControl.PressurePoint point = RenleVia.Brareza.BrarezaApUtils.ToPressurePoint(new RenleVia.Core.Point(3, 4, 5));
+            Assert.Equal(new[] { 3, 4, 5 }, new[] { point.X, point.Y, point.Pressure });
+
+            var device = new RenleVia.Brareza.BrarezaApDevice(new RenleVia.Ixnetec.PendoBtap.PendoAp());
+            device.UsbDeviceConnect();
+            Assert.True(device.IsUsbConnected);
+            Assert.True(device.IsWifiQaDisconnected);
+            device.UsbDeviceDisconnect();
+            Assert.False(device.IsUsbConnected);
+        }
+    }
+
     [Collection("BtapDeviceHelper")]
     public class AnswerSessionTests : IDisposable
     {
@@ -200,6 +237,19 @@ namespace Tests.AnswerDevices
             server.Ping(new byte[] { 1, 2, 3 });
             Assert.True(Wait.Until(() => pong != null), "pong");
             Assert.Equal(new byte[] { 1, 2, 3 }, pong);
+        }
+
+        [Fact]
+        public void AMessageThatCannotBeHandledIsDroppedAndTheLinkGoesOn()
+        {
+            WebSocketHelper.Instance.OpenWebSocket(server.Url);
+            Assert.True(Wait.Until(() => Find("registerWebSocketReq") != null));
+            server.Send("not json");
+            server.Send("{\"type\":\"request\",\"action\":\"bindMacAddrReq\",\"data\":{\"deviceNo\":\"x\"}}");
+            server.Send("{\"type\":\"response\",\"action\":\"ping\"}");
+            server.Send("{\"type\":\"request\",\"action\":\"setMacAddrModeReq\",\"data\":{\"mac\":\"0F:0F:0F:0F:0F:0F\",\"mode\":2}}");
+            Assert.True(Wait.Until(() => Find("setMacAddrModeRsp") != null));
+            Assert.Equal(1, (int)Find("setMacAddrModeRsp")["data"]["status"]);
         }
 
         [Fact]
