@@ -176,6 +176,36 @@ namespace Tests.AnswerDevices
         }
 
         [Fact]
+        public void WithAnswerSegmentsOnlyAFirmStrokeIsAnAnswer()
+        {
+            string message;
+            BtapDeviceHelper helper = BtapDeviceHelper.Instance;
+            Assert.True(helper.Open("COM211", out message), message);
+            Assert.True(Wait.Until(() => ap.IsRouting));
+            ClientDeviceHelper.Instance.BindMacAddr(8, "08:08:08:08:08:01", "s81", "Firm");
+            ClientDeviceHelper.Instance.BindMacAddr(9, "08:08:08:08:08:02", "s82", "Faint");
+            Parameters.ParamHelper.IsEnableTaTao = true;
+            try
+            {
+                ExamSubjective exam = helper.StartAnswer("exam-2", new List<ExamTemplate>(), "paper-2");
+                Point[] stroke = { new Point(10, 10), new Point(40, 40), new Point(70, 30) };
+                Assert.True(ap.SendStroke("08:08:08:08:08:01", stroke, 80));
+                Assert.True(ap.SendStroke("08:08:08:08:08:02", stroke, 60));
+                Assert.True(Wait.Until(() => ClientDeviceHelper.Instance.GetClientDevice("08:08:08:08:08:01").PointCount == 4
+                    && ClientDeviceHelper.Instance.GetClientDevice("08:08:08:08:08:02").PointCount == 4));
+
+                Assert.True(helper.StopAnswer().IsSuccess);
+                Assert.Equal(4, exam.PointSegments["08:08:08:08:08:01"].EndPointIndex);
+                Assert.NotNull(exam.GetAnswerInfo("08:08:08:08:08:01"));
+                Assert.Null(exam.GetAnswerInfo("08:08:08:08:08:02"));
+            }
+            finally
+            {
+                Parameters.ParamHelper.IsEnableTaTao = false;
+            }
+        }
+
+        [Fact]
         public void ASleeveThatIsNotBoundMayNotSend()
         {
             string message;

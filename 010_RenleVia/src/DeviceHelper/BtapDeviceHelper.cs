@@ -171,17 +171,22 @@ namespace WacomDeviceHelper
         }
 
         /// <summary>
-        /// 开始作答: 新建试卷, 清空各客户端设备的笔迹
+        /// 开始作答: 新建试卷, 清空各客户端设备的笔迹; 使用概念结构时每个设备开始一个笔段
         /// </summary>
         public ExamSubjective StartAnswer(string examId, List<ExamTemplate> examTemplates, string examPaperId)
         {
             ExamSubjective exam = PendoAp.NewExam(examId, examTemplates, examPaperId);
             exam.ExamPaperId = examPaperId;
             exam.StarTime = DateTime.Now;
+            exam.PointSegments = new Dictionary<string, PointSegment>();
             foreach (PendoClientDevice clientDevice in PendoAp.ClientDevices)
             {
                 clientDevice.ClearPoints();
+                clientDevice.ClearPointSegments();
                 clientDevice.StartNote(exam.StarTime);
+                PointSegment segment = clientDevice.StartAnswer(exam.StarTime);
+                if (segment != null)
+                    exam.PointSegments[clientDevice.DeviceId] = segment;
             }
             PendoAp.IsStartAnswer = true;
             PendoAp.IsEndAnswer = false;
@@ -198,7 +203,11 @@ namespace WacomDeviceHelper
             ExamSubjective exam = PendoAp.CurrentExam;
             foreach (PendoClientDevice clientDevice in PendoAp.ClientDevices)
             {
-                clientDevice.EndNote(DateTime.Now);
+                DateTime now = DateTime.Now;
+                clientDevice.EndNote(now);
+                PointSegment segment;
+                if (exam != null && exam.PointSegments != null && exam.PointSegments.TryGetValue(clientDevice.DeviceId, out segment))
+                    clientDevice.StopAnswer(segment, now);
             }
             SaveDataResult saveDataResult = PendoAp.SaveData(SaveDataType.StopAnswer, null, exam, PendoAp.ClientDevices);
             PendoAp.StopAnswer(exam);

@@ -10,9 +10,6 @@ namespace Parameters
         /// <summary>
         /// 是否使用概念结构(笔段), 配置项IsEnableTaTao为1时开启
         /// </summary>
-        public static bool IsEnableTaTao
-        {
-            get { return ConfigurationManager.AppSettings["IsEnableTaTao"] == "1"; }
-        }
+        public static bool IsEnableTaTao { get; set; } = ConfigurationManager.AppSettings["IsEnableTaTao"] == "1";
     }
 }

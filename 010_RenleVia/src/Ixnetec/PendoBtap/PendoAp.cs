@@ -388,7 +388,8 @@ namespace RenleVia.Ixnetec.PendoBtap {
 		}
 
 		/// <summary>
-		/// 保存外接设备(笔套)的作答: 每个有笔迹的设备在试卷文档中得到一页, 写入其笔迹, 作为该设备的作答
+		/// 保存外接设备(笔套)的作答: 每个有笔迹的设备在试卷文档中得到一页, 写入其笔迹, 作为该设备的作答;
+		/// 有笔段(概念结构)的设备, 笔段中没有有效作答(粗笔迹)时不保存
 		/// </summary>
 		private SaveDataResult SaveExternDeviceData(SaveDataType saveDataType, string deviceId, List<PendoClientDevice> clientDevices, PendoClientDevice clientDevice, ExamSubjective currentExam, string studentId) {
 			SaveDataResult saveDataResult = new SaveDataResult();
@@ -407,7 +408,9 @@ namespace RenleVia.Ixnetec.PendoBtap {
 
 			saveDataResult.MacImageWithBgSrcs = new Dictionary<string, List<string>>();
 			foreach ( PendoClientDevice device in clientDevices ) {
-				if ( device.PointCount == 0 ) {
+				PointSegment segment = null;
+				if ( device.PointCount == 0 || currentExam.PointSegments != null && currentExam.PointSegments.TryGetValue(device.DeviceId, out segment)
+					&& !device.IsKeepAnswer(segment.StartPointIndex, segment.EndPointIndex) ) {
 					continue;
 				}
 				Paper paper = (Paper)currentExam.Document.NewPaper();
