@@ -123,6 +123,35 @@ namespace Tests.AnswerDevices
         }
     }
 
+    public class ExamTests
+    {
+        [Fact]
+        public void TemplatesFromTheWebSideMakeAnExamOfTheGroupsWithStudents()
+        {
+            var session = new RenleVia.Ixnetec.PendoBtap.PendoAp();
+            session.Initialize();
+            JToken data = JToken.Parse("{\"Data\":{\"template_list\":["
+                + "{\"template_type\":2,\"template_id\":\"t2\",\"student_list\":[{\"student_id\":\"a\"},{\"student_id\":\"b\"}]},"
+                + "{\"template_type\":9,\"template_id\":\"t9\",\"student_list\":[]}],"
+                + "\"student_list\":[{\"student_id\":\"a\",\"type\":\"1\"},{\"student_id\":\"b\",\"type\":\"0\"}]}}");
+
+            List<ExamTemplate> templates = session.GeExamTemplates(data);
+            Assert.Equal(new[] { "B组", "A组" }, templates.Select(t => t.TemplateName));
+            ExamSubjective exam = session.NewExam("e1", templates, "p1");
+
+            Assert.Same(exam, session.ExamIdMapping["e1"]);
+            global::TelleNia.XBjData.ExamStudent group = Assert.Single(exam.ExamStudents);
+            Assert.Equal(new[] { "a", "b" }, group.StudentIds);
+            global::TelleNia.XBjData.ExamStudent encoded = global::TelleNia.XBjData.ExamEncrypt.DecodeEncrypt(Assert.Single(exam.ExamEncrypts));
+            Assert.Equal(new[] { "t2", "p1" }, new[] { encoded.TemplateId, encoded.Context });
+            Assert.Equal(1, session.GetStudentsCallCount(data));
+
+            session.StopAnswer(exam);
+            Assert.Equal(ExamStatus.NoExam, Assert.Single(exam.ExamStatuses));
+            Assert.True(session.IsEndAnswer);
+        }
+    }
+
     [Collection("BtapDeviceHelper")]
     public class AnswerSessionTests : IDisposable
     {
