@@ -171,6 +171,8 @@ namespace RenleVia
 
         private void app_onPageUnload()
         {
+            // 注销WebSocket
+            DeregisterWebSocket();
         }
 
         /// <summary>

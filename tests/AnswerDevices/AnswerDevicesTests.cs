@@ -318,6 +318,7 @@ namespace Tests.AnswerDevices
             Assert.True(Wait.Until(() => Find("registerWebSocketReq") != null));
             WebSocketHelper.Instance.CloseWebSocket();
             Assert.False(WebSocketHelper.Instance.CanSendToWebsocket());
+            Assert.Equal("dtt", (string)Find("deregisterWebSocketReq")["from"]);
         }
     }
 }
