@@ -7,10 +7,21 @@ namespace RenleVia.ComSerialPort
 		/// </summary>
 		DeviceDisConnect,
 		DeviceConnected,
-		// The names the answer devices use for the same two states.
+		/// <summary>
+		/// The device classes name the same two states in their own words (Seho and Wacom:
+		/// Connected/Disconnected, Pendo: Plug/UnPlug, PendoAp: Connect/Disconnect, PendoApV2:
+		/// UsbConnected/UsbDisconnected); each name stands for one of them. A port opened again
+		/// after a loss, and a port lost through an error, are states of their own.
+		/// </summary>
+		Connected = DeviceConnected,
+		Plug = DeviceConnected,
 		Connect = DeviceConnected,
-		Disconnect = DeviceDisConnect,
 		UsbConnected = DeviceConnected,
-		UsbDisconnected = DeviceDisConnect
+		Disconnected = DeviceDisConnect,
+		UnPlug = DeviceDisConnect,
+		Disconnect = DeviceDisConnect,
+		UsbDisconnected = DeviceDisConnect,
+		Reconnected = 2,
+		ErrorDisconnected = 3
 	}
 }
