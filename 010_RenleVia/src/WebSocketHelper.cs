@@ -19,6 +19,7 @@ using System.Timers;
 using Lessons.Model;
 using Parameters;
 using RenleVia.Wacom.PendoBtap;
+using Wasp.Util;
 
 namespace RenleVia
 {

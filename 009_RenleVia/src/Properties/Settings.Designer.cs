@@ -39,6 +39,17 @@ namespace RenleVia.Properties
         }
 
         /// <summary>
+        /// 已打开的调试日志标记 (AppUtils.LogSetting)
+        /// </summary>
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("None")]
+        public global::CommonTypes.DebugFlag DebugFlags
+        {
+            get { return ((global::CommonTypes.DebugFlag)(this["DebugFlags"])); }
+            set { this["DebugFlags"] = value; }
+        }
+
+        /// <summary>
         /// 网络测试的主机（NetworkTest）
         /// </summary>
         [global::System.Configuration.UserScopedSettingAttribute()]

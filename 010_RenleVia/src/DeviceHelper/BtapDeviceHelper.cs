@@ -14,6 +14,7 @@ using System.Linq;
 using System.Threading;
 using TelleNia;
 using ToaToiDeviceHelper;
+using Wasp.Util;
 
 namespace WacomDeviceHelper
 {

@@ -1,5 +1,5 @@
 using System;
-using TelleNia;
+using Wasp.Util;
 
 namespace RenleVia
 {
