@@ -174,7 +174,7 @@ namespace Tests.Devices
             using (StandInDevice device = new StandInDevice("dongle"))
             {
                 WacomDeviceFactory.Instance.LoadDeviceIdData();
-                WacomDeviceHelper wacom = new WacomDeviceHelper();
+                var wacom = new RenleVia.Wacom.WacomDeviceHelper();
                 List<bool> connected = new List<bool>();
                 wacom.WacomBleDeviceStatusChanged += (s, e) => connected.Add(e.Connected);
 
