@@ -1,9 +1,14 @@
 using System;
 using System.Drawing;
+using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using BlackBoardControl;
 using BlackBoardControl.Controller;
 using BlackBoardControl.Model;
+using J0NoteNet;
+using RenleVia.Robot;
+using RenleVia.Wacom;
+using RenleVia.Wacom.Pendo;
 using RenleVia.Tm.Bean;
 using RenleVia.Tm.Common;
 
@@ -17,6 +22,9 @@ namespace RenleVia
         private readonly TmContext _tmContext = new TmContext { ServerPort = TmConstants.SOCKET_PORT, WebServerPort = TmConstants.WEB_PORT };
         private readonly IDocument _document = Document.CreateDocument(new Size(1024, 700));
         private readonly TransparentWorkbench _board = new TransparentWorkbench();
+        private readonly RobotDevice _robotDevice = new RobotDevice();
+        private readonly PendoDeviceHelper _pendoDevice = new PendoDeviceHelper();
+        private readonly ComSerialPort.ComSerialPort _sehoDevice = new ComSerialPort.ComSerialPort();
 
         public FrmMain()
         {
@@ -35,13 +43,62 @@ namespace RenleVia
             _board.EraserWidth = EraserWidthFactory.Instance.GetEraserWidth("迷你").Width;
             Controls.Add(_board);
 
+            // The web side's drawing card writes on the blackboard's page.
+            GciDeviceHelper.GciPadController.Model = new GciDeviceHelper.GciPadModel { CurrentPaper = new GciDeviceHelper.GciPaper((Paper)_board.Paper) };
+
+            // The pen devices: the known pens' ids, and the Robot pen's dongle when it is plugged in.
+            PendoDeviceFactory.Instance.LoadDeviceIdData();
+            WacomDeviceFactory.Instance.LoadDeviceIdData();
+            IntPtr dongle = J0NoteNetApi.CreateJ0DongleObject();
+            if (dongle != IntPtr.Zero) _robotDevice.UsbDeviceConnect(dongle);
+
             // The Tm phone link: its protocol and web servers run while the window is open.
             _tmContext.StartServers();
+
+            // The WebSocket link to the web side, when a URL is configured (WebSocketUrl).
+            if (!string.IsNullOrEmpty(Session.WSUrl))
+            {
+                WebSocketHelper.Instance.OpenWebSocket(Session.WSUrl);
+            }
+
             FormClosed += (sender, e) =>
             {
+                if (!string.IsNullOrEmpty(Session.WSUrl))
+                {
+                    WebSocketHelper.Instance.CloseWebSocket();
+                    WacomDeviceHelper.BtapDeviceHelper.Instance.Close();
+                }
+                if (_robotDevice.IsUsbConnected) _robotDevice.UsbDeviceDisconnect();
+                if (_pendoDevice.PendoDevice.IsUsbConnected) _pendoDevice.Close();
+                _sehoDevice.Close();
                 _tmContext.StopServers();
                 _document.Dispose();
             };
+        }
+
+        /// <summary>
+        /// Device arrival and removal: the Robot pen's dongle by its ids, a serial port as a pen dongle when it passes
+        /// the dongle's self-test, else as the Seho answer device.
+        /// </summary>
+        protected override void WndProc(ref Message m)
+        {
+            const int WM_DEVICECHANGE = 0x0219, DBT_DEVICEARRIVAL = 0x8000, DBT_DEVICEREMOVECOMPLETE = 0x8004, DBT_DEVTYP_PORT = 3, DBT_DEVTYP_DEVICEINTERFACE = 5;
+            if (m.Msg == WM_DEVICECHANGE && m.LParam != IntPtr.Zero)
+            {
+                int change = (int)m.WParam, deviceType = Marshal.ReadInt32(m.LParam, 4);
+                if (deviceType == DBT_DEVTYP_DEVICEINTERFACE
+                    && AppUtils.IsRobotDongle((DEV_BROADCAST_DEVICEINTERFACE)Marshal.PtrToStructure(m.LParam, typeof(DEV_BROADCAST_DEVICEINTERFACE))))
+                {
+                    if (change == DBT_DEVICEARRIVAL && !_robotDevice.IsUsbConnected) _robotDevice.UsbDeviceConnect(J0NoteNetApi.CreateJ0DongleObject());
+                    if (change == DBT_DEVICEREMOVECOMPLETE && _robotDevice.IsUsbConnected) _robotDevice.UsbDeviceDisconnect();
+                }
+                else if (deviceType == DBT_DEVTYP_PORT && change == DBT_DEVICEARRIVAL)
+                {
+                    string portName = Marshal.PtrToStringAuto(m.LParam + 12);
+                    if (!_pendoDevice.Open(portName)) _sehoDevice.Open(portName, 1);
+                }
+            }
+            base.WndProc(ref m);
         }
     }
 }
