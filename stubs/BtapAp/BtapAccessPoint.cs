@@ -43,9 +43,6 @@ namespace BtapAp
 
         public bool IsRouting { get; private set; }
 
-        /// <summary>Command bytes of the frames received, in order (0xff for the test command).</summary>
-        public List<byte> Commands { get; } = new List<byte>();
-
         public event Action<byte> CommandReceived;
 
         public BtapAccessPoint()
@@ -106,7 +103,7 @@ namespace BtapAp
                     if (input.Count < 15) return;
                     input.RemoveRange(0, 15);
                     Write(TestReply);
-                    Received(0xff);
+                    CommandReceived?.Invoke(0xff);
                     continue;
                 }
                 if (input[1] != 0xef) { input.RemoveAt(0); continue; }
@@ -160,12 +157,6 @@ namespace BtapAp
                     sendDataReply.Set();
                     break;
             }
-            Received(command);
-        }
-
-        void Received(byte command)
-        {
-            lock (Commands) Commands.Add(command);
             CommandReceived?.Invoke(command);
         }
 
