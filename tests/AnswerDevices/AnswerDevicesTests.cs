@@ -142,8 +142,8 @@ namespace Tests.AnswerDevices
             Assert.Same(exam, session.ExamIdMapping["e1"]);
             global::TelleNia.XBjData.ExamStudent group = Assert.Single(exam.ExamStudents);
             Assert.Equal(new[] { "a", "b" }, group.StudentIds);
-            global::TelleNia.XBjData.ExamStudent encoded = global::TelleNia.XBjData.ExamEncrypt.DecodeEncrypt(Assert.Single(exam.ExamEncrypts));
-            Assert.Equal(new[] { "t2", "p1" }, new[] { encoded.TemplateId, encoded.Context });
+            JToken encoded = JToken.Parse(System.Text.Encoding.UTF8.GetString(Convert.FromBase64String(Assert.Single(exam.ExamEncrypts))));
+            Assert.Equal(new[] { "t2", "p1" }, new[] { (string)encoded["TemplateId"], (string)encoded["Context"] });
             Assert.Equal(1, session.GetStudentsCallCount(data));
 
             session.StopAnswer(exam);

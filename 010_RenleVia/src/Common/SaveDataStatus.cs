@@ -7,6 +7,5 @@ namespace RenleVia.Common
     {
         public const int Suc_OK_AndMergeSuc = 0;
         public const int Err_Unknown = -1;
-        public const int Err_NoData = -2;
     }
 }

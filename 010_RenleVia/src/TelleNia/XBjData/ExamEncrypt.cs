@@ -13,10 +13,5 @@ namespace TelleNia.XBjData
         {
             return Convert.ToBase64String(Encoding.UTF8.GetBytes(JsonConvert.SerializeObject(examStudent)));
         }
-
-        public static ExamStudent DecodeEncrypt(string encrypt)
-        {
-            return JsonConvert.DeserializeObject<ExamStudent>(Encoding.UTF8.GetString(Convert.FromBase64String(encrypt)));
-        }
     }
 }
