@@ -1,9 +1,9 @@
-using System.Diagnostics;
+using CommonTypes;
 
 namespace TelleNia.Common
 {
     /// <summary>
-    /// Hands out the library's logger; verbose lines go to the trace listeners.
+    /// Hands out the library's logger; verbose lines go to Log at its lowest level.
     /// </summary>
     public static class TraceFactory
     {
@@ -13,7 +13,7 @@ namespace TelleNia.Common
         {
             public void Verbose(string message)
             {
-                Trace.WriteLine(message, "Verbose");
+                Log.Write(LogLevel.Trace, (object)message);
             }
         }
     }

@@ -16,11 +16,11 @@ namespace Wasp.Util
         }
 
         /// <summary>
-        /// An information line (isDetail: a detail such as a message's text) to the trace listeners.
+        /// An information line (isDetail: a detail such as a message's text) to the program's Log.
         /// </summary>
         public static void Info(string message, bool isDetail)
         {
-            System.Diagnostics.Trace.WriteLine(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss.fff ") + message);
+            TelleNia.Common.Log.Write(CommonTypes.LogLevel.Info, (object)message);
         }
 
         public void _Debug(string message, Exception ex)
