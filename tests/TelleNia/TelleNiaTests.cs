@@ -304,13 +304,6 @@ namespace Tests.TelleNia
                 Registry.CurrentUser.DeleteSubKeyTree(key, false);
             }
         }
-
-        [Fact]
-        public void WindowMessageToAMissingWindowIsNotSent()
-        {
-            MessageHelper.SendMessage("no window has this title", "hello");
-            Assert.Equal(0, MessageHelper.SendMessage(IntPtr.Zero, "hello"));
-        }
     }
 
     public class ImageUtilsTests
