@@ -1,4 +1,3 @@
-using System;
 using RenleVia.Tm.Bean;
 using RenleVia.Tm.Command;
 using SuperSocket.SocketBase;
@@ -30,7 +29,6 @@ namespace RenleVia.Tm.Server
         /// </summary>
         protected override void ExecuteCommand(TmSession session, BinaryRequestInfo requestInfo)
         {
-            Console.WriteLine(@"Tm request " + requestInfo.Key + " from " + session.RemoteEndPoint);
             ProcessRequestCommand command;
             if (_tmContext.ProcessRequestCommands != null && _tmContext.ProcessRequestCommands.TryGetValue(requestInfo.Key, out command))
                 command.ExecuteCommand(session, requestInfo);
