@@ -298,8 +298,7 @@ namespace RenleVia.Robot
         {
             get
             {
-                // Firmware upgrade is reported as needed on every read; BleVersion, which is null,
-                // is not consulted.
+                // Firmware upgrade is reported as needed on every read; BleVersion is not consulted.
                 return true;
             }
         }
