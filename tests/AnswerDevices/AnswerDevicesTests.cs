@@ -152,7 +152,6 @@ namespace Tests.AnswerDevices
         }
     }
 
-    [Collection("BtapDeviceHelper")]
     public class AnswerSessionTests : IDisposable
     {
         readonly BtapAccessPoint ap = new BtapAccessPoint();
@@ -244,7 +243,6 @@ namespace Tests.AnswerDevices
         }
     }
 
-    [Collection("BtapDeviceHelper")]
     public class WebSocketLinkTests : IDisposable
     {
         readonly BtapAccessPoint ap = new BtapAccessPoint();

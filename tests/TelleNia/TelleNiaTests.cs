@@ -383,7 +383,8 @@ namespace Tests.TelleNia
                     Log.RemoveTraceListener();
                 }
 
-                var lines = File.ReadAllLines(file);
+                // other parts' background threads may log meanwhile: only this test's lines count
+                var lines = Array.FindAll(File.ReadAllLines(file), l => l.Contains("copied") || l.Contains("boom"));
                 Assert.Matches(@"^\d{4}-\d\d-\d\d \d\d:\d\d:\d\d\.\d{3} Info: copied 3 files$", lines[0]);
                 Assert.Matches(@"^\S+ \S+ \tError: System.InvalidOperationException: boom", lines[1]);
             }
@@ -408,7 +409,7 @@ namespace Tests.TelleNia
                     Log.RemoveTraceListener();
                 }
 
-                var lines = File.ReadAllLines(file);
+                var lines = Array.FindAll(File.ReadAllLines(file), l => l.Contains("written"));
                 Assert.Single(lines);
                 Assert.EndsWith("Error: written", lines[0]);
             }
