@@ -81,5 +81,16 @@ namespace RenleVia.Properties
             get { return ((string)(this["NetworkTestDomainName"])); }
             set { this["NetworkTestDomainName"] = value; }
         }
+
+        /// <summary>
+        /// 已打开的调试日志标记 (AppUtils.LogSetting)
+        /// </summary>
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("None")]
+        public global::CommonTypes.DebugFlag DebugFlags
+        {
+            get { return ((global::CommonTypes.DebugFlag)(this["DebugFlags"])); }
+            set { this["DebugFlags"] = value; }
+        }
     }
 }
