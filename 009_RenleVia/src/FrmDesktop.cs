@@ -36,7 +36,7 @@ namespace RenleVia
 
         private void FrmDesktop_Load(object sender, EventArgs e)
         {
-            
+            Locales.LocalAgent.Instance.LanguageChanged += OnLanguageChanged;
         }
 
         private void FrmDesktop_Shown(object sender, EventArgs e)
@@ -85,7 +85,7 @@ namespace RenleVia
 
         private void FrmDesktop_FormClosing(object sender, FormClosingEventArgs e)
         {
-            
+            Locales.LocalAgent.Instance.LanguageChanged -= OnLanguageChanged;
         }
         #endregion
 

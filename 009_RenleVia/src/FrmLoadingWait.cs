@@ -261,10 +261,11 @@ namespace RenleVia
                 instance.FormClosed -= new FormClosedEventHandler(instance_FormClosed);
                 instance.TopMost = false;
                 // ExitThread only ends the loop of the thread it runs on, so calls from other
-                // threads are marshalled to the overlay thread.
+                // threads are marshalled to the overlay thread, without waiting: its forms' Dispose
+                // locks the form, which this thread holds.
                 if (instance.InvokeRequired)
                 {
-                    instance.Invoke(new Action(() => System.Windows.Forms.Application.ExitThread()));
+                    instance.BeginInvoke(new Action(() => System.Windows.Forms.Application.ExitThread()));
                 }
                 else
                 {

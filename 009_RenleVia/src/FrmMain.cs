@@ -1,5 +1,6 @@
 using System;
 using System.Windows.Forms;
+using RenleVia.Event;
 using RenleVia.Tm.Bean;
 using RenleVia.Tm.Common;
 
@@ -12,6 +13,11 @@ namespace RenleVia
     {
         private readonly TmContext _tmContext = new TmContext { ServerPort = TmConstants.SOCKET_PORT, WebServerPort = TmConstants.WEB_PORT };
 
+        /// <summary>
+        /// An upload of a record has ended (UploadFactory), raised on the window's thread.
+        /// </summary>
+        public event EventHandler<RecordUploadCompleteEventArgs> RecordUploadComplete;
+
         public FrmMain()
         {
             Text = "WeiKe";
@@ -22,6 +28,45 @@ namespace RenleVia
             // The Tm phone link: its protocol and web servers run while the window is open.
             _tmContext.StartServers();
             FormClosed += (sender, e) => _tmContext.StopServers();
+
+            // The screens that nothing else opens, one button each.
+            FlowLayoutPanel screens = new FlowLayoutPanel { Dock = DockStyle.Top, AutoSize = true };
+            screens.Controls.Add(ScreenButton("下课倒计时", () => new FrmCountdown(600).Show()));
+            screens.Controls.Add(ScreenButton("桌面", () => new FrmDesktop().Show()));
+            screens.Controls.Add(ScreenButton("聚光灯", () => new FrmSpotlight().Initialize()));
+            screens.Controls.Add(ScreenButton("加载", ShowLoading));
+            screens.Controls.Add(ScreenButton("上传", () => { new FrmUploadingWait(this).Show(this); UploadFactory.Instance.StartUploadLocalLocus(); }));
+            screens.Controls.Add(ScreenButton("Socket", () => new FrmTestSocketClient(this).Show()));
+            Controls.Add(screens);
+            UploadFactory.Instance.TestEventChanged += (sender, e) => BeginInvoke(new Action(() =>
+            {
+                if (RecordUploadComplete != null)
+                    RecordUploadComplete(this, (RecordUploadCompleteEventArgs)e);
+            }));
+        }
+
+        private static Button ScreenButton(string text, Action open)
+        {
+            Button button = new Button { Text = text, AutoSize = true };
+            button.Click += (sender, e) => open();
+            return button;
+        }
+
+        /// <summary>
+        /// The loading overlay over this window, its progress going to 100 in a few seconds.
+        /// </summary>
+        private void ShowLoading()
+        {
+            FrmLoadingWait.StartLoad(this, 100, "加载中", "0%");
+            new System.Threading.Thread(() =>
+            {
+                for (int i = 1; i <= 100; i++)
+                {
+                    System.Threading.Thread.Sleep(50);
+                    FrmLoadingWait.AddProgressValue(1, i + "%");
+                }
+                FrmLoadingWait.EndLoad();
+            }) { IsBackground = true }.Start();
         }
     }
 }

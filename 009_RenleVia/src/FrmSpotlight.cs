@@ -1,4 +1,3 @@
-using Json;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -8,18 +7,9 @@ using System.Threading;
 using System.Windows.Forms;
 using DSkin.DirectUI;
 using RenleVia.Api;
-using RenleVia.Api.Common;
-using RenleVia.Api.Error;
-using RenleVia.Api.OpenApi.AfterClass.Model.Request;
-using RenleVia.Api.OpenApi.AfterClass.Model.Response;
-using RenleVia.Enum;
 using RenleVia.Event;
-using RenleVia.Model.Common;
-using RenleVia.Model.Screen;
-using RenleVia.Resource;
-using RenleVia.Result;
+using RenleVia.Properties;
 using RenleVia.Tm;
-using RenleVia.Tm.Model.Simple;
 using SpotlightToolbarLib = RenleVia.Lib.Spotlight.SpotlightToolbarLib;
 using ScreenCapture;
 
@@ -125,8 +115,9 @@ namespace RenleVia
                 this.m_bmpLayerCurrent = null;
             }
             // A user-initiated close is cancelled, so the overlay stays open and the result goes
-            // to WorkCompleted instead. Closes for other reasons go ahead.
-            if (e.CloseReason == CloseReason.UserClosing)
+            // to WorkCompleted instead. Closes for other reasons go ahead, and so does ExitMe's
+            // Close (also a UserClosing), which has released the mouse hook first.
+            if (e.CloseReason == CloseReason.UserClosing && this.m_MHook != null)
             {
                 e.Cancel = true;
                 this.OnWorkCompleted(e2);
@@ -297,8 +288,8 @@ namespace RenleVia
         }
 
         /// <summary>
-        /// Resources are released before Close. Close is not a user close here, so FormClosing lets
-        /// it proceed. WorkCompleted is raised afterwards only when args are passed.
+        /// Resources are released before Close, so FormClosing lets it proceed although its
+        /// reason is UserClosing. WorkCompleted is raised afterwards only when args are passed.
         /// </summary>
         public void ExitMe(SpotlightWorkCompletedEventArgs e)
         {
@@ -415,7 +406,7 @@ namespace RenleVia
                 this.baseControlRightClose.Visible = false;
                 this.baseControlRightClose.ResetOffset();
                 this.baseControlToolbar.Visible = false;
-                this.imageProcessBox1.MouseDown(this.m_ST.ST_X, this.m_ST.ST_Y);
+                this.imageProcessBox1.MouseDownAt(this.m_ST.ST_X, this.m_ST.ST_Y);
                 // A right press marks the box as pressed, so the next press goes to btnBoard
                 // rather than starting a new drag.
                 if (e.Button == MouseButtons.Right)
@@ -451,7 +442,7 @@ namespace RenleVia
                 Application.DoEvents();
                 if (this.m_ST.ST_SelectedToolType != ToolType.Eraser && this.m_isStartDraw)
                 {
-                    this.imageProcessBox1.MouseMove(point.X, point.Y, ref bmpLayerShow);
+                    this.imageProcessBox1.MouseMoveTo(point.X, point.Y, ref bmpLayerShow);
                 }
                 // The tool logic may clamp or snap the point. The real cursor is moved to match.
                 if (point != e.Location)

@@ -6,28 +6,16 @@ using System.IO;
 using System.Media;
 using System.Threading;
 using System.Windows.Forms;
-using Json;
-using RenleVia.Api;
-using RenleVia.Api.Common;
-using RenleVia.Api.OpenApi.AfterClass.Model.Request;
-using RenleVia.Api.OpenApi.AfterClass.Model.Response;
 using RenleVia.Components;
-using RenleVia.Enum;
 using RenleVia.Event;
-using RenleVia.Resource;
-using RenleVia.Result;
+using RenleVia.Properties;
 using RenleVia.Tm;
-using RenleVia.Tm.Event;
-using RenleVia.Tm.Model.Simple;
 using Entity;
-using Entity.Models;
-using RenleVia.Tm.Model.Config;
 using J0NetLib;
 
 namespace RenleVia
 {
     using RenleVia.Tm.Common;
-    using TmHelper = Util.TmHelper;
 
     /// <summary>
     /// This is a modal-style wait window. It refuses to close until an upload-complete notification
@@ -46,6 +34,8 @@ namespace RenleVia
         {
             InitializeComponent();
             _frmMain = frmMain;
+            _frmMain.RecordUploadComplete += _frmMain_RecordUploadComplete;
+            FormClosed += (sender, e) => _frmMain.RecordUploadComplete -= _frmMain_RecordUploadComplete;
         }
 
         private void FrmUploadingWait_Load(object sender, EventArgs e)

@@ -4,6 +4,7 @@ using Entity.History;
 using TelleNia.Common;
 using SourceData;
 using Util;
+using RenleVia.Event;
 
 namespace RenleVia
 {
@@ -42,16 +43,16 @@ namespace RenleVia
       // The cancel flag is cleared before the thread check, so a repeat call while a thread exists
       // still re-arms the upload without starting a second thread.
       _cancelUploadFlag = false;
-      // Only one upload thread at a time; _uploadDataThread is reset to null only in
-      // UploadLocalLocusComplete.
+      // Only one upload thread at a time; UploadLocalLocusComplete resets _uploadDataThread to
+      // null when the thread's upload is done.
       if (_uploadDataThread != null) {
         return;
       }
 
-      _uploadDataThread = new Thread(new ParameterizedThreadStart(obj => DoUploadLocalLocus(obj)));
+      _uploadDataThread = new Thread(new ParameterizedThreadStart(obj => UploadLocalLocusComplete(obj, DoUploadLocalLocus(obj))));
       // Background, so an unfinished upload never keeps the process alive on exit.
       _uploadDataThread.IsBackground = true;
-      _uploadDataThread.Start();
+      _uploadDataThread.Start(UploadService.Instance.UploadLoucs);
     }
 
     public void StopUploadLocalLocus() {
@@ -100,11 +101,11 @@ namespace RenleVia
           data.ApiResponseType = ApiResponseType.Finish;
 
         }
-        else if (data.RetryCount < DraftDAL.Instance.AceCloudUploadMaxRetryCount) {
+        else if (data.RetryCount >= DraftDAL.Instance.AceCloudUploadMaxRetryCount) {
           data.ApiResponseType = ApiResponseType.StopHttpRequest;
         }
         else {
-          // At or above the limit the locus is marked Retry, RetryCount is increased and the
+          // Below the limit the locus is marked Retry, RetryCount is increased and the
           // caller is told to wait AceCloudUploadRetryInterval minutes.
           data.ApiResponseType = ApiResponseType.Retry;
           data.RetryCount = data.RetryCount + 1;
@@ -130,16 +131,22 @@ namespace RenleVia
     }
 
     private void UploadLocalLocusComplete(object obj, ResponseResult responseResult) {
-      LargeLog4Net.Info("UploadLocalLocusComplete =" + responseResult.Detail);
+      LargeLog4Net.Info("UploadLocalLocusComplete =" + (responseResult == null ? null : responseResult.Detail));
       var data = (LocusCloudDraftEntity)obj;
-      if (data == null || data.ApiResponseType == ApiResponseType.Finish)
-        return;
+      // An upload that did not finish is tried once more at once.
+      if (data != null && data.ApiResponseType != ApiResponseType.Finish) {
+        LargeLog4Net.Error("responseResult = " + Json.ToJson(responseResult));
+        responseResult = DoUploadLocalLocus(obj) ?? responseResult;
+      }
 
-      LargeLog4Net.Error("responseResult = " + Json.ToJson(responseResult));
-
-      // Clearing the thread field first lets a later StartUploadLocalLocus create a new thread.
+      // Clearing the thread field lets a later StartUploadLocalLocus create a new thread.
       _uploadDataThread = null;
-      DoUploadLocalLocus(obj);
+      if (testEvent != null) {
+        Exception error = null;
+        if (data == null || responseResult == null || responseResult.ResultType != ResultType.Success)
+          error = new Exception(responseResult == null ? "DoUploadLocalLocus data is null" : responseResult.ErrorMsg);
+        testEvent(this, new RecordUploadCompleteEventArgs(new RecordUploadFile { File = data == null ? null : System.IO.Path.GetFileName(data.FileName), Error = error }));
+      }
     }
   }
 }

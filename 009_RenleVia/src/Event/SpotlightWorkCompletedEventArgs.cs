@@ -43,8 +43,28 @@ namespace RenleVia.Event
         /// <summary>
         /// 构造函数
         /// </summary>
-        protected SpotlightWorkCompletedEventArgs()
+        public SpotlightWorkCompletedEventArgs()
         {
         }
+
+        /// <summary>
+        /// 选区是否改变
+        /// </summary>
+        public bool IsChanged { get; set; }
+
+        /// <summary>
+        /// 选中的矩形
+        /// </summary>
+        public Rectangle SelectedRect { get; set; }
+
+        /// <summary>
+        /// 聚光灯打开时的屏幕图像
+        /// </summary>
+        public Image BaseImage { get; set; }
+
+        /// <summary>
+        /// 是否由聚光灯面板（退出、关闭按钮）结束
+        /// </summary>
+        public bool IsSpotlightPanel { get; set; }
     }
 }

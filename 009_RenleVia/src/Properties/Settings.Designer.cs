@@ -92,5 +92,38 @@ namespace RenleVia.Properties
             get { return ((global::CommonTypes.DebugFlag)(this["DebugFlags"])); }
             set { this["DebugFlags"] = value; }
         }
+
+        /// <summary>
+        /// SocketClient 连接的主机
+        /// </summary>
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("127.0.0.1")]
+        public string SocketClientHost
+        {
+            get { return ((string)(this["SocketClientHost"])); }
+            set { this["SocketClientHost"] = value; }
+        }
+
+        /// <summary>
+        /// SocketClient 连接的端口（本机 Tm 服务）
+        /// </summary>
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("28385")]
+        public int SocketClientPort
+        {
+            get { return ((int)(this["SocketClientPort"])); }
+            set { this["SocketClientPort"] = value; }
+        }
+
+        /// <summary>
+        /// 本地笔记上传的地址（UploadFactory）
+        /// </summary>
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("http://127.0.0.1:28113/upload/")]
+        public string UploadUrl
+        {
+            get { return ((string)(this["UploadUrl"])); }
+            set { this["UploadUrl"] = value; }
+        }
     }
 }
