@@ -18,6 +18,8 @@ namespace RenleVia
         /// </summary>
         public event EventHandler<RecordUploadCompleteEventArgs> RecordUploadComplete;
 
+        private SoundRecPlayer _soundRecPlayer;
+
         public FrmMain()
         {
             Text = "WeiKe";
@@ -37,6 +39,9 @@ namespace RenleVia
             screens.Controls.Add(ScreenButton("加载", ShowLoading));
             screens.Controls.Add(ScreenButton("上传", () => { new FrmUploadingWait(this).Show(this); UploadFactory.Instance.StartUploadLocalLocus(); }));
             screens.Controls.Add(ScreenButton("Socket", () => new FrmTestSocketClient(this).Show()));
+            Button record = new Button { Text = "录音", AutoSize = true };
+            record.Click += (sender, e) => RecordOrPlay(record);
+            screens.Controls.Add(record);
             Controls.Add(screens);
             UploadFactory.Instance.TestEventChanged += (sender, e) => BeginInvoke(new Action(() =>
             {
@@ -50,6 +55,37 @@ namespace RenleVia
             Button button = new Button { Text = text, AutoSize = true };
             button.Click += (sender, e) => open();
             return button;
+        }
+
+        /// <summary>
+        /// First click records from the microphone, the second stops and plays the recording back.
+        /// </summary>
+        private void RecordOrPlay(Button button)
+        {
+            string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "WeiKe.rec");
+            if (_soundRecPlayer == null)
+            {
+                _soundRecPlayer = new SoundRecPlayer(file);
+                _soundRecPlayer.SoundInitial();
+                _soundRecPlayer.SoundRecord();
+                button.Text = "停止录音";
+                return;
+            }
+            _soundRecPlayer.SoundRecStop();
+            _soundRecPlayer.SoundPlay();
+            button.Text = "播放 " + new System.IO.FileInfo(file).Length / 1024 + " KB";
+            SoundRecPlayer playing = _soundRecPlayer;
+            Timer timer = new Timer { Interval = 200 };
+            timer.Tick += (sender, e) =>
+            {
+                if (!playing.SoundPlayEnded())
+                    return;
+                timer.Dispose();
+                playing.SoundPlayDispose();
+                button.Text = "录音";
+            };
+            timer.Start();
+            _soundRecPlayer = null;
         }
 
         /// <summary>

@@ -1,6 +1,4 @@
 using Un4seen.Bass;
-using Un4seen.BassAsio;
-using Un4seen.BassWasapi;
 using System;
 using NAudio.Lame;
 using NAudio.Wave;    //需要安装NuGet组件
@@ -38,7 +36,7 @@ namespace RenleVia
         /// <summary>
         /// 播放流句柄
         /// </summary>
-        private int _playHandle;
+        private int _playHandle = -1;
         /// <summary>
         /// 录制流的回调
         /// </summary>
@@ -54,7 +52,7 @@ namespace RenleVia
         /// <summary>
         /// 录制的音频数据
         /// </summary>
-        private static byte[] locRecArray = new byte[20000];
+        private static byte[] locRecArray = new byte[0];
         /// <summary>
         /// 加载的交互库授权
         /// </summary>
@@ -110,6 +108,8 @@ namespace RenleVia
                 // 192 kbps.
                 WaveFormat format = new WaveFormat(44100, 16, 1);
                 _writer = new LameMP3FileWriter(_recordFileName, format, 192);
+                // Each recording starts with an empty buffer.
+                locRecArray = new byte[0];
                 // The delegate is kept in a field so the garbage collector does not free it while
                 // native code still calls it.
                 _recProc = RecordingHandler;
@@ -141,8 +141,9 @@ namespace RenleVia
         /// </summary>
         public void SoundRecStop()
         {
-            // Stopping only switches the recording input off. The writer is not closed here.
-            Bass.BASS_RecordSetInput(_recHandle, BASSInput.BASS_INPUT_OFF, -1);
+            // Stopping ends the recording channel and writes the recorded data to the file.
+            Bass.BASS_ChannelStop(_recHandle);
+            FinalizeWaveFile();
         }
 
         /// <summary>
@@ -188,8 +189,12 @@ namespace RenleVia
             if (_syncEndProc == null)
                 _syncEndProc = SyncEndHandler;
             _player.Load(_recordFileName);
-           
-            Bass.BASS_ChannelSetDevice(_player.PlayHandle, 0);
+            _playHandle = _player.PlayHandle;
+            _playEnded = false;
+            Bass.BASS_ChannelSetSync(_playHandle, BASSSync.BASS_SYNC_END, 0, _syncEndProc, IntPtr.Zero);
+
+            // Device 1 is the first real output device (0 is "no sound").
+            Bass.BASS_ChannelSetDevice(_playHandle, 1);
         }
 
         /// <summary>
@@ -294,7 +299,7 @@ namespace RenleVia
         /// </summary>
         private void FinalizeWaveFile()
         {
-            // Writes the whole accumulated PCM array, including the bytes it was created with.
+            // Writes the whole accumulated PCM array.
             _writer.Write(locRecArray, 0, (int)locRecArray.Length); //写入流
             _writer.Flush();
             _writer.Close();

@@ -60,6 +60,7 @@ namespace RenleVia.Controls
 
         private void OnLocaleChanged()
         {
+            UpdateToolTips();
         }
 
         /// <summary>
@@ -76,18 +77,33 @@ namespace RenleVia.Controls
 
         private void Init()
         {
+            btnControlBoxMinimize = new DuiButton { Name = "btnControlBoxMinimize", Size = new Size(30, 30), Location = new Point(0, 0) };
+            btnControlBoxMaximize = new DuiButton { Name = "btnControlBoxMaximize", Size = new Size(30, 30), Location = new Point(30, 0) };
+            btnControlBoxClose = new DuiButton { Name = "btnControlBoxClose", Size = new Size(30, 30), Location = new Point(60, 0) };
+            btnControlBoxMinimize.MouseClick += btnControlBoxMinimize_MouseClick;
+            btnControlBoxMaximize.MouseClick += btnControlBoxMaximize_MouseClick;
+            btnControlBoxClose.MouseClick += btnControlBoxClose_MouseClick;
+            Controls.Add(btnControlBoxMinimize);
+            Controls.Add(btnControlBoxMaximize);
+            Controls.Add(btnControlBoxClose);
+            Size = new Size(90, 30);
+            UpdateToolTips();
         }
 
         private void btnControlBoxMinimize_MouseClick(object sender, DuiMouseEventArgs e)
         {
+            FindForm().WindowState = FormWindowState.Minimized;
         }
 
         private void btnControlBoxMaximize_MouseClick(object sender, DuiMouseEventArgs e)
         {
+            Form form = FindForm();
+            form.WindowState = form.WindowState == FormWindowState.Maximized ? FormWindowState.Normal : FormWindowState.Maximized;
         }
 
         private void btnControlBoxClose_MouseClick(object sender, DuiMouseEventArgs e)
         {
+            FindForm().Close();
         }
 
         #endregion

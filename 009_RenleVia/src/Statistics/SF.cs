@@ -1,9 +1,6 @@
 using Entity;
-using Entity.Enum;
-using FloatToolbar;
 using TelleNia.Common;
 using RenleVia.Bean;
-using Statistics;
 using System.Collections.Generic;
 
 namespace RenleVia.Statistics
@@ -122,7 +119,7 @@ namespace RenleVia.Statistics
         /// <summary>
         ///     外部使用
         /// </summary>
-        public static SF Instance => default(SF);
+        public static SF Instance => Nest.Instance;
 
         /// <summary>
         /// 封装发送当前登录人员，班级，题目类型
@@ -130,6 +127,7 @@ namespace RenleVia.Statistics
         /// <param name="eventId">必传 事件ID</param>
         public static void Send(string eventId)
         {
+            Instance.SendInternal(eventId);
         }
 
         /// <param name="eventId">必传 事件ID</param>
@@ -140,6 +138,7 @@ namespace RenleVia.Statistics
         public static void Send(string eventId, string objectId, string objectType, string extensions,
             string inputData)
         {
+            Instance.SendInternal(eventId, objectId, objectType, extensions, inputData);
         }
 
         /// <summary>
@@ -158,6 +157,7 @@ namespace RenleVia.Statistics
         /// <param name="eventId">必传 事件ID</param>
         private void SendInternal(string eventId)
         {
+            SendInternal(eventId, null, null, null, null);
         }
 
         /// <param name="eventId">必传 事件ID</param>
@@ -167,14 +167,25 @@ namespace RenleVia.Statistics
         /// <param name="inputData">可传 操作信息</param>
         private void SendInternal(string eventId, string objectId, string objectType, string extensions, string inputData)
         {
+            string module;
+            _eventModuleMapping.TryGetValue(eventId, out module);
+            lock (locker)
+            {
+                ResponseToWebSocket("statistics", new Dictionary<string, object>
+                {
+                    {"eventId", eventId}, {"module", module}, {"userId", CurrentLoginMd5UserId},
+                    {"objectId", objectId}, {"objectType", objectType}, {"extensions", extensions}, {"inputData", inputData}
+                });
+            }
         }
 
         /// <summary>
-        /// Takes an action name and a payload dictionary for a WebSocket reply; the body sends
-        /// nothing.
+        /// The statistics event as a JSON reply line, written to the app's log until a WebSocket
+        /// link takes it.
         /// </summary>
         private void ResponseToWebSocket(string action, Dictionary<string, object> data)
         {
+            LogUtil.GetWarnLogger().Warn(Newtonsoft.Json.JsonConvert.SerializeObject(new Dictionary<string, object> { {"action", action}, {"data", data} }));
         }
 
         /// <summary>
@@ -197,7 +208,7 @@ namespace RenleVia.Statistics
             /// <summary>
             ///     返回 SF实例，产生唯一实例
             /// </summary>
-            public static SF Instance => default(SF);
+            public static SF Instance => _instance;
         }
 
     }
