@@ -1,4 +1,5 @@
 using System;
+using TelleNia.Common;
 using System.IO;
 using System.Reflection;
 

@@ -1,4 +1,5 @@
 using System;
+using TelleNia.Common;
 using System.Text;
 using System.IO;
 using System.Net;

@@ -1,7 +1,5 @@
 using System;
-using MsgHead;
 using System.IO;
-using RegistryLibrary;
 
 namespace Parameters
 {
@@ -130,9 +128,8 @@ namespace Parameters
         public WebsiteConfig()
         {
             m_appPath = Environment.CurrentDirectory;
-            // Parent folder of the working directory: "C:\App\Bin" gives "C:\App". The working
-            // directory must contain a backslash, or LastIndexOf returns -1 and Substring throws.
-            m_mainAppPath = m_appPath.Substring(0, m_appPath.LastIndexOf('\\'));
+            // Parent folder of the working directory: "C:\App\Bin" gives "C:\App", "/app/bin" gives "/app".
+            m_mainAppPath = Path.GetDirectoryName(m_appPath);
 
             m_UpdateRequestHead = ReadStringValue("WebsiteConfig", "UpdateRequestHead");
             m_UpdateHost = ReadStringValue("WebsiteConfig", "UpdateHost");

@@ -6,6 +6,7 @@ using System.IO;
 using System.Threading;
 using System.Diagnostics;
 using Parameters;
+using TelleNia.Common;
 
 namespace StartUpdate
 {
@@ -450,7 +451,7 @@ namespace StartUpdate
             {
                 foreach (string d in dirs)
                 {
-                    string destSubDir = Path.Combine(destDir, d.Substring(d.LastIndexOf('\\') + 1));
+                    string destSubDir = Path.Combine(destDir, Path.GetFileName(d));
                     if (!Directory.Exists(destSubDir))
                     {
                         try

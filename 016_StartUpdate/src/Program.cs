@@ -2,6 +2,7 @@ using System;
 using System.Windows.Forms;
 using System.IO;
 using Parameters;
+using TelleNia.Common;
 using System.Reflection;
 
 namespace StartUpdate
@@ -64,19 +65,8 @@ namespace StartUpdate
 				UpgradeFiles(DriverAppPath);
 
                 string AppPath = Parameters.RunningInfo.Instance.GeneralConfig.AppPath;
-                //参数解析与处理
-                string commandLine = Environment.CommandLine;
-                                
-                string[] splitCommandLine = commandLine.Split('"');
-                string args = string.Empty;
-                if (splitCommandLine.Length >= 3)
-                {
-                    for (int i = 2; i < splitCommandLine.Length; i++)
-                    {
-                        args += splitCommandLine[i] + " ";
-                    }
-                    args = args.Trim();
-                }
+                //参数解析与处理：取Main收到的参数（命令行中的程序路径不一定带引号），含空格的参数加引号
+                string args = string.Join(" ", Array.ConvertAll(cmdArgs, a => a.Contains(" ") ? "\"" + a + "\"" : a));
                 instance = new StartUp(args);
                 instance.Start();
             }
