@@ -1,5 +1,4 @@
 using System;
-using BlackBoardControl.Common;
 using BlackBoardControl.Model.Object;
 using System.Collections.Generic;
 using System.Collections.Specialized;
@@ -14,21 +13,16 @@ using System.Text.RegularExpressions;
 using System.Security.Principal;
 using System.Drawing;
 using System.ServiceProcess;
-using CommandLine;
 using Entity.Bean;
 using J0NoteNet;
-using J0NoteNet.Constant;
-using Jiao;
+using CommonTypes;
 using TelleNia.Common;
-using TelleNia.Config;
 using TelleNia.Media;
-using TelleNia.Regexp;
-using TelleNia.Serialize;
-using Nancy.Helpers;
+using System.Web;
 using Newtonsoft.Json;
 using RenleVia.Bean;
 using RenleVia.Constant;
-using Jiao.Properties;
+using RenleVia.Properties;
 
 namespace RenleVia
 {
@@ -74,6 +68,7 @@ namespace RenleVia
         public static void WriteLastTextBookInfo(string textbookId, string chapterId)
         {
             string path = AppUtils.GetTARootPath() + "/LastTextBook";
+            Directory.CreateDirectory(path);
             File.WriteAllText(path+"/LatestBookOfChapter" , chapterId);
             File.WriteAllText(path + "/LatestTextbookofLearningStage", textbookId);
         }
@@ -593,7 +588,7 @@ namespace RenleVia
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static string GetWebsiteOnlineResource(AppMode appMode)
         {
-            if (appMode == AppMode.OfflineLesson || appMode == AppMode.OnlineLesson)
+            if (appMode == AppMode.StartLesson)
             {
                 return AppConfig.BaseUrl + "/board/ppt_listonline";
             }
@@ -1176,7 +1171,7 @@ namespace RenleVia
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static string GetLocusFullFileName(Entity.Bean.Locus microCourse)
         {
-            return GetLocusFullFileName(microCourse.localLocusId, microCourse.fileName);
+            return GetLocusFullFileName(microCourse.LocalLocusId, microCourse.FileName);
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -1282,7 +1277,7 @@ namespace RenleVia
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static string GetWorkbookFullFileName(Entity.Bean.Workbook workbook)
         {
-            return GetWorkbookFullFileName(workbook.serverWorkbookId, workbook.fileName);
+            return GetWorkbookFullFileName(workbook.ServerWorkbookId, workbook.FileName);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -1661,7 +1656,8 @@ namespace RenleVia
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static string GetLocalhostIdPath()
         {
-            return GetAppDataPath() + @"\localhost.id";
+            // the folder of the localhost.id file (GetLocalhostIdFullFileName)
+            return GetAppDataPath();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -1907,7 +1903,7 @@ namespace RenleVia
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static string GetPrepareLessonFullFileName(PrepareLesson prepareLesson)
         {
-            return GetPrepareLessonFullFileName(prepareLesson.localPrepareLessonId, prepareLesson.fileName);
+            return GetPrepareLessonFullFileName(prepareLesson.LocalPrepareLessonId, prepareLesson.FileName);
         }
 
         /// <summary>
@@ -1960,7 +1956,7 @@ namespace RenleVia
             try
             {
                 DBManager.instance().DeleteLocus(locus);
-                Directory.Delete(GetAppLocusIdPath(locus.localLocusId), true);
+                Directory.Delete(GetAppLocusIdPath(locus.LocalLocusId), true);
             }
             catch (Exception ex)
             {
@@ -1975,7 +1971,7 @@ namespace RenleVia
             try
             {
                 DBManager.instance().DeletePrepareLesson(prepareLesson);
-                Directory.Delete(GetAppPrepareLessonIdPath(prepareLesson.localPrepareLessonId), true);
+                Directory.Delete(GetAppPrepareLessonIdPath(prepareLesson.LocalPrepareLessonId), true);
             }
             catch (Exception ex)
             {
@@ -1990,7 +1986,7 @@ namespace RenleVia
             try
             {
                 DBManager.instance().DeleteWorkbook(workbook);
-                Directory.Delete(GetAppWorkbookIdPath(workbook.serverWorkbookId), true);
+                Directory.Delete(GetAppWorkbookIdPath(workbook.ServerWorkbookId), true);
             }
             catch (Exception ex)
             {
@@ -2230,7 +2226,8 @@ namespace RenleVia
         {
             System.Net.NetworkInformation.Ping myPing = new System.Net.NetworkInformation.Ping();
             
-            String host = AppConfig.BaseUrl.Replace(@"http://", @"");
+            // the host alone, also for https and an address with a port or a path
+            String host = new Uri(AppConfig.BaseUrl).Host;
             System.Net.NetworkInformation.PingReply reply = myPing.Send(host, 2000);//第一个参数为ip地址，第二个参数为ping的时间 
             if (reply.Status != System.Net.NetworkInformation.IPStatus.Success)
             {
@@ -2401,7 +2398,7 @@ namespace RenleVia
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static string GetStudentHeader50Url(Lesson lesson, Student student)
         {
-            var path = lesson.localLessonId + "/" + MD5Helper.GetMd5Str(student.studentId.ToString());
+            var path = lesson.ClassId + "/" + MD5Helper.GetMd5Str(student.LocalStudentId.ToString());
             return "qrc:///Header/" + path;
         }
         
@@ -2411,7 +2408,7 @@ namespace RenleVia
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static string GetStudentHeader100Url(Lesson lesson, Student student)
         {
-            var path = lesson.localLessonId + "/" + MD5Helper.GetMd5Str(student.studentId.ToString());
+            var path = lesson.ClassId + "/" + MD5Helper.GetMd5Str(student.LocalStudentId.ToString());
             return Directory.GetCurrentDirectory() + "/localhost/qrc/Header/100x100/" + path + ".jpg";
         }
         
@@ -2421,7 +2418,7 @@ namespace RenleVia
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static string GetUserHeader50Url(User user)
         {
-            var serial = user.userMd5 + user.username + user.serial;
+            var serial = user.Md5UserId + user.UserName;
             var path = AppConfig.HeaderXSavePath + "\\" + MD5Helper.GetMd5Str(serial);
             return path;
         }
@@ -2432,7 +2429,7 @@ namespace RenleVia
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static string GetUserHeader100Url(User user)
         {
-            var serial = user.userMd5 + user.username + user.serial;
+            var serial = user.Md5UserId + user.UserName;
             var path = AppConfig.HeaderXSavePath + "\\" + MD5Helper.GetMd5Str(serial);
             return path;
         }
@@ -2490,7 +2487,7 @@ namespace RenleVia
                 
                 using (var nms = new MemoryStream())
                 {
-                    newImage.Save(nms, ImageFormat.Jpeg);
+                    newImage.Save(nms, encoder, encoderParams);
                     
                     bytes = new byte[nms.Length];
                     Buffer.BlockCopy(nms.GetBuffer(), 0, bytes, 0, bytes.Length);
@@ -2744,6 +2741,8 @@ namespace RenleVia
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void VlcMediaPlayerPlay(string mediaFullPath, string mediaTitle)
         {
+            // the player program (VlcMediaPlayer.exe <video> [title]) beside this one
+            StartProcess(AppPath + @"\VlcMediaPlayer.exe", new[] { mediaFullPath, mediaTitle });
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -2785,14 +2784,16 @@ namespace RenleVia
             vendorId = productId = 0;
             string DeviceID = dvi.dbcc_name;
             string[] deviceInfoArray = DeviceID.Split('#');
-            string vendorStr = deviceInfoArray[1];
-            string productStr = deviceInfoArray[2];
+            // \\?\USB#VID_2047&PID_03E0#instance#{guid}: both ids are in the second part
+            string[] idArray = deviceInfoArray[1].Split('&');
+            string vendorStr = idArray[0];
+            string productStr = idArray.Length > 1 ? idArray[1] : string.Empty;
             string[] vid = vendorStr.Split('_');
-            string[] pid = productStr.Split('&');
+            string[] pid = productStr.Split('_');
             if (vid.Length > 1 && pid.Length > 1)
             {
                 string id1 = vid[1];
-                string id2 = pid[0].Substring(4);
+                string id2 = pid[1];
                 vendorId = Convert.ToInt32(id1, 16);
                 productId = Convert.ToInt32(id2, 16);
             }

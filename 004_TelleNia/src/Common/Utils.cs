@@ -749,7 +749,7 @@ namespace TelleNia.Common
         /// </summary>
         public static bool IsBase64String(string str)
         {
-            return new Regex(@"[A-Za-z0-9\+\/\=]").IsMatch(str);
+            return new Regex(@"^[A-Za-z0-9\+\/\=]+$").IsMatch(str);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -944,8 +944,9 @@ namespace TelleNia.Common
                 diff = 1;
             }
 
+            // Across years the days are counted between the two dates, whatever the year gap.
             if (diff == 365)
-                return ((DateTime.Now.DayOfYear + (365 - bTime.DayOfYear)) + "天前");
+                return ((DateTime.Now.Date - bTime.Date).Days + "天前");
 
             if (diff == 1)
                 return ((DateTime.Now.DayOfYear - bTime.DayOfYear) + "天前");
@@ -1417,7 +1418,7 @@ namespace TelleNia.Common
                 str = str.Replace("&amp;", "&");
                 str = str.Replace("&lt;", "<");
                 str = str.Replace("&gt;", ">");
-                str = str.Replace("&nbsp;", ((char)9).ToString());
+                // HtmlEncode writes both tabs and spaces as &nbsp;, which decodes to a space.
                 str = str.Replace("&nbsp;", ((char)32).ToString());
             }
 
@@ -2173,7 +2174,11 @@ namespace TelleNia.Common
         {
             HttpStatusCode? httpStatusCode;
 
-            return HttpPost(url, data, out httpStatusCode);
+            var result = HttpPost(url, data, out httpStatusCode);
+            // A failed request (null result) is sent again, up to maxRetryCount more times.
+            for (var retry = 0; result == null && retry < maxRetryCount; retry++)
+                result = HttpPost(url, data, out httpStatusCode);
+            return result;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -2201,16 +2206,27 @@ namespace TelleNia.Common
         {
             string downloadedExceptionMessage;
 
-            return HttpDownload(url, outStream, out httpStatusCode, null, out downloadedExceptionMessage, downloadProgressCallback);
+            return HttpDownload(url, outStream, out httpStatusCode, ref cancelFlag, null, out downloadedExceptionMessage, downloadProgressCallback);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static bool HttpDownload(string url, Stream outStream, out HttpStatusCode? httpStatusCode, IDownloadItem downloadItem, out string downloadedExceptionMessage, CommonTypes.Action<long, long> downloadProgressCallback = null)
         {
+            var cancelFlag = false;
+
+            return HttpDownload(url, outStream, out httpStatusCode, ref cancelFlag, downloadItem, out downloadedExceptionMessage, downloadProgressCallback);
+        }
+
+        /// <summary>
+        /// cancelFlag is the caller's own variable, read before each block; a download item's
+        /// state sets it too.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private static bool HttpDownload(string url, Stream outStream, out HttpStatusCode? httpStatusCode, ref bool cancelFlag, IDownloadItem downloadItem, out string downloadedExceptionMessage, CommonTypes.Action<long, long> downloadProgressCallback)
+        {
             HttpWebRequest request = null;
             HttpWebResponse response = null;
             Stream input = null;
-            var cancelFlag = false;
             var keepDownload = true;
 
             downloadedExceptionMessage = string.Empty;
@@ -2302,8 +2318,13 @@ namespace TelleNia.Common
                         break;
                 }
 
-                if (FileExists(outStream.ToString()))
-                    DeleteFile(outStream.ToString());
+                // A partial download into a file is removed; the file is closed first.
+                var outFile = outStream as FileStream;
+                if (outFile != null && FileExists(outFile.Name))
+                {
+                    outFile.Close();
+                    DeleteFile(outFile.Name);
+                }
 
                 return false;
             }
@@ -3032,6 +3053,25 @@ namespace TelleNia.Common
             // containing it. A null or empty name gives LIKE '%%', which matches every process.
             var query = $"SELECT * FROM Win32_Process WHERE Name LIKE '%{escapedName}%'";
 
+            // WMI answers only on Windows (Mono's System.Management throws), so elsewhere the same
+            // match, ignoring case as LIKE does, runs over the process list.
+            if (Environment.OSVersion.Platform != PlatformID.Win32NT)
+            {
+                foreach (var p in Process.GetProcesses())
+                {
+                    try
+                    {
+                        if (p.ProcessName.IndexOf(processName ?? string.Empty, StringComparison.OrdinalIgnoreCase) >= 0)
+                            returnValues[p.Id] = null;
+                    }
+                    catch (InvalidOperationException)
+                    {
+                        // The process ended after the list was taken.
+                    }
+                }
+                return returnValues;
+            }
+
             using (var searcher = new ManagementObjectSearcher(query))
             using (var results = searcher.Get())
             {
@@ -3490,13 +3530,13 @@ namespace TelleNia.Common
         public static bool WmzToWmf(string srcWmzFile, string targetWmfFile)
         {
             // The extension check ignores case. The extracted file is expected at the same path
-            // with ".WMF" in place of ".WMZ"; the path is upper-cased, which case-insensitive
-            // Windows paths accept. true reflects only the extraction, so a missing WMF or a
-            // failed copy still returns true.
+            // with ".WMF" in place of the extension; the rest of the path keeps its case, so it
+            // is found on case-sensitive file systems too. true reflects only the extraction, so
+            // a missing WMF or a failed copy still returns true.
             if (!srcWmzFile.ToUpper().EndsWith(".WMZ"))
                 return false;
 
-            var strWmfFile = srcWmzFile.ToUpper().Replace(".WMZ", ".WMF");
+            var strWmfFile = Path.ChangeExtension(srcWmzFile, ".WMF");
 
             if (UtilZip.ExtractFile(srcWmzFile))
             {
@@ -3517,7 +3557,7 @@ namespace TelleNia.Common
             if (!srcWmzFile.ToUpper().EndsWith(".WMZ"))
                 return false;
 
-            var strWmfFile = srcWmzFile.ToUpper().Replace(".WMZ", ".WMF");
+            var strWmfFile = Path.ChangeExtension(srcWmzFile, ".WMF");
 
             if (UtilZip.ExtractFile(srcWmzFile))
             {
