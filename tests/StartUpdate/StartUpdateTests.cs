@@ -101,6 +101,15 @@ namespace Tests.StartUpdate
         }
 
         [Fact]
+        public void UpgradeZipIsCopiedIntoTheAppFolderWithSubfolders()
+        {
+            Assert.Equal("top", run.Read("z.txt"));
+            Assert.Equal("deep", run.Read(Path.Combine("sub", "deeper", "c.txt")));
+            Assert.False(File.Exists(Path.Combine(run.AppDir, "data", "upgrade.zip")));
+            Assert.False(Directory.Exists(Path.Combine(run.AppDir, "data", "upgrade")));
+        }
+
+        [Fact]
         public void WeiKeIsStartedWithTheArgumentsGiven()
         {
             Assert.Equal(new[] { "one", "two words" }, run.WeiKeArgs);
