@@ -1,7 +1,9 @@
 using System;
+using System.CodeDom.Compiler;
 using System.Diagnostics;
 using System.IO;
 using ICSharpCode.SharpZipLib.Zip;
+using Microsoft.CSharp;
 using Xunit;
 
 namespace Tests.StartUpdate
@@ -36,10 +38,14 @@ namespace Tests.StartUpdate
         {
             var p = Process.Start(new ProcessStartInfo("mono", "\"" + Path.Combine(AppDir, "StartUpdate.exe") + "\" " + arguments) { UseShellExecute = false });
             Assert.True(p.WaitForExit(60000), "StartUpdate.exe did not exit");
-            string args = Path.Combine(AppDir, "weike-args.txt");
-            for (int i = 0; i < 50 && !File.Exists(args); i++)
+            return WaitFor("weike-args.txt") ? File.ReadAllLines(Path.Combine(AppDir, "weike-args.txt")) : null;
+        }
+
+        public bool WaitFor(string relative)
+        {
+            for (int i = 0; i < 50 && !File.Exists(Path.Combine(AppDir, relative)); i++)
                 System.Threading.Thread.Sleep(100);
-            return File.ReadAllLines(args);
+            return File.Exists(Path.Combine(AppDir, relative));
         }
 
         public string Read(string relative)
@@ -113,6 +119,32 @@ namespace Tests.StartUpdate
         public void WeiKeIsStartedWithTheArgumentsGiven()
         {
             Assert.Equal(new[] { "one", "two words" }, run.WeiKeArgs);
+        }
+    }
+
+    public class UpgradeSetupTests
+    {
+        [Fact]
+        public void UpgradeZipWithSetupExeRunsTheSetupInsteadOfCopying()
+        {
+            using (var run = new StartUpdateRun())
+            {
+                string package = Path.Combine(run.AppDir, "package");
+                Directory.CreateDirectory(package);
+                File.WriteAllText(Path.Combine(package, "z.txt"), "top");
+                var options = new CompilerParameters { GenerateExecutable = true, OutputAssembly = Path.Combine(package, "setup.exe") };
+                CompilerResults compiled = new CSharpCodeProvider().CompileAssemblyFromSource(options,
+                    "class Setup { static void Main() { System.IO.File.WriteAllText(\"setup-ran.txt\", \"\"); } }");
+                Assert.Empty(compiled.Errors);
+                Directory.CreateDirectory(Path.Combine(run.AppDir, "data"));
+                new FastZip().CreateZip(Path.Combine(run.AppDir, "data", "upgrade.zip"), package, true, null);
+                Directory.Delete(package, true);
+
+                Assert.Null(run.Start("one"));
+                Assert.True(run.WaitFor("setup-ran.txt"));
+                Assert.False(File.Exists(Path.Combine(run.AppDir, "z.txt")));
+                Assert.False(File.Exists(Path.Combine(run.AppDir, "data", "upgrade.zip")));
+            }
         }
     }
 
