@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Windows.Forms;
 using System.Threading;
 
@@ -7,6 +8,7 @@ namespace StartUpdate
     internal class AppSingleton
     {
         static Mutex m_Mutex;
+        static FileStream m_LockFile;
 
         /// <summary>
         /// 执行
@@ -36,6 +38,20 @@ namespace StartUpdate
         {
             bool isNew;
             m_Mutex = new Mutex(true, "Global\\SingletonAppMutextRenleViaStartUpdate", out isNew);
+            // Off Windows (Mono) a named mutex holds only inside its own process, so a lock on a file in
+            // the program's folder tells the instances apart; the lock ends with the process.
+            if (isNew && Environment.OSVersion.Platform != PlatformID.Win32NT)
+            {
+                try
+                {
+                    m_LockFile = new FileStream(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SingletonAppMutextRenleViaStartUpdate.lock"), FileMode.OpenOrCreate);
+                    m_LockFile.Lock(0, 1);
+                }
+                catch (IOException)
+                {
+                    isNew = false;
+                }
+            }
             return isNew;
         }
 

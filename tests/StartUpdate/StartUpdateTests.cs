@@ -34,10 +34,14 @@ namespace Tests.StartUpdate
             Process.Start("chmod", "+x \"" + path + "\"").WaitForExit();
         }
 
+        public Process Launch(string arguments)
+        {
+            return Process.Start(new ProcessStartInfo("mono", "\"" + Path.Combine(AppDir, "StartUpdate.exe") + "\" " + arguments) { UseShellExecute = false });
+        }
+
         public string[] Start(string arguments)
         {
-            var p = Process.Start(new ProcessStartInfo("mono", "\"" + Path.Combine(AppDir, "StartUpdate.exe") + "\" " + arguments) { UseShellExecute = false });
-            Assert.True(p.WaitForExit(60000), "StartUpdate.exe did not exit");
+            Assert.True(Launch(arguments).WaitForExit(60000), "StartUpdate.exe did not exit");
             return WaitFor("weike-args.txt") ? File.ReadAllLines(Path.Combine(AppDir, "weike-args.txt")) : null;
         }
 
@@ -144,6 +148,27 @@ namespace Tests.StartUpdate
                 Assert.True(run.WaitFor("setup-ran.txt"));
                 Assert.False(File.Exists(Path.Combine(run.AppDir, "z.txt")));
                 Assert.False(File.Exists(Path.Combine(run.AppDir, "data", "upgrade.zip")));
+            }
+        }
+    }
+
+    public class SingleInstanceTests
+    {
+        [Fact]
+        public void ASecondStartUpdateStartsNothingWhileTheFirstRuns()
+        {
+            using (var run = new StartUpdateRun())
+            {
+                Process first = run.Launch("first");
+                // the first has started WeiKe and waits some seconds before it exits
+                Assert.True(run.WaitFor("weike-args.txt"));
+                File.Delete(Path.Combine(run.AppDir, "weike-args.txt"));
+                Process second = run.Launch("second");
+                Assert.True(first.WaitForExit(60000));
+                // the second one shows its warning and waits there
+                Assert.False(second.WaitForExit(3000));
+                second.Kill();
+                Assert.False(File.Exists(Path.Combine(run.AppDir, "weike-args.txt")));
             }
         }
     }
