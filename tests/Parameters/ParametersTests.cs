@@ -7,7 +7,7 @@ using System.Threading;
 using Parameters;
 using Xunit;
 
-namespace Tests.Parameters
+namespace Tests.ParameterSettings
 {
     public class ConfigTests
     {
