@@ -13,6 +13,11 @@ namespace RenleVia
         {
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
+            // the log files and the server settings (AppConfig, from WeiKe.exe.config)
+            AppUtils.LogSetting();
+            AppUtils.ConnectingSetting();
+            AppDomain.CurrentDomain.UnhandledException += DumpMaker.CurrentDomain_UnhandledException;
+            Application.ThreadException += DumpMaker.ApplicationThread_UnhandledException;
             Application.Run(new FrmMain());
         }
     }

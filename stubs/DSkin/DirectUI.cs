@@ -1,10 +1,12 @@
-// Stand-ins for DSkin.DirectUI (closed DSkin skin library): DuiButton, DuiLabel and the Dui mouse event as
-// thin WinForms controls drawing their colours, images and text.
+// Stand-ins for the DSkin.DirectUI elements of the closed DSkin skin library: windowless elements
+// there, plain WinForms controls here, with the skin members the screens set.
 using System.Drawing;
 using System.Windows.Forms;
 
 namespace DSkin.DirectUI
 {
+    public delegate void DuiMouseEventHandler(object sender, DuiMouseEventArgs e);
+
     public class DuiMouseEventArgs : MouseEventArgs
     {
         public DuiMouseEventArgs(MouseButtons button, int clicks, int x, int y, int delta)
@@ -13,27 +15,32 @@ namespace DSkin.DirectUI
         }
     }
 
-    public delegate void DuiMouseEventHandler(object sender, DuiMouseEventArgs e);
-
-    public class DuiButton : Control
+    /// <summary>
+    /// A button whose MouseClick hands on DuiMouseEventArgs; its normal colours and image are the
+    /// control's own.
+    /// </summary>
+    public class DuiButton : Button
     {
-        private ToolTip _toolTip;
-        private string _toolTipText;
-
-        public DuiButton()
-        {
-            SetStyle(ControlStyles.SupportsTransparentBackColor | ControlStyles.OptimizedDoubleBuffer, true);
-        }
+        public new event DuiMouseEventHandler MouseClick;
 
         public Color BorderColor { get; set; }
 
         public Color NormalBorderColor { get; set; }
 
-        public Color NormalFore { get; set; }
+        public Color NormalFore
+        {
+            get { return ForeColor; }
+            set { ForeColor = value; }
+        }
 
-        public Image NormalImage { get; set; }
+        public Image NormalImage
+        {
+            get { return Image; }
+            set { Image = value; }
+        }
 
-        public Image Image { get; set; }
+        private ToolTip _toolTip;
+        private string _toolTipText;
 
         public string ToolTipText
         {
@@ -47,43 +54,19 @@ namespace DSkin.DirectUI
             }
         }
 
-        public new event DuiMouseEventHandler MouseClick;
-
         protected override void OnMouseClick(MouseEventArgs e)
         {
             base.OnMouseClick(e);
             if (MouseClick != null)
-                MouseClick(this, new DuiMouseEventArgs(e.Button, e.Clicks, e.X, e.Y, e.Delta));
-        }
-
-        protected override void OnPaint(PaintEventArgs e)
-        {
-            base.OnPaint(e);
-            Image image = Image ?? NormalImage;
-            if (image != null)
-                e.Graphics.DrawImage(image, (Width - image.Width) / 2, (Height - image.Height) / 2, image.Width, image.Height);
-            if (!string.IsNullOrEmpty(Text))
-                TextRenderer.DrawText(e.Graphics, Text, Font, ClientRectangle, NormalFore.IsEmpty ? ForeColor : NormalFore);
-            Color border = BorderColor.IsEmpty ? NormalBorderColor : BorderColor;
-            if (!border.IsEmpty)
             {
-                using (Pen pen = new Pen(border))
-                    e.Graphics.DrawRectangle(pen, 0, 0, Width - 1, Height - 1);
+                MouseClick(this, new DuiMouseEventArgs(e.Button, e.Clicks, e.X, e.Y, e.Delta));
             }
         }
     }
 
     public class DuiLabel : Label
     {
-        public Font ExFont
-        {
-            get { return Font; }
-            set
-            {
-                if (value != null)
-                    Font = value;
-            }
-        }
+        public Font ExFont { get; set; }
 
         public Color TextColor
         {

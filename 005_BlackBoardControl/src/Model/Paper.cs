@@ -763,6 +763,10 @@ namespace BlackBoardControl.Model
                 ((ICaretaker)this).AddMemento(memento);
                 this.Changed();
             }
+            else
+            {
+                ((IDisposable)memento.State).Dispose();
+            }
         }
 
         public bool BoundVisible
@@ -2194,6 +2198,10 @@ namespace BlackBoardControl.Model
         void ICaretaker.AddMemento(IMemento argMemento)
         {
             this.undoStack.Push(argMemento);
+            foreach (IMemento memento in this.redoStack)
+            {
+                ((IDisposable)memento.State).Dispose();
+            }
             this.redoStack.Clear();
         }
 
@@ -2210,6 +2218,7 @@ namespace BlackBoardControl.Model
             IMemento memento = this.undoStack.Pop();
             this.redoStack.Push(this.CreateMemento(memento.Action));
             memento.Originator.Restore(memento);
+            ((IDisposable)memento.State).Dispose();
             return true;
         }
 
@@ -2248,6 +2257,7 @@ namespace BlackBoardControl.Model
             IMemento memento = this.redoStack.Pop();
             this.undoStack.Push(this.CreateMemento(memento.Action));
             memento.Originator.Restore(memento);
+            ((IDisposable)memento.State).Dispose();
             return true;
         }
 

@@ -3,7 +3,8 @@ using System;
 namespace Wasp.Util
 {
     /// <summary>
-    /// The Tm service's logger: writes into the app's crash log (RenleVia.LogUtil).
+    /// The Tm service's logger (errors into the app's crash log, RenleVia.LogUtil) and the web
+    /// link's (information lines).
     /// </summary>
     public class LogHelper
     {
@@ -12,6 +13,14 @@ namespace Wasp.Util
         public static LogHelper GetLogger()
         {
             return _logger;
+        }
+
+        /// <summary>
+        /// An information line (isDetail: a detail such as a message's text) to the trace listeners.
+        /// </summary>
+        public static void Info(string message, bool isDetail)
+        {
+            System.Diagnostics.Trace.WriteLine(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss.fff ") + message);
         }
 
         public void _Debug(string message, Exception ex)

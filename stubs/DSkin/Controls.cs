@@ -1,12 +1,12 @@
-// Stand-ins for DSkin.Controls (closed DSkin skin library): DSkinBaseControl, DSkinPanel and DSkinLabel as
-// thin WinForms controls with the members the forms set.
+// Stand-ins for the DSkin.Controls containers and label of the closed DSkin skin library: plain
+// WinForms controls with the few skin members the screens set, mapped to WinForms where it has one.
 using System.Drawing;
 using System.Windows.Forms;
 
 namespace DSkin.Controls
 {
     /// <summary>
-    /// A container drawing its border in RectangleColor (none when empty).
+    /// A skinned container; its element offset is kept and put back by ResetOffset.
     /// </summary>
     public class DSkinBaseControl : Control
     {
@@ -14,11 +14,13 @@ namespace DSkin.Controls
 
         public DSkinBaseControl()
         {
-            SetStyle(ControlStyles.SupportsTransparentBackColor | ControlStyles.OptimizedDoubleBuffer, true);
             // drawn inside the form: the keys stay with the form
             SetStyle(ControlStyles.Selectable, false);
         }
 
+        /// <summary>
+        /// The border's colour; none when empty.
+        /// </summary>
         public Color RectangleColor { get; set; }
 
         /// <summary>
@@ -55,7 +57,7 @@ namespace DSkin.Controls
         public Color TransparencyKey { get; set; }
 
         /// <summary>
-        /// The size the panel draws at.
+        /// The size the panel is drawn at: its client area.
         /// </summary>
         public Size RenderSize
         {
@@ -65,9 +67,6 @@ namespace DSkin.Controls
 
     public class DSkinLabel : Label
     {
-        /// <summary>
-        /// The skin's name for TextAlign.
-        /// </summary>
         public ContentAlignment TextAlignment
         {
             get { return TextAlign; }
