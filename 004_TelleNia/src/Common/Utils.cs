@@ -3061,10 +3061,14 @@ namespace TelleNia.Common
                 {
                     try
                     {
-                        if (p.ProcessName.IndexOf(processName ?? string.Empty, StringComparison.OrdinalIgnoreCase) >= 0)
+                        // A program that Mono runs is named by its .exe, as Windows names it.
+                        var cmdline = $"/proc/{p.Id}/cmdline";
+                        var exe = File.Exists(cmdline) ? File.ReadAllText(cmdline).Split('\0').FirstOrDefault(a => a.EndsWith(".exe", StringComparison.OrdinalIgnoreCase)) : null;
+                        var name = exe != null ? Path.GetFileName(exe) : p.ProcessName;
+                        if (name.IndexOf(processName ?? string.Empty, StringComparison.OrdinalIgnoreCase) >= 0)
                             returnValues[p.Id] = null;
                     }
-                    catch (InvalidOperationException)
+                    catch (Exception e) when (e is InvalidOperationException || e is IOException)
                     {
                         // The process ended after the list was taken.
                     }
