@@ -79,6 +79,16 @@ namespace Tests.Screens
             {
                 other.Show();
                 desktop.Show();
+                Pump(200, () => false);
+                global::Locales.LanguageResources.SetCulture(new System.Globalization.CultureInfo("en-US"));
+                try
+                {
+                    Assert.Equal("Desktop", desktop.Text);
+                }
+                finally
+                {
+                    global::Locales.LanguageResources.SetCulture(new System.Globalization.CultureInfo("zh-CN"));
+                }
                 Raise(desktop.Controls.Find("dbcBg", true).Single(), "OnMouseClick", new MouseEventArgs(MouseButtons.Right, 1, 10, 10, 0));
                 Assert.True(Pump(2000, () => FrmDesktopMenu.Instance.Visible));
 
