@@ -1,6 +1,5 @@
 using DSkin.DirectUI;
 using System.Drawing;
-using DSkin;
 
 namespace RenleVia.Bean
 {
