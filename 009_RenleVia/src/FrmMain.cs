@@ -63,6 +63,9 @@ namespace RenleVia
             // The Tm phone link: its protocol and web servers run while the window is open.
             _tmContext.StartServers();
 
+            // The network check, raising NetworkStatusChanged when the network comes or goes.
+            Test.NetworkHelper.Instance.StartNetConnTestThread();
+
             // The WebSocket link to the web side, when a URL is configured (WebSocketUrl).
             if (!string.IsNullOrEmpty(Session.WSUrl))
             {
@@ -80,6 +83,7 @@ namespace RenleVia
                 if (_pendoDevice.PendoDevice.IsUsbConnected) _pendoDevice.Close();
                 _sehoDevice.Close();
                 _tmContext.StopServers();
+                Test.NetworkHelper.Instance.StopNetConnTestThread();
                 _document.Dispose();
             };
 
