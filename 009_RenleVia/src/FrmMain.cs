@@ -6,6 +6,7 @@ using BlackBoardControl;
 using BlackBoardControl.Controller;
 using BlackBoardControl.Model;
 using J0NoteNet;
+using RenleVia.Event;
 using RenleVia.Robot;
 using RenleVia.Wacom;
 using RenleVia.Wacom.Pendo;
@@ -25,6 +26,13 @@ namespace RenleVia
         private readonly RobotDevice _robotDevice = new RobotDevice();
         private readonly PendoDeviceHelper _pendoDevice = new PendoDeviceHelper();
         private readonly ComSerialPort.ComSerialPort _sehoDevice = new ComSerialPort.ComSerialPort();
+
+        /// <summary>
+        /// An upload of a record has ended (UploadFactory), raised on the window's thread.
+        /// </summary>
+        public event EventHandler<RecordUploadCompleteEventArgs> RecordUploadComplete;
+
+        private SoundRecPlayer _soundRecPlayer;
 
         public FrmMain()
         {
@@ -55,6 +63,9 @@ namespace RenleVia
             // The Tm phone link: its protocol and web servers run while the window is open.
             _tmContext.StartServers();
 
+            // The network check, raising NetworkStatusChanged when the network comes or goes.
+            Test.NetworkHelper.Instance.StartNetConnTestThread();
+
             // The WebSocket link to the web side, when a URL is configured (WebSocketUrl).
             if (!string.IsNullOrEmpty(Session.WSUrl))
             {
@@ -72,10 +83,83 @@ namespace RenleVia
                 if (_pendoDevice.PendoDevice.IsUsbConnected) _pendoDevice.Close();
                 _sehoDevice.Close();
                 _tmContext.StopServers();
+                Test.NetworkHelper.Instance.StopNetConnTestThread();
                 _document.Dispose();
             };
+
+            // The screens that nothing else opens, one button each.
+            FlowLayoutPanel screens = new FlowLayoutPanel { Dock = DockStyle.Top, AutoSize = true };
+            screens.Controls.Add(ScreenButton("下课倒计时", () => new FrmCountdown(600).Show()));
+            screens.Controls.Add(ScreenButton("桌面", () => new FrmDesktop().Show()));
+            screens.Controls.Add(ScreenButton("聚光灯", () => new FrmSpotlight().Initialize()));
+            screens.Controls.Add(ScreenButton("加载", ShowLoading));
+            screens.Controls.Add(ScreenButton("上传", () => { new FrmUploadingWait(this).Show(this); UploadFactory.Instance.StartUploadLocalLocus(); }));
+            screens.Controls.Add(ScreenButton("Socket", () => new FrmTestSocketClient(this).Show()));
+            Button record = new Button { Text = "录音", AutoSize = true };
+            record.Click += (sender, e) => RecordOrPlay(record);
+            screens.Controls.Add(record);
+            Controls.Add(screens);
+            UploadFactory.Instance.TestEventChanged += (sender, e) => BeginInvoke(new Action(() =>
+            {
+                if (RecordUploadComplete != null)
+                    RecordUploadComplete(this, (RecordUploadCompleteEventArgs)e);
+            }));
         }
 
+        private static Button ScreenButton(string text, Action open)
+        {
+            Button button = new Button { Text = text, AutoSize = true };
+            button.Click += (sender, e) => open();
+            return button;
+        }
+
+        /// <summary>
+        /// First click records from the microphone, the second stops and plays the recording back.
+        /// </summary>
+        private void RecordOrPlay(Button button)
+        {
+            string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "WeiKe.rec");
+            if (_soundRecPlayer == null)
+            {
+                _soundRecPlayer = new SoundRecPlayer(file);
+                _soundRecPlayer.SoundInitial();
+                _soundRecPlayer.SoundRecord();
+                button.Text = "停止录音";
+                return;
+            }
+            _soundRecPlayer.SoundRecStop();
+            _soundRecPlayer.SoundPlay();
+            button.Text = "播放 " + new System.IO.FileInfo(file).Length / 1024 + " KB";
+            SoundRecPlayer playing = _soundRecPlayer;
+            Timer timer = new Timer { Interval = 200 };
+            timer.Tick += (sender, e) =>
+            {
+                if (!playing.SoundPlayEnded())
+                    return;
+                timer.Dispose();
+                playing.SoundPlayDispose();
+                button.Text = "录音";
+            };
+            timer.Start();
+            _soundRecPlayer = null;
+        }
+
+        /// <summary>
+        /// The loading overlay over this window, its progress going to 100 in a few seconds.
+        /// </summary>
+        private void ShowLoading()
+        {
+            FrmLoadingWait.StartLoad(this, 100, "加载中", "0%");
+            new System.Threading.Thread(() =>
+            {
+                for (int i = 1; i <= 100; i++)
+                {
+                    System.Threading.Thread.Sleep(50);
+                    FrmLoadingWait.AddProgressValue(1, i + "%");
+                }
+                FrmLoadingWait.EndLoad();
+            }) { IsBackground = true }.Start();
+        }
         /// <summary>
         /// Device arrival and removal: the Robot pen's dongle by its ids, a serial port as a pen dongle when it passes
         /// the dongle's self-test, else as the Seho answer device.

@@ -10,13 +10,45 @@ namespace DSkin.Controls
     /// </summary>
     public class DSkinBaseControl : Control
     {
+        private int _offsetLocationLeft;
+
+        public DSkinBaseControl()
+        {
+            // drawn inside the form: the keys stay with the form
+            SetStyle(ControlStyles.Selectable, false);
+        }
+
+        /// <summary>
+        /// The border's colour; none when empty.
+        /// </summary>
         public Color RectangleColor { get; set; }
 
-        public int OffsetLocationLeft { get; set; }
+        /// <summary>
+        /// Moves the control left by this many pixels from where it was placed.
+        /// </summary>
+        public int OffsetLocationLeft
+        {
+            get { return _offsetLocationLeft; }
+            set
+            {
+                Left += _offsetLocationLeft - value;
+                _offsetLocationLeft = value;
+            }
+        }
 
         public void ResetOffset()
         {
             OffsetLocationLeft = 0;
+        }
+
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            if (!RectangleColor.IsEmpty)
+            {
+                using (Pen pen = new Pen(RectangleColor))
+                    e.Graphics.DrawRectangle(pen, 0, 0, Width - 1, Height - 1);
+            }
         }
     }
 

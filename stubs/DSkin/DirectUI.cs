@@ -39,6 +39,21 @@ namespace DSkin.DirectUI
             set { Image = value; }
         }
 
+        private ToolTip _toolTip;
+        private string _toolTipText;
+
+        public string ToolTipText
+        {
+            get { return _toolTipText; }
+            set
+            {
+                _toolTipText = value;
+                if (_toolTip == null)
+                    _toolTip = new ToolTip();
+                _toolTip.SetToolTip(this, value);
+            }
+        }
+
         protected override void OnMouseClick(MouseEventArgs e)
         {
             base.OnMouseClick(e);
