@@ -42,29 +42,22 @@ namespace ScreenCapture
     }
 
     /// <summary>
-    /// A global mouse hook for the given buttons, on while started.
+    /// A global mouse hook for the given buttons; it reports no clicks here.
     /// </summary>
     public class MouseHook
     {
         public MouseHook(MouseButtons buttons)
         {
-            Buttons = buttons;
         }
-
-        public MouseButtons Buttons { get; private set; }
-
-        public bool Started { get; private set; }
 
         public event EventHandler<MHookEventArgs> MHookEvent;
 
         public void Start()
         {
-            Started = true;
         }
 
         public void Stop()
         {
-            Started = false;
         }
     }
 }
