@@ -23,13 +23,6 @@ namespace Un4seen.Bass
         BASS_DEFAULT = 0
     }
 
-    public enum BASSInput
-    {
-        BASS_INPUT_NONE = 0,
-        BASS_INPUT_OFF = 0x10000,
-        BASS_INPUT_ON = 0x20000
-    }
-
     public enum BASSSync
     {
         BASS_SYNC_END = 2
@@ -99,11 +92,6 @@ namespace Un4seen.Bass
             channel.BytesPerSecond = freq * chans * 2;
             channel.Playing = true;
             return channel.Handle;
-        }
-
-        public static bool BASS_RecordSetInput(int input, BASSInput setting, float volume)
-        {
-            return true;
         }
 
         /// <summary>
@@ -180,12 +168,6 @@ namespace Un4seen.Bass
             lock (channel.EndSyncs)
                 channel.EndSyncs.Add(proc);
             return channel.EndSyncs.Count;
-        }
-
-        public static long BASS_ChannelGetPosition(int handle)
-        {
-            Channel channel = Get(handle);
-            return channel == null ? -1 : channel.Position;
         }
 
         public static bool BASS_ChannelSetPosition(int handle, long position)
