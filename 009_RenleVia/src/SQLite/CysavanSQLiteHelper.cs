@@ -203,24 +203,7 @@ namespace RenleVia.SQLite
         /// <returns>返回数据集合</returns>
         public DataTable ExecuteDatatable(string cmdText, Dictionary<string, object> dicParameters)
         {
-            lock (locker)
-            {
-                DataTable dt = new DataTable();
-                try
-                {
-                    OpenConnection();
-                    SQLiteCommand cmd = new SQLiteCommand(cmdText, _conn);
-                    SQLiteDataAdapter sda = new SQLiteDataAdapter(cmd);
-                    cmd.Parameters.AddRange(GetParametersList(dicParameters).ToArray());
-                    sda.Fill(dt);
-                    dt.TableName = "Table" + DateTime.Now.ToString("yyyyMMddHHmmss");
-                }
-                finally
-                {
-                    CloseConnection();
-                }
-                return dt;
-            }
+            return ExecuteDatatable(cmdText, GetParametersList(dicParameters));
         }
 
         /// <summary>
@@ -259,26 +242,7 @@ namespace RenleVia.SQLite
         /// <returns>返回受影响的行数</returns>
         public int ExecuteNonQuery(string cmdText, Dictionary<string, object> dicParameters)
         {
-            lock (locker)
-            {
-                int result = -1;
-                using (SQLiteCommand cmd = new SQLiteCommand())
-                {
-                    cmd.CommandText = cmdText;
-                    cmd.Parameters.AddRange(GetParametersArray(dicParameters));
-                    try
-                    {
-                        OpenConnection();
-                        cmd.Connection = _conn;
-                        result = cmd.ExecuteNonQuery();
-                    }
-                    finally
-                    {
-                        CloseConnection();
-                    }
-                }
-                return result;
-            }
+            return ExecuteNonQuery(cmdText, GetParametersArray(dicParameters));
         }
 
         /// <summary>
@@ -289,26 +253,7 @@ namespace RenleVia.SQLite
         /// <returns>返回受影响的行数</returns>
         public int ExecuteNonQuery(string cmdText, List<SQLiteParameter> parameters)
         {
-            lock (locker)
-            {
-                int result = -1;
-                using (SQLiteCommand cmd = new SQLiteCommand())
-                {
-                    cmd.CommandText = cmdText;
-                    cmd.Parameters.AddRange(parameters.ToArray());
-                    try
-                    {
-                        OpenConnection();
-                        cmd.Connection = _conn;
-                        result = cmd.ExecuteNonQuery();
-                    }
-                    finally
-                    {
-                        CloseConnection();
-                    }
-                }
-                return result;
-            }
+            return ExecuteNonQuery(cmdText, GetParametersArray(parameters));
         }
 
         /// <summary>
@@ -404,26 +349,7 @@ namespace RenleVia.SQLite
         /// <param name="dicParameters">参数字典</param>
         public object ExecuteScalar(string cmdText, Dictionary<string, object> dicParameters)
         {
-            lock (locker)
-            {
-                object obj = null;
-                try
-                {
-                    OpenConnection();
-                    SQLiteCommand cmd = new SQLiteCommand(cmdText, _conn);
-                    cmd.Parameters.AddRange(GetParametersArray(dicParameters));
-                    obj = cmd.ExecuteScalar();
-                    if ((Object.Equals(obj, null)) || (Object.Equals(obj, System.DBNull.Value)))
-                    {
-                        obj = null;
-                    }
-                }
-                finally
-                {
-                    CloseConnection();
-                }
-                return obj;
-            }
+            return ExecuteScalar(cmdText, GetParametersArray(dicParameters));
         }
 
         /// <summary>
@@ -433,26 +359,7 @@ namespace RenleVia.SQLite
         /// <param name="parameters">参数队列</param>
         public object ExecuteScalar(string cmdText, List<SQLiteParameter> parameters)
         {
-            lock (locker)
-            {
-                object obj = null;
-                try
-                {
-                    OpenConnection();
-                    SQLiteCommand cmd = new SQLiteCommand(cmdText, _conn);
-                    cmd.Parameters.AddRange(parameters.ToArray());
-                    obj = cmd.ExecuteScalar();
-                    if ((Object.Equals(obj, null)) || (Object.Equals(obj, System.DBNull.Value)))
-                    {
-                        obj = null;
-                    }
-                }
-                finally
-                {
-                    CloseConnection();
-                }
-                return obj;
-            }
+            return ExecuteScalar(cmdText, GetParametersArray(parameters));
         }
 
         /// <summary>
