@@ -200,6 +200,28 @@ namespace Tests.BlackBoard
             Assert.Equal(Color.Green.ToArgb(), PixelOf(page, 30, 30).ToArgb());
             Assert.Equal(Color.Red.ToArgb(), PixelOf(page, 50, 50).ToArgb());
         }
+
+        [Fact]
+        public void UndoingADragBringsTheGroupedTextAndStrokeBackAsTheyWere()
+        {
+            Paper page = (Paper)NewPage();
+            using (Bitmap red = new Bitmap(20, 20))
+            {
+                using (Graphics g = Graphics.FromImage(red)) g.Clear(Color.Red);
+                page.NewObject(ObjectType.Text, new PointF(10, 10), null, red, "<b>hi</b>", "t");
+                Stroke(page, ObjectType.WatercolorPen, new Point(20, 100), new Point(380, 100), Color.Black, 6f);
+                page.SelectAllObjects();
+                page.GroupObjects();
+                page.Translate(new Point(0, 0), new Point(0, 50), null);
+                page.Translate(new Point(0, 50), new Point(0, 100), null);
+
+                Assert.True(page.Undo());
+                Assert.Equal(Color.Red.ToArgb(), PixelOf(page, 15, 15).ToArgb());
+                Assert.Equal(Color.Black.ToArgb(), PixelOf(page, 200, 100).ToArgb());
+                Assert.NotNull(page.GetObject2D(Layer.StageLayerTop, "t"));
+                Assert.Equal(2, page.SelectObjects(new Point(200, 100), null, false));
+            }
+        }
     }
 
     public class DocumentPageTests

@@ -791,6 +791,7 @@ namespace BlackBoardControl.Model
             PointF point = PointF.Empty;
             this.MapCoordinate(argPosition, argView, ref point);
             this.m_hitObject = null;
+            this.m_dragMemento = null;
             if (this.m_selectedObjects.Count > 0)
             {
                 RectangleF bound = this.SelectedBound;
@@ -1741,6 +1742,7 @@ namespace BlackBoardControl.Model
             PointF point = PointF.Empty;
             this.MapCoordinate(argPointPre, argView, ref pre);
             this.MapCoordinate(argPoint, argView, ref point);
+            this.SaveDragToMemento("Translate");
             foreach (LinkedListNode<IObject2D> node in this.m_selectedObjects)
             {
                 if (!node.Value.Locked)
@@ -1779,6 +1781,7 @@ namespace BlackBoardControl.Model
                 return;
             }
             PointF fixedPoint = new PointF(left ? bound.Right : bound.Left, top ? bound.Bottom : bound.Top);
+            this.SaveDragToMemento("Scale");
             foreach (LinkedListNode<IObject2D> node in this.m_selectedObjects)
             {
                 if (!node.Value.Locked)
@@ -1805,6 +1808,7 @@ namespace BlackBoardControl.Model
             }
             PointF c = this.m_rotateCenter;
             float angle = (float)((Math.Atan2(point.Y - c.Y, point.X - c.X) - Math.Atan2(pre.Y - c.Y, pre.X - c.X)) * 180.0 / Math.PI);
+            this.SaveDragToMemento("Rotate");
             foreach (LinkedListNode<IObject2D> node in this.m_selectedObjects)
             {
                 if (!node.Value.Locked)
@@ -2067,13 +2071,12 @@ namespace BlackBoardControl.Model
             paper.m_backColor = this.m_backColor;
             paper.m_backImageName = this.m_backImageName;
             paper.m_xmlData = new XmlData { ID = NextXmlDataId() };
-            for (int i = 0; i < this.m_objects.Length; i++)
+            paper.m_objects = CloneObjects(this.m_objects);
+            foreach (LinkedList<IObject2D> list in paper.m_objects)
             {
-                foreach (IObject2D obj in this.m_objects[i])
+                foreach (IObject2D copy in list)
                 {
-                    IObject2D copy = (IObject2D)obj.Clone();
                     copy.Owner = paper;
-                    paper.m_objects[i].AddLast(copy);
                 }
             }
             return paper;
@@ -2151,6 +2154,11 @@ namespace BlackBoardControl.Model
         private Dictionary<LinkedListNode<IObject2D>, int> m_selectedObjectsMap;
         [NonSerialized]
         private bool m_isPeriodUpdated;
+        /// <summary>
+        /// The undo step of the drag under way (see SaveDragToMemento).
+        /// </summary>
+        [NonSerialized]
+        private IMemento m_dragMemento;
 
         private Color m_backColor;
         /// <summary>
@@ -2300,6 +2308,20 @@ namespace BlackBoardControl.Model
         }
 
         /// <summary>
+        /// A move, scale or rotation takes one undo step per drag: its first call after a press
+        /// (HitObjects) or after another step saves the page, the calls that follow do not.
+        /// </summary>
+        private void SaveDragToMemento(string argAction)
+        {
+            if (this.m_selectedObjects.Count == 0 || (this.undoStack.Count > 0 && this.undoStack.Peek() == this.m_dragMemento))
+            {
+                return;
+            }
+            this.SaveStateToMemento(argAction);
+            this.m_dragMemento = this.undoStack.Peek();
+        }
+
+        /// <summary>
         /// This is an explicit IOriginator implementation that restores the page from a memento. It
         /// is reached only through the interface.
         /// </summary>
@@ -2307,10 +2329,10 @@ namespace BlackBoardControl.Model
         void IOriginator.Restore(IMemento argMemento)
         {
             this.ClearSelectedObjects();
-            LinkedList<IObject2D>[] objects = argMemento.State.Objects;
+            LinkedList<IObject2D>[] objects = CloneObjects(argMemento.State.Objects);
             for (int i = 0; i < objects.Length; i++)
             {
-                this.m_objects[i] = CloneObjects(objects[i]);
+                this.m_objects[i] = objects[i];
             }
             this.m_backColor = argMemento.State.BackColor;
             this.m_backImageName = argMemento.State.BackImageName;
@@ -2652,20 +2674,33 @@ namespace BlackBoardControl.Model
 
         private IMemento CreateMemento(string argAction)
         {
-            LinkedList<IObject2D>[] objects = new LinkedList<IObject2D>[this.m_objects.Length];
-            for (int i = 0; i < objects.Length; i++)
-            {
-                objects[i] = CloneObjects(this.m_objects[i]);
-            }
+            LinkedList<IObject2D>[] objects = CloneObjects(this.m_objects);
             return new Memento(this, argAction, new MementoState { Objects = objects, BackColor = this.m_backColor, BackImageName = this.m_backImageName });
         }
 
-        private static LinkedList<IObject2D> CloneObjects(LinkedList<IObject2D> argObjects)
+        /// <summary>
+        /// Exact copies of the layers' objects, grouped as the objects are.
+        /// </summary>
+        private static LinkedList<IObject2D>[] CloneObjects(LinkedList<IObject2D>[] argObjects)
         {
-            LinkedList<IObject2D> copy = new LinkedList<IObject2D>();
-            foreach (IObject2D obj in argObjects)
+            LinkedList<IObject2D>[] copy = new LinkedList<IObject2D>[argObjects.Length];
+            Dictionary<List<LinkedListNode<IObject2D>>, List<LinkedListNode<IObject2D>>> groups = new Dictionary<List<LinkedListNode<IObject2D>>, List<LinkedListNode<IObject2D>>>();
+            for (int i = 0; i < argObjects.Length; i++)
             {
-                copy.AddLast((IObject2D)obj.Clone());
+                copy[i] = new LinkedList<IObject2D>();
+                foreach (IObject2D obj in argObjects[i])
+                {
+                    LinkedListNode<IObject2D> node = copy[i].AddLast((IObject2D)((Object2D)obj).Copy());
+                    if (obj.OwnerGroup != null)
+                    {
+                        if (!groups.ContainsKey(obj.OwnerGroup))
+                        {
+                            groups[obj.OwnerGroup] = new List<LinkedListNode<IObject2D>>();
+                        }
+                        groups[obj.OwnerGroup].Add(node);
+                        node.Value.OwnerGroup = groups[obj.OwnerGroup];
+                    }
+                }
             }
             return copy;
         }

@@ -144,5 +144,14 @@ namespace BlackBoardControl.Model.Object
             copy.OwnerGroup = null;
             return copy;
         }
+
+        /// <summary>
+        /// The object exactly as it is, for undo snapshots and page copies; Clone may place a
+        /// copy aside for pasting.
+        /// </summary>
+        internal virtual object Copy()
+        {
+            return this.Clone();
+        }
     }
 }

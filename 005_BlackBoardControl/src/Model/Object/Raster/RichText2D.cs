@@ -62,5 +62,13 @@ namespace BlackBoardControl.Model.Object.Raster
                 throw;
             }
         }
+
+        /// <summary>
+        /// The text where it is, with its name and transform.
+        /// </summary>
+        internal override object Copy()
+        {
+            return base.Clone();
+        }
     }
 }
