@@ -74,6 +74,23 @@ namespace Tests.BlackBoardWorkbench
         }
 
         [Fact]
+        public void CopiedObjectsAllPasteWhereTheBoardWasLastClicked()
+        {
+            TransparentWorkbench board = NewBoard(ControllerMode.DrawPen);
+            Drag(board, new Point(50, 50), new Point(100, 50));
+            Drag(board, new Point(50, 80), new Point(100, 80));
+            board.Paper.SelectAllObjects();
+            board.CopyObject();
+            board.Mode = ControllerMode.Select;
+            IController controller = board;
+            controller.OnMouseDown(new MouseEventArgs(MouseButtons.Left, 1, 250, 200, 0));
+            controller.OnMouseUp(new MouseEventArgs(MouseButtons.Left, 1, 250, 200, 0));
+            board.PastObject();
+            Assert.Equal(4, board.Paper.ObjectCount);
+            Assert.Equal(Red.ToArgb(), PixelOf(board, 275, 233).ToArgb());
+        }
+
+        [Fact]
         public void AZoomedBoardDrawsOnThePageAtThePointUnderThePointer()
         {
             TransparentWorkbench board = NewBoard(ControllerMode.DrawPen);

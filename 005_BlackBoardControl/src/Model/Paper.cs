@@ -1352,7 +1352,6 @@ namespace BlackBoardControl.Model
                 s_clipboardMulti.Add((IObject2D)node.Value.Clone());
             }
             IObject2D first = s_clipboardMulti[0];
-            s_clipboard[(int)PasteType.Default] = first;
             s_clipboard[(int)PasteTypeOf(first)] = first;
             s_clipboard[(int)PasteType.MultiObjects] = first;
         }
@@ -1706,8 +1705,10 @@ namespace BlackBoardControl.Model
         public void PasteObjects(PasteType argType, Point argPosition, IView argView)
         {
             // The pasted objects keep their shape; their bound's top-left goes to the position.
-            List<IObject2D> source = argType == PasteType.MultiObjects ? s_clipboardMulti : new List<IObject2D>();
-            if (argType != PasteType.MultiObjects && s_clipboard[(int)argType] != null)
+            // Default and MultiObjects paste every copied object; another type, the one kept for it.
+            bool all = argType == PasteType.Default || argType == PasteType.MultiObjects;
+            List<IObject2D> source = all ? s_clipboardMulti : new List<IObject2D>();
+            if (!all && s_clipboard[(int)argType] != null)
             {
                 source.Add(s_clipboard[(int)argType]);
             }
