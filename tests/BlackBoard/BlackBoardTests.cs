@@ -227,6 +227,18 @@ namespace Tests.BlackBoard
     public class DocumentPageTests
     {
         [Fact]
+        public void APageBelongsToTheDocumentItIsMadeOrPastedIn()
+        {
+            IDocument first = Document.CreateDocument(new Size(100, 100));
+            IDocument second = Document.CreateDocument(new Size(100, 100));
+            Assert.Same(first, first.PapersInternal[0].Owner);
+            Assert.Same(first, first.InsertPaper(0).Owner);
+            first.CopyPaper(0);
+            second.PastePaper(0);
+            Assert.Same(second, second.PapersInternal[0].Owner);
+        }
+
+        [Fact]
         public void PagesInsertDeleteMoveCopyCutAndPasteInOrder()
         {
             IDocument document = Document.CreateDocument(new Size(100, 100));

@@ -31,14 +31,14 @@ namespace BlackBoardControl.Model
         protected Document(Size argPaperSize)
         {
             this.m_paperSize = argPaperSize;
-            this.m_papers.Add(BlackBoardControl.Model.Paper.CreatePaper(null, argPaperSize));
+            this.m_papers.Add(BlackBoardControl.Model.Paper.CreatePaper(this, null, argPaperSize));
         }
 
         protected Document(Size argPaperSize, PririraFile argPririraFile)
         {
             this.m_pririraFile = argPririraFile;
             this.m_paperSize = argPaperSize;
-            this.m_papers.Add(BlackBoardControl.Model.Paper.CreatePaper(argPririraFile.Slide, argPaperSize));
+            this.m_papers.Add(BlackBoardControl.Model.Paper.CreatePaper(this, argPririraFile.Slide, argPaperSize));
         }
 
         public static IDocument CreateDocument(Size argPaperSize)
@@ -133,13 +133,14 @@ namespace BlackBoardControl.Model
             if (s_clipboard != null)
             {
                 IPaper item = (IPaper)s_clipboard.Clone();
+                ((BlackBoardControl.Model.Paper)item).Owner = this;
                 this.m_papers[argIdx] = item;
             }
         }
 
         public IPaper NewPaper()
         {
-            IPaper paper = BlackBoardControl.Model.Paper.CreatePaper(null, this.m_paperSize);
+            IPaper paper = BlackBoardControl.Model.Paper.CreatePaper(this, null, this.m_paperSize);
             if (this.m_pririraFile != null)
             {
                 this.m_pririraFile.Slide.Add(paper.XmlData);
@@ -154,7 +155,7 @@ namespace BlackBoardControl.Model
         /// </summary>
         public IPaper InsertPaper(int argIdx)
         {
-            IPaper paper = BlackBoardControl.Model.Paper.CreatePaper(null, this.m_paperSize);
+            IPaper paper = BlackBoardControl.Model.Paper.CreatePaper(this, null, this.m_paperSize);
             if (this.m_pririraFile != null)
             {
                 this.m_pririraFile.Slide.Add(paper.XmlData);

@@ -2515,11 +2515,11 @@ namespace BlackBoardControl.Model
         private static int s_xmlDataId;
 
         /// <summary>
-        /// A blank page of the given size; with a slide, its entry is added to the slide.
+        /// A blank page of the given size in its document; with a slide, its entry is added to the slide.
         /// </summary>
-        internal static IPaper CreatePaper(Slide argSlide, Size argPaperSize)
+        internal static IPaper CreatePaper(IDocument argDocument, Slide argSlide, Size argPaperSize)
         {
-            Paper paper = new Paper(null);
+            Paper paper = new Paper(argDocument);
             paper.m_size = argPaperSize;
             paper.m_xmlData = new XmlData { ID = NextXmlDataId() };
             if (argSlide != null)
