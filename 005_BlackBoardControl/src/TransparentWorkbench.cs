@@ -547,8 +547,8 @@ namespace BlackBoardControl
         }
 
         /// <summary>
-        /// The pen width, or with variable width and a pen pressure, the width for that pressure
-        /// between the width object's minimum and maximum.
+        /// The pen width, or with variable width and a pen pressure, the width object's step for
+        /// that pressure (steps over 0..1023, from its minimum to its maximum), as PaperContext.
         /// </summary>
         private float StrokeWidth(InkPoint argInkPoint)
         {
@@ -556,9 +556,8 @@ namespace BlackBoardControl
             {
                 return m_penWidth;
             }
-            setMaxStrokeWidth(m_penWidthObject.MaxWidth);
-            setMinStrokeWidth(m_penWidthObject.MinWidth);
-            return computeStrokeWidthForPressure(argInkPoint.Velocity, argInkPoint.Pressure);
+            List<float> widths = m_penWidthObject.PressureWidths;
+            return widths[Math.Min(widths.Count - 1, Math.Max(0, argInkPoint.Pressure) * widths.Count / 1024)];
         }
         #endregion
         #endregion

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
@@ -142,6 +143,26 @@ namespace Tests.BlackBoardWorkbench
             anoto.OnPenUp("pen", 0, 1, false, true);
             Assert.Equal(Red.ToArgb(), PixelOf(board, 300, 150).ToArgb());
             Assert.Equal(Color.White.ToArgb(), PixelOf(board, 300, 280).ToArgb());
+        }
+
+        [Fact]
+        public void VariableWidthWacomStrokesTakeThePenWidthStepOfTheirPressure()
+        {
+            TransparentWorkbench board = NewBoard(ControllerMode.DrawPen);
+            board.PenWidthMode = PenWidthMode.VariableWidth;
+            board.PenWidthObject = PenWidthFactory.Instance.GetPenWidth("heavy");
+            IWacomPenController wacom = board;
+            foreach (int pressure in new[] { 100, 1100 })
+            {
+                List<InkPoint> points = new List<InkPoint>();
+                for (int x = 5250; x <= 15750; x += 5250)
+                {
+                    points.Add(new InkPoint(x, 7500, pressure, 0, System.DateTime.Now, "pad", x, 7500));
+                    wacom.OnPenNewCoordinate(points[points.Count - 1]);
+                }
+                wacom.OnPenUp(points);
+            }
+            Assert.Equal(new[] { 6.8f, 9.8f }, board.Paper.GetObjects().SelectMany(layer => layer).Select(o => o.Width));
         }
 
         [Fact]
