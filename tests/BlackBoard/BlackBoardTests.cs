@@ -239,6 +239,16 @@ namespace Tests.BlackBoard
         }
 
         [Fact]
+        public void PagesAreTakenByIdInTheGivenOrderAndKnowTheirIndex()
+        {
+            IDocument document = Document.CreateDocument(new Size(100, 100));
+            IPaper a = document.PapersInternal[0];
+            IPaper b = document.NewPaper();
+            Assert.Equal(new[] { b, a }, document.GetPapersByIds(new[] { b.Id, "none", a.Id }));
+            Assert.Equal(1, ((Paper)b).GetLastPaperPageIndex("pen"));
+        }
+
+        [Fact]
         public void PagesInsertDeleteMoveCopyCutAndPasteInOrder()
         {
             IDocument document = Document.CreateDocument(new Size(100, 100));

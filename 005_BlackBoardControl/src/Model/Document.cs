@@ -124,6 +124,11 @@ namespace BlackBoardControl.Model
             this.m_papers.Insert(argDstIdx, item);
         }
 
+        public List<IPaper> GetPapersByIds(string[] paperIds)
+        {
+            return paperIds.Select(id => this.m_papers.FirstOrDefault(p => p.Id == id)).Where(p => p != null).ToList();
+        }
+
         /// <summary>
         /// Pastes a fresh clone so the clipboard can be pasted repeatedly; the page at argIdx is
         /// replaced without being disposed or removed from the slide.

@@ -83,5 +83,10 @@ namespace BlackBoardControl.Model
         /// <param name="argSrcIdx">纸张(黑板)索引</param>
         /// <param name="argDstIdx">纸张(黑板)索引</param>
         void MovePaper(int argSrcIdx, int argDstIdx);
+        /// <summary>
+        /// 按给定编号的顺序取页, 不存在的编号跳过
+        /// </summary>
+        /// <param name="paperIds">纸张(黑板)编号</param>
+        List<IPaper> GetPapersByIds(string[] paperIds);
     }
 }

@@ -188,7 +188,11 @@ namespace BlackBoardControl.Model
         /// <summary>
         /// 纸张在幻灯片文件中的条目
         /// </summary>
-        XmlData XmlData { get; }
+        RecordDrawing.XmlData XmlData { get; }
+        /// <summary>
+        /// 页面图片
+        /// </summary>
+        Image Image { get; }
         /// <summary>
         /// 命中对象
         /// </summary>

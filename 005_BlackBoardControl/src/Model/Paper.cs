@@ -8,6 +8,7 @@ namespace BlackBoardControl.Model
     using Entity;
     using Entity.Bean;
     using q3uifC6dT931xg0UY6;
+    using RecordDrawing;
     using System;
     using System.Collections.Generic;
     using System.Drawing;
@@ -2537,6 +2538,22 @@ namespace BlackBoardControl.Model
         public XmlData XmlData
         {
             get { return this.m_xmlData; }
+        }
+
+        /// <summary>
+        /// 页面图片
+        /// </summary>
+        public Image Image
+        {
+            get { return this.CaptureEntireRegion(); }
+        }
+
+        /// <summary>
+        /// 客户端设备笔迹所写的页(文档中的序号)
+        /// </summary>
+        public int GetLastPaperPageIndex(string clientId)
+        {
+            return this.m_document == null ? 0 : this.m_document.Papers.IndexOf(this);
         }
 
         private void Changed()

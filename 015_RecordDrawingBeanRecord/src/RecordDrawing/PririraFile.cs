@@ -77,6 +77,8 @@ namespace RecordDrawing
 		int _UpdateTextCount;
 		//删除文本的次数
 		int _DeleteTextCount;
+		//白板页面的条目(每页一个XmlData)
+		Slide _Slide = new Slide();
 
 		public PririraFileType PririraFileType {
 			get {
@@ -408,6 +410,12 @@ namespace RecordDrawing
 			}
 			set {
 				_DeleteTextCount = value;
+			}
+		}
+
+		public Slide Slide {
+			get {
+				return _Slide;
 			}
 		}
 

@@ -1,4 +1,4 @@
-namespace BlackBoardControl.Model
+namespace RecordDrawing
 {
     /// <summary>
     /// A page's entry in the slide file; ID is a number (Document.Papers sorts by it).
