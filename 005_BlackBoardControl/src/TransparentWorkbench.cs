@@ -53,6 +53,8 @@ namespace BlackBoardControl
         }
         private void m_contextMenuStrip_Opening(object sender, CancelEventArgs e)
         {
+            // The menu holds select mode's object actions: other modes, and no page, keep it shut.
+            e.Cancel = CurrentHandler == null || m_controllerMode != ControllerMode.Select;
             if (CurrentHandler != null) CurrentHandler.OnContextMenuOpening(sender, e);
         }
         public IPaper Paper
@@ -1203,7 +1205,52 @@ namespace BlackBoardControl
         }
         private void InitializeComponent()
         {
+            this.components = new System.ComponentModel.Container();
+            this.m_contextMenuStrip = new System.Windows.Forms.ContextMenuStrip(this.components);
+            this.copyMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.cutMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.pasteMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.arrangeMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.groupMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.ungroupMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.deleteMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.addImageMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.pasteImageFromClipboardMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.m_contextMenuStrip.SuspendLayout();
             this.SuspendLayout();
+            // 
+            // m_contextMenuStrip: the arrange item stays at index 3 (select mode fills its submenu)
+            // 
+            this.m_contextMenuStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.copyMenuItem,
+            this.cutMenuItem,
+            this.pasteMenuItem,
+            this.arrangeMenuItem,
+            this.groupMenuItem,
+            this.ungroupMenuItem,
+            this.deleteMenuItem,
+            this.addImageMenuItem,
+            this.pasteImageFromClipboardMenuItem});
+            this.m_contextMenuStrip.Name = "m_contextMenuStrip";
+            this.m_contextMenuStrip.Opening += new System.ComponentModel.CancelEventHandler(this.m_contextMenuStrip_Opening);
+            this.copyMenuItem.Name = "copyMenuItem";
+            this.copyMenuItem.Text = "复制";
+            this.cutMenuItem.Name = "cutMenuItem";
+            this.cutMenuItem.Text = "剪切";
+            this.pasteMenuItem.Name = "pasteMenuItem";
+            this.pasteMenuItem.Text = "粘贴";
+            this.arrangeMenuItem.Name = "arrangeMenuItem";
+            this.arrangeMenuItem.Text = "排列";
+            this.groupMenuItem.Name = "groupMenuItem";
+            this.groupMenuItem.Text = "组合";
+            this.ungroupMenuItem.Name = "ungroupMenuItem";
+            this.ungroupMenuItem.Text = "取消组合";
+            this.deleteMenuItem.Name = "deleteMenuItem";
+            this.deleteMenuItem.Text = "删除";
+            this.addImageMenuItem.Name = "addImageMenuItem";
+            this.addImageMenuItem.Text = "更换图片";
+            this.pasteImageFromClipboardMenuItem.Name = "pasteImageFromClipboardMenuItem";
+            this.pasteImageFromClipboardMenuItem.Text = "粘贴图片";
             // 
             // TransparentWorkbench
             // 
@@ -1217,6 +1264,8 @@ namespace BlackBoardControl
             this.MouseCaptureChanged += new System.EventHandler(this.Workbench_MouseCaptureChanged);
             this.DragEnter += new System.Windows.Forms.DragEventHandler(this.Workbench_DragEnter);
             this.MouseWheel += new System.Windows.Forms.MouseEventHandler(this.Workbench_MouseWheel);
+            this.ContextMenuStrip = this.m_contextMenuStrip;
+            this.m_contextMenuStrip.ResumeLayout(false);
             this.ResumeLayout(false);
         }
         /// <summary>
@@ -1254,6 +1303,15 @@ namespace BlackBoardControl
             public EventHandlerSelect(TransparentWorkbench argWorkbench)
             {
                 m_workbench = argWorkbench;
+                // The object menu's items run this handler's actions.
+                m_workbench.copyMenuItem.Click += new EventHandler(CopyClick);
+                m_workbench.cutMenuItem.Click += new EventHandler(CutClick);
+                m_workbench.pasteMenuItem.Click += new EventHandler(PasteClick);
+                m_workbench.groupMenuItem.Click += new EventHandler(GroupClick);
+                m_workbench.ungroupMenuItem.Click += new EventHandler(UngroupClick);
+                m_workbench.deleteMenuItem.Click += new EventHandler(DeleteClick);
+                m_workbench.addImageMenuItem.Click += new EventHandler(AddImageClick);
+                m_workbench.pasteImageFromClipboardMenuItem.Click += new EventHandler(PasteImageFromClipboardClick);
             }
             Cursor m_cursorHolder;
             bool m_lMoved;
@@ -1356,54 +1414,108 @@ namespace BlackBoardControl
             }
             private void MoveToFirstClick(object sender, EventArgs e)
             {
+                // After each arrange action the submenu is emptied; the next hover move rebuilds it.
+                m_workbench.MoveToFront();
+                m_workbench.arrangeMenuItem.DropDownItems.Clear();
+                m_workbench.Invalidate();
             }
             private void MoveFrontClick(object sender, EventArgs e)
             {
-  
+                ((ILayer)m_workbench.Paper).MoveFront();
+                m_workbench.arrangeMenuItem.DropDownItems.Clear();
+                m_workbench.Invalidate();
             }
             private void MoveBackClick(object sender, EventArgs e)
             {
-                
+                ((ILayer)m_workbench.Paper).MoveBack();
+                m_workbench.arrangeMenuItem.DropDownItems.Clear();
+                m_workbench.Invalidate();
             }
             private void MoveToLastClick(object sender, EventArgs e)
             {
-
+                m_workbench.MoveToBack();
+                m_workbench.arrangeMenuItem.DropDownItems.Clear();
+                m_workbench.Invalidate();
             }
             private void MoveToBottomLayerClick(object sender, EventArgs e)
             {
+                ((ILayer)m_workbench.Paper).MoveToBottomLayer();
+                m_workbench.arrangeMenuItem.DropDownItems.Clear();
+                m_workbench.Invalidate();
             }
             private void MoveToMiddleLayerClick(object sender, EventArgs e)
             {
+                ((ILayer)m_workbench.Paper).MoveToMiddleLayer();
+                m_workbench.arrangeMenuItem.DropDownItems.Clear();
+                m_workbench.Invalidate();
             }
             private void MoveToTopLayerClick(object sender, EventArgs e)
             {
+                ((ILayer)m_workbench.Paper).MoveToTopLayer();
+                m_workbench.arrangeMenuItem.DropDownItems.Clear();
+                m_workbench.Invalidate();
             }
             private void GroupClick(object sender, EventArgs e)
             {
-
+                m_workbench.Paper.GroupObjects();
+                m_workbench.Invalidate();
             }
             private void UngroupClick(object sender, EventArgs e)
             {
+                m_workbench.Paper.UngroupObjects();
+                m_workbench.Invalidate();
             }
+            /// <summary>
+            /// Replaces the picture selected alone with one from a file, in its place and size.
+            /// </summary>
             private void AddImageClick(object sender, EventArgs e)
             {
-
+                Model.Paper paper = m_workbench.Paper as Model.Paper;
+                IObject2D selectedObj = paper == null ? null : paper.GetInsertImageObject2D();
+                if (selectedObj == null) return;
+                OpenFileDialog dlg = new OpenFileDialog();
+                dlg.Filter = "图像文件(*.bmp,*.jpg,*gif,*.tiff,*.png)|*.bmp;*.jpg;*gif;*.tiff;*.png";
+                if (dlg.ShowDialog() == DialogResult.OK)
+                {
+                    Image temp;
+                    using (Image loaded = Image.FromFile(dlg.FileName))
+                    {
+                        temp = new Bitmap(loaded);
+                    }
+                    // The old picture's delete is the one undo step of the replacement.
+                    Entity.Bean.ImageData data = paper.GetObjectImageData(selectedObj);
+                    paper.DeleteObjects();
+                    paper.SetImage(dlg.FileName, temp.Size, temp, data, selectedObj.OwnerLayer, false);
+                    m_workbench.Invalidate();
+                }
             }
 
             private void DeleteClick(object sender, EventArgs e)
             {
+                m_workbench.Paper.DeleteObjects();
+                m_workbench.Invalidate();
             }
             private void PasteImageFromClipboardClick(object sender, EventArgs e)
             {
+                // The picture's top-left goes where the menu was opened.
+                Image image = Clipboard.GetImage();
+                if (image != null)
+                {
+                    m_workbench.Paper.NewObject(ObjectType.Image, m_downPoint, m_workbench, null, image.Size, image);
+                    m_workbench.Invalidate();
+                }
             }
             private void CopyClick(object sender, EventArgs e)
             {
+                m_workbench.CopyObject();
             }
             private void CutClick(object sender, EventArgs e)
             {
+                m_workbench.Paper.CutObjects();
             }
             private void PasteClick(object sender, EventArgs e)
             {
+                m_workbench.PastObject();
             }
             public override void OnRMouseMove(MouseEventArgs argEvent)
             {
@@ -1415,6 +1527,52 @@ namespace BlackBoardControl
 
             public override void OnMouseMove(MouseEventArgs argEvent)
             {
+                // The arrange submenu is rebuilt on every hover move while something is selected
+                // and the control has a parent form.
+                if (m_workbench.Paper.GetSelectedObjectInfo().Length >= 1 && m_workbench.ParentForm != null)
+                {
+                    ToolStripMenuItem moveToFirstMenuItem = new ToolStripMenuItem("置顶");
+                    // Each item runs its action on hover as well as on click.
+                    moveToFirstMenuItem.MouseHover += new EventHandler(MoveToFirstClick);
+                    moveToFirstMenuItem.Click += new EventHandler(MoveToFirstClick);
+
+                    ToolStripMenuItem moveToPrevMenuItem = new ToolStripMenuItem("上移一层");
+                    moveToPrevMenuItem.MouseHover += new EventHandler(MoveFrontClick);
+                    moveToPrevMenuItem.Click += new EventHandler(MoveFrontClick);
+
+                    ToolStripMenuItem moveToNextMenuItem = new ToolStripMenuItem("下移一层");
+                    moveToNextMenuItem.MouseHover += new EventHandler(MoveBackClick);
+                    moveToNextMenuItem.Click += new EventHandler(MoveBackClick);
+
+                    ToolStripMenuItem moveToLastMenuItem = new ToolStripMenuItem("置底");
+                    moveToLastMenuItem.MouseHover += new EventHandler(MoveToLastClick);
+                    moveToLastMenuItem.Click += new EventHandler(MoveToLastClick);
+
+                    ToolStripMenuItem moveToBottomLayerMenuItem = new ToolStripMenuItem("置为底层");
+                    moveToBottomLayerMenuItem.MouseHover += new EventHandler(MoveToBottomLayerClick);
+                    moveToBottomLayerMenuItem.Click += new EventHandler(MoveToBottomLayerClick);
+
+                    ToolStripMenuItem moveToMiddleLayerMenuItem = new ToolStripMenuItem("置为中间层");
+                    moveToMiddleLayerMenuItem.MouseHover += new EventHandler(MoveToMiddleLayerClick);
+                    moveToMiddleLayerMenuItem.Click += new EventHandler(MoveToMiddleLayerClick);
+
+                    ToolStripMenuItem moveToTopLayerMenuItem = new ToolStripMenuItem("置为顶层");
+                    moveToTopLayerMenuItem.MouseHover += new EventHandler(MoveToTopLayerClick);
+                    moveToTopLayerMenuItem.Click += new EventHandler(MoveToTopLayerClick);
+
+                    ToolStripMenuItem arrangeMenuItem = m_workbench.arrangeMenuItem;
+
+                    arrangeMenuItem.DropDownItems.Clear();
+
+                    arrangeMenuItem.DropDownItems.Add(moveToFirstMenuItem);
+                    arrangeMenuItem.DropDownItems.Add(moveToPrevMenuItem);
+                    arrangeMenuItem.DropDownItems.Add(moveToNextMenuItem);
+                    arrangeMenuItem.DropDownItems.Add(moveToLastMenuItem);
+                    arrangeMenuItem.DropDownItems.Add("-");
+                    arrangeMenuItem.DropDownItems.Add(moveToBottomLayerMenuItem);
+                    arrangeMenuItem.DropDownItems.Add(moveToMiddleLayerMenuItem);
+                    arrangeMenuItem.DropDownItems.Add(moveToTopLayerMenuItem);
+                }
             }
             /// <summary>
             /// 绘制选择框: a dotted frame drawn reversibly, so drawing it twice takes it off.
@@ -1744,5 +1902,15 @@ namespace BlackBoardControl
         /// components it holds.
         /// </summary>
         private System.ComponentModel.IContainer components = null;
+        private System.Windows.Forms.ContextMenuStrip m_contextMenuStrip;
+        private System.Windows.Forms.ToolStripMenuItem copyMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem cutMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem pasteMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem arrangeMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem groupMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem ungroupMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem deleteMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem addImageMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem pasteImageFromClipboardMenuItem;
     }
 }

@@ -74,6 +74,38 @@ namespace Tests.BlackBoardWorkbench
         }
 
         [Fact]
+        public void SelectModeMenuArrangesCopiesPastesAndDeletesWhatTheRightClickSelected()
+        {
+            TransparentWorkbench board = NewBoard(ControllerMode.DrawPen);
+            new Form().Controls.Add(board);
+            Drag(board, new Point(50, 100), new Point(350, 100));
+            board.PenColor = Color.Blue;
+            Drag(board, new Point(200, 50), new Point(200, 150));
+            ContextMenuStrip menu = board.ContextMenuStrip;
+            menu.Show(board, new Point(10, 10));
+            Assert.False(menu.Visible);
+
+            board.Mode = ControllerMode.Select;
+            menu.Show(board, new Point(10, 10));
+            Assert.True(menu.Visible);
+            menu.Close();
+            IController controller = board;
+            controller.OnMouseDown(new MouseEventArgs(MouseButtons.Right, 1, 100, 100, 0));
+            controller.OnMouseUp(new MouseEventArgs(MouseButtons.Right, 1, 100, 100, 0));
+            controller.OnMouseMove(new MouseEventArgs(MouseButtons.None, 0, 100, 100, 0));
+            ((ToolStripMenuItem)menu.Items["arrangeMenuItem"]).DropDownItems[0].PerformClick();
+            Assert.Equal(Red.ToArgb(), PixelOf(board, 200, 100).ToArgb());
+
+            menu.Items["copyMenuItem"].PerformClick();
+            controller.OnMouseDown(new MouseEventArgs(MouseButtons.Left, 1, 100, 200, 0));
+            controller.OnMouseUp(new MouseEventArgs(MouseButtons.Left, 1, 100, 200, 0));
+            menu.Items["pasteMenuItem"].PerformClick();
+            Assert.Equal(Red.ToArgb(), PixelOf(board, 200, 203).ToArgb());
+            menu.Items["deleteMenuItem"].PerformClick();
+            Assert.Equal(Color.White.ToArgb(), PixelOf(board, 200, 203).ToArgb());
+        }
+
+        [Fact]
         public void AZoomedBoardDrawsOnThePageAtThePointUnderThePointer()
         {
             TransparentWorkbench board = NewBoard(ControllerMode.DrawPen);
