@@ -52,13 +52,20 @@ namespace RenleVia
             Controls.Add(_board);
 
             // The web side's drawing card writes on the blackboard's page.
-            GciDeviceHelper.GciPadController.Model = new GciDeviceHelper.GciPadModel { CurrentPaper = new GciDeviceHelper.GciPaper((Paper)_board.Paper) };
+            // Its card messages go out as the local device's (LocalDeviceId).
+            GciDeviceHelper.GciPadController.Model = new GciDeviceHelper.GciPadModel { CurrentPaper = new GciDeviceHelper.GciPaper((Paper)_board.Paper),
+                CardApDevice = new GciDeviceHelper.GciCardApDevice { DeviceId = ToaToiDeviceHelper.AppSettingsHelper.Instance.LocalDevice.DeviceId } };
 
             // The pen devices: the known pens' ids, and the Robot pen's dongle when it is plugged in.
             PendoDeviceFactory.Instance.LoadDeviceIdData();
             WacomDeviceFactory.Instance.LoadDeviceIdData();
             IntPtr dongle = J0NoteNetApi.CreateJ0DongleObject();
             if (dongle != IntPtr.Zero) _robotDevice.UsbDeviceConnect(dongle);
+            // While the dongle is connected, the Robot pen writes on the blackboard.
+            RobotPenWriter robotPenWriter = new RobotPenWriter(_robotDevice, _board);
+            Timer robotPenTimer = new Timer { Interval = 100 };
+            robotPenTimer.Tick += (sender, e) => robotPenWriter.Poll();
+            robotPenTimer.Start();
 
             // The Tm phone link: its protocol and web servers run while the window is open.
             _tmContext.StartServers();
@@ -79,6 +86,7 @@ namespace RenleVia
                     WebSocketHelper.Instance.CloseWebSocket();
                     WacomDeviceHelper.BtapDeviceHelper.Instance.Close();
                 }
+                robotPenTimer.Dispose();
                 if (_robotDevice.IsUsbConnected) _robotDevice.UsbDeviceDisconnect();
                 if (_pendoDevice.PendoDevice.IsUsbConnected) _pendoDevice.Close();
                 _sehoDevice.Close();

@@ -201,8 +201,9 @@ namespace RenleVia
         {
             lock (locker)
             {
-                // A close we started ourselves skips the reconnect.
-                if (_isProcessWebSocket)
+                // A close we started ourselves skips the reconnect: while CloseWebSocket runs, or
+                // of a socket that it has already dropped (this handler waited for the lock).
+                if (_isProcessWebSocket || sender != _webSocket)
                     return;
 
                 // 一分钟

@@ -89,6 +89,7 @@ static int apply(Port *p)
     cfsetospeed(&t, codes[p->baud]);
     t.c_cflag &= ~(CSIZE | CSTOPB | PARENB | PARODD | CMSPAR | CRTSCTS);
     t.c_cflag |= sizes[p->mode & 3] | CLOCAL | CREAD;
+    t.c_iflag &= ~IXOFF;            /* cfmakeraw clears IXON but not IXOFF */
     if (p->mode & 4) t.c_cflag |= CSTOPB;
     if (p->mode & 0x08) t.c_cflag |= PARENB | ((p->mode & 0x38) == 0x08 ? PARODD : 0);
     if ((p->mode & 0x38) == 0x28) t.c_cflag |= CMSPAR | PARODD; /* mark */

@@ -241,6 +241,18 @@ namespace Tests.AnswerDevices
             Assert.True(Wait.Until(() => ap.IsRouting));
             Assert.False(ap.SendStroke("01:01:01:01:01:01", new[] { new Point(1, 1) }, 80));
         }
+
+        [Fact]
+        public void APortWithNoAccessPointDoesNotOpen()
+        {
+            using (Tests.Devices.StandInDevice dongle = new Tests.Devices.StandInDevice("dongle"))
+            {
+                Environment.SetEnvironmentVariable("COM213", dongle.PortName);
+                string message;
+                Assert.False(BtapDeviceHelper.Instance.Open("COM213", out message));
+                Assert.Empty(BtapDeviceHelper.Instance.PendoAp.PendoApDevices);
+            }
+        }
     }
 
     public class WebSocketLinkTests : IDisposable
@@ -312,11 +324,15 @@ namespace Tests.AnswerDevices
         [Fact]
         public void AClosedLinkNoLongerSends()
         {
+            server.MessageReceived += m => { if (m.Contains("deregisterWebSocketReq")) new Thread(() => server.Dispose()).Start(); };
             WebSocketHelper.Instance.OpenWebSocket(server.Url);
             Assert.True(Wait.Until(() => Find("registerWebSocketReq") != null));
             WebSocketHelper.Instance.CloseWebSocket();
             Assert.False(WebSocketHelper.Instance.CanSendToWebsocket());
             Assert.Equal("dtt", (string)Find("deregisterWebSocketReq")["from"]);
+            // the web side closing its end after the deregister starts no reconnect (that would hold the lock a minute)
+            Assert.True(Monitor.TryEnter(WebSocketHelper.locker, 2000));
+            Monitor.Exit(WebSocketHelper.locker);
         }
     }
 }

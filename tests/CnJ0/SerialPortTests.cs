@@ -20,6 +20,7 @@ namespace Tests.CnJ0
         [DllImport("libc")] static extern IntPtr read(int fd, byte[] buf, IntPtr count);
         [DllImport("libc")] static extern IntPtr write(int fd, byte[] buf, IntPtr count);
         [DllImport("libc")] static extern int close(int fd);
+        [DllImport("libc")] static extern int tcgetattr(int fd, byte[] termios);
 
         readonly int master;
         readonly cn.j0.SerialPort port;
@@ -83,6 +84,20 @@ namespace Tests.CnJ0
             int n = 0;
             for (int i = 0; i < 100 && n == 0; i++) { Thread.Sleep(50); n = port.Read(new byte[16], 0, 16); }
             Assert.Equal(1, n);
+        }
+
+        [Fact]
+        public void SoftwareFlowControlTurnsOnAndOff()
+        {
+            const int IXON = 0x400, IXOFF = 0x1000;
+            byte[] termios = new byte[64];
+            Assert.Equal(0, port.Open());
+            port.SoftwareFlowControl = true;
+            tcgetattr(master, termios);
+            Assert.Equal(IXON | IXOFF, BitConverter.ToInt32(termios, 0) & (IXON | IXOFF));
+            port.SoftwareFlowControl = false;
+            tcgetattr(master, termios);
+            Assert.Equal(0, BitConverter.ToInt32(termios, 0) & (IXON | IXOFF));
         }
     }
 }

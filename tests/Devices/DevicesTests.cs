@@ -1,9 +1,13 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Drawing;
 using System.IO;
 using System.IO.Ports;
 using System.Threading;
+using BlackBoardControl;
+using BlackBoardControl.Controller;
+using BlackBoardControl.Model;
 using J0NoteNet;
 using RenleVia.ComSerialPort;
 using RenleVia.Event;
@@ -85,6 +89,7 @@ namespace Tests.Devices
             Assert.Equal(ReceivePacketType.GrabAnswer, PacketUtils.GetReceivePacket("AA5504001200031").ReceivePacketType);
             Assert.Null(PacketUtils.GetReceivePacket("AA5509001200031"));
             Assert.Null(PacketUtils.GetReceivePacket("noise"));
+            Assert.Null(PacketUtils.GetReceivePacket("AA5502ZZZZ0007D"));
             Assert.Equal(-1, PacketUtils.GetChanelNo("0012"));
         }
 
@@ -275,6 +280,18 @@ namespace Tests.Devices
             Assert.True(robot.IsUsbDisconnected);
             Assert.False(robot.BleConnected);
             Assert.Empty(robot.GetPoints());
+        }
+
+        [Fact]
+        public void TheRobotPensStrokeReachesTheBoardPage()
+        {
+            RobotDevice robot = new RobotDevice();
+            robot.UsbDeviceConnect(J0NoteNetApi.CreateJ0DongleObject());
+            TransparentWorkbench board = new TransparentWorkbench { Size = new Size(420, 300), Paper = Document.CreateDocument(new Size(420, 300)).PapersInternal[0], Mode = ControllerMode.DrawPen };
+            new RobotPenWriter(robot, board).Poll();
+            Assert.True(robot.BleConnected);
+            Assert.Equal(1, board.Paper.ObjectCount);
+            robot.UsbDeviceDisconnect();
         }
     }
 }

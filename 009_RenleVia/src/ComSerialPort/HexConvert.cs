@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 
 namespace RenleVia.ComSerialPort
 {
@@ -7,10 +8,11 @@ namespace RenleVia.ComSerialPort
     /// </summary>
     public class HexConvert
     {
-        // "0010" -> 16
+        // "0010" -> 16; -1 for text that is not hex
         public static int HexString2Int(string hex)
         {
-            return Convert.ToInt32(hex, 16);
+            int value;
+            return int.TryParse(hex, NumberStyles.HexNumber, CultureInfo.InvariantCulture, out value) ? value : -1;
         }
     }
 }

@@ -37,7 +37,8 @@ namespace RenleVia.ComSerialPort
         }
 		
         /// <summary>
-        /// Returns 0 for null and -1 when the HEAD_START+HEAD_END marker is absent. Otherwise it
+        /// Returns 0 for null and -1 when the HEAD_START+HEAD_END marker is absent or the channel is
+        /// not hex. Otherwise it
         /// skips 2 characters after the marker and passes the next 4 to HexConvert.HexString2Int.
         /// For example, "ab0010…" after the marker passes "0010". Fewer than 6 characters after the
         /// marker makes Substring throw.
@@ -157,7 +158,8 @@ namespace RenleVia.ComSerialPort
             {
                 return null;
             }
-            return packet;
+            // a channel that is not hex: dropped like unknown text
+            return packet.ChannelNo < 0 ? null : packet;
         }
     }
 }

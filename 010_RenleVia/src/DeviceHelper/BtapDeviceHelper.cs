@@ -83,7 +83,7 @@ namespace WacomDeviceHelper
         }
 
         /// <summary>
-        /// 打开接收器串口: 测试、获取软件版本、开启传输
+        /// 打开接收器串口: 测试(无应答则失败)、获取软件版本、开启传输
         /// </summary>
         public bool Open(string portName, out string message)
         {
@@ -98,11 +98,25 @@ namespace WacomDeviceHelper
                 return false;
             }
             PendoApDevice apDevice = new PendoApDevice(PendoAp);
+            IsTestSuccess = false;
             apDevice.UsbDeviceConnectPcomm(serialPort, portName, (sender, e) => OnDataReceived(apDevice));
             PendoAp.PendoApDevices[portName] = apDevice;
             PendoAp.LastApDeviceType = ApDeviceType.PendoBT20;
 
             Send(new PendoBtapSendPacket(apDevice, PendoBtapPacketUtils.GetTestCommand(), "test"));
+            // 等待测试应答(2秒): 没有接收器的串口关闭
+            for (int i = 0; i < 20 && !IsTestSuccess; i++)
+                Thread.Sleep(100);
+            if (!IsTestSuccess)
+            {
+                PendoAp.PendoApDevices.Remove(portName);
+                apDevice.UsbDeviceDisconnectPcomm();
+                serialPort.Close();
+                message = "no access point answers on " + portName;
+                LogHelper.Info(message, false);
+                OnSerialPortDeviceChanged(ComSerialPortDeviceStatus.Disconnect, 1, message);
+                return false;
+            }
             Send(new PendoBtapSendPacket(apDevice, PendoBtapPacketUtils.GetBtapSoftwareVersionCommand(), "software version"));
             Send(new PendoBtapSendPacket(apDevice, PendoBtapPacketUtils.GetBtapStartRoutingCommand(), "start routing"));
             message = "";
