@@ -232,8 +232,9 @@ namespace RenleVia
         }
 
         /// <summary>
-        /// KeyDown runs on the overlay thread, so ExitThread here ends that thread's loop directly.
-        /// FormClosed is unhooked first, as in EndLoad.
+        /// KeyDown runs on the overlay thread, so F3 hands the closing to EndLoad on another thread:
+        /// this one stays free for a progress call waiting on it with the form locked, and EndLoad
+        /// clears instance, so later calls find no overlay. FormClosed is unhooked first, as in EndLoad.
         /// </summary>
         private static void instance_KeyDown(object sender, KeyEventArgs e)
         {
@@ -244,7 +245,7 @@ namespace RenleVia
                 instance.FormClosed -= new FormClosedEventHandler(instance_FormClosed);
                 instance.TopMost = false;
 
-                System.Windows.Forms.Application.ExitThread();
+                new System.Threading.Thread(EndLoad).Start();
             }
         }
 

@@ -168,6 +168,22 @@ namespace Tests.Screens
         }
 
         [Fact]
+        public void F3ClosesTheLoadingOverlayAndLaterCallsFindNone()
+        {
+            using (var owner = new Form())
+            {
+                owner.Show();
+                FrmLoadingWait.StartLoad(owner, 10);
+                FrmLoadingWait overlay = null;
+                Assert.True(Pump(5000, () => (overlay = Application.OpenForms.OfType<FrmLoadingWait>().FirstOrDefault(f => f.Visible)) != null));
+                overlay.Invoke(new Action(() => Raise(overlay, "OnKeyDown", new KeyEventArgs(Keys.F3))));
+                Assert.True(Pump(5000, () => overlay.IsDisposed));
+                FrmLoadingWait.AddProgressValue(1);
+                FrmLoadingWait.EndLoad();
+            }
+        }
+
+        [Fact]
         public void UploadingDialogClosesOnRecordUploadComplete()
         {
             var frmMain = (FrmMain)FormatterServices.GetUninitializedObject(typeof(FrmMain));
