@@ -20,7 +20,7 @@ namespace RenleVia
     /// </summary>
     public class FrmMain : Form
     {
-        private readonly TmContext _tmContext = new TmContext { ServerPort = TmConstants.SOCKET_PORT, WebServerPort = TmConstants.WEB_PORT };
+        private readonly TmContext _tmContext = new TmContext { ServerDeviceId = TmUtils.GetAndCreateServerDeviceId(), ServerPort = TmConstants.SOCKET_PORT, WebServerPort = TmConstants.WEB_PORT };
         private readonly IDocument _document = Document.CreateDocument(new Size(1024, 700));
         private readonly TransparentWorkbench _board = new TransparentWorkbench();
         private readonly RobotDevice _robotDevice = new RobotDevice();
