@@ -148,7 +148,15 @@ namespace Nancy
             }
             catch (Exception e)
             {
-                Write(response, 500, "text/plain; charset=utf-8", Encoding.UTF8.GetBytes(e.Message));
+                // The error reply fails as well when the response is already closed (HttpListener
+                // answers a POST without a body itself): then the client has its answer.
+                try
+                {
+                    Write(response, 500, "text/plain; charset=utf-8", Encoding.UTF8.GetBytes(e.Message));
+                }
+                catch (Exception)
+                {
+                }
             }
         }
 

@@ -152,6 +152,21 @@ namespace Tests.Tm
             Get("/seat/7/hello", out status);
             Assert.Equal(HttpStatusCode.NotFound, status);
         }
+
+        [Fact]
+        public void PostWithoutABodyIsAnsweredAndTheServerGoesOn()
+        {
+            using (var client = new TcpClient("127.0.0.1", _context.WebServerPort))
+            {
+                var request = Encoding.ASCII.GetBytes("POST /seat/7/hello/ann HTTP/1.1\r\nHost: 127.0.0.1\r\n\r\n");
+                client.GetStream().Write(request, 0, request.Length);
+                Assert.StartsWith("HTTP/1.1 411", new StreamReader(client.GetStream()).ReadLine());
+            }
+            Thread.Sleep(500);
+            HttpStatusCode status;
+            Get("/seat/7/hello/ann", out status);
+            Assert.Equal(HttpStatusCode.OK, status);
+        }
     }
 
     /// <summary>
