@@ -4,7 +4,9 @@ using System.Diagnostics;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
+using System.Linq;
 using System.Net;
+using System.Net.NetworkInformation;
 using System.Net.Sockets;
 using System.Text;
 using System.Threading;
@@ -286,7 +288,10 @@ namespace Tests.TelleNia
         [Fact]
         public void MacAddressOfTheLocalConnectionIsHex()
         {
-            Assert.Matches("^([0-9A-F]{12})?$", Utils.GetLocalConnectionMacAddress());
+            string mac = Utils.GetLocalConnectionMacAddress();
+            Assert.Matches("^([0-9A-F]{12})?$", mac);
+            // empty only when no interface but loopback is up
+            Assert.Equal(mac == "", !NetworkInterface.GetAllNetworkInterfaces().Any(n => n.OperationalStatus == OperationalStatus.Up && n.NetworkInterfaceType != NetworkInterfaceType.Loopback));
         }
 
         [Fact]

@@ -116,8 +116,14 @@ namespace Tests.WeiKe
             using (new TempAppFolder())
             {
                 string path = AppUtils.GetAndCreateAppLocusIdPath(3);
+                DBManager.instance();
+                var conn = new SQLiteConnection("Data Source=" + AppUtils.GetDatabaseFullFileName());
+                conn.Open();
+                new SQLiteCommand("insert into Locus(LocalLocusId) values(3)", conn).ExecuteNonQuery();
                 AppUtils.DeleteLocus(new Locus { LocalLocusId = 3 });
                 Assert.False(Directory.Exists(path));
+                Assert.Equal(0L, new SQLiteCommand("select count(*) from Locus", conn).ExecuteScalar());
+                conn.Close();
             }
         }
 
