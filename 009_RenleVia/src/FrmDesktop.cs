@@ -53,7 +53,11 @@ namespace RenleVia
 
         private void FrmDesktop_VisibleChanged(object sender, EventArgs e)
         {
-            
+            // The foreground check runs while the window is visible.
+            if (Visible)
+                StartCheckForcegroundThread();
+            else
+                StopCheckForcegroundThread();
         }
 
         private void FrmDesktop_Activated(object sender, EventArgs e)
@@ -86,6 +90,7 @@ namespace RenleVia
         private void FrmDesktop_FormClosing(object sender, FormClosingEventArgs e)
         {
             Locales.LocalAgent.Instance.LanguageChanged -= OnLanguageChanged;
+            StopCheckForcegroundThread();
         }
         #endregion
 
@@ -174,8 +179,38 @@ namespace RenleVia
             FrmDesktopMenu.Instance.OnLanguageChanged();
         }
 
+        /// <summary>
+        /// 开始检测线程: every 200 ms it looks at the foreground window; when the shell's desktop
+        /// (Progman) is in front, HideView decides on the window's thread. Alt held with Tab pressed
+        /// sets the Alt+Tab flag that HideView reads.
+        /// </summary>
         void StartCheckForcegroundThread()
         {
+            StopCheckForcegroundThread();
+            this._checkForcegroundThread = new Thread(() =>
+            {
+                while (true)
+                {
+                    Thread.Sleep(200);
+                    if (Win32.GetAsyncKeyState(0x12 /*VK_MENU*/) < 0 && Win32.GetAsyncKeyState(0x09 /*VK_TAB*/) != 0)
+                    {
+                        this._isAltPlusTab = true;
+                        this._lastAltPlusTabTime = DateTime.Now.Ticks;
+                    }
+
+                    if (this._hWndProgramManager == IntPtr.Zero)
+                    {
+                        this._hWndProgramManager = GetProgramManager(ref this._bProgramHasShell);
+                    }
+
+                    if (this._hWndProgramManager != IntPtr.Zero && RenleVia.NativeMethods.GetForegroundWindow() == this._hWndProgramManager)
+                    {
+                        _UiThread(HideView);
+                    }
+                }
+            });
+            this._checkForcegroundThread.IsBackground = true;
+            this._checkForcegroundThread.Start();
         }
 
         /// <summary>
@@ -341,6 +376,7 @@ namespace RenleVia
             // 
             // dbcTitle
             // 
+            this.dbcTitle.Controls.Add(this.lblTitle);
             this.dbcTitle.Location = new System.Drawing.Point(0, 0);
             this.dbcTitle.Name = "dbcTitle";
             this.dbcTitle.RectangleColor = System.Drawing.Color.Empty;

@@ -28,6 +28,7 @@ namespace RenleVia
             _menu.Items.Add(_itemClose);
             _itemShowDesktop.Click += (sender, e) => FrmAgent.Instance.ShowDesktopHideAllForm();
             _itemClose.Click += (sender, e) => _owner.Close();
+            OnLanguageChanged();
             ControlUtils.SetMenuStripItemWidthByText(_menu);
         }
 

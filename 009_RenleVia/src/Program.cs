@@ -16,6 +16,8 @@ namespace RenleVia
             // the log files and the server settings (AppConfig, from WeiKe.exe.config)
             AppUtils.LogSetting();
             AppUtils.ConnectingSetting();
+            // the language texts of the installed culture (lang\<culture>.ini), before the first screen asks for them
+            Locales.LanguageResources.UseDefauleCulture();
             AppDomain.CurrentDomain.UnhandledException += DumpMaker.CurrentDomain_UnhandledException;
             Application.ThreadException += DumpMaker.ApplicationThread_UnhandledException;
             Application.Run(new FrmMain());

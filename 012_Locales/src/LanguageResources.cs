@@ -1173,8 +1173,8 @@ namespace Locales
         }
 
         /// <summary>
-        /// Static, read by the single shared instance and by SR, which loads the installed culture
-        /// while it is still true. It is never set back to true.
+        /// Static, read by the single shared instance and by SR and LocalResources, which load the
+        /// installed culture while it is still true. It is never set back to true.
         /// </summary>
         internal static bool _isFirstLoad = true;
 

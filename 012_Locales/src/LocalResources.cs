@@ -10,6 +10,15 @@ namespace Locales
     /// </summary>
     public static class LocalResources
     {
+        /// <summary>
+        /// As SR: a program that has set no culture before its first call gets the installed one.
+        /// </summary>
+        static LocalResources()
+        {
+            if (LanguageResources._isFirstLoad)
+                LanguageResources.UseDefauleCulture();
+        }
+
         public static void ApplyResourceFormResources(Form form)
         {
             string section = form.GetType().Name;

@@ -84,6 +84,7 @@ namespace Tests.Screens
                 try
                 {
                     Assert.Equal("Desktop", desktop.Text);
+                    Assert.Equal("Close", ((ContextMenuStrip)typeof(FrmDesktopMenu).GetField("_menu", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(FrmDesktopMenu.Instance)).Items["itemClose"].Text);
                 }
                 finally
                 {
@@ -96,6 +97,19 @@ namespace Tests.Screens
                 Pump(200, () => false);
                 Assert.False(other.Visible);
                 Assert.True(desktop.Visible);
+            }
+        }
+
+        [Fact]
+        public void DesktopForegroundCheckRunsOnlyWhileTheWindowIsVisible()
+        {
+            using (var desktop = new FrmDesktop())
+            {
+                Func<Thread> check = () => (Thread)typeof(FrmDesktop).GetField("_checkForcegroundThread", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(desktop);
+                desktop.Show();
+                Assert.True(check().IsAlive);
+                desktop.Hide();
+                Assert.Null(check());
             }
         }
 
