@@ -84,6 +84,7 @@ namespace Tests.Screens
                 try
                 {
                     Assert.Equal("Desktop", desktop.Text);
+                    Assert.Equal("Close", ((ContextMenuStrip)typeof(FrmDesktopMenu).GetField("_menu", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(FrmDesktopMenu.Instance)).Items["itemClose"].Text);
                 }
                 finally
                 {
@@ -96,6 +97,19 @@ namespace Tests.Screens
                 Pump(200, () => false);
                 Assert.False(other.Visible);
                 Assert.True(desktop.Visible);
+            }
+        }
+
+        [Fact]
+        public void DesktopForegroundCheckRunsOnlyWhileTheWindowIsVisible()
+        {
+            using (var desktop = new FrmDesktop())
+            {
+                Func<Thread> check = () => (Thread)typeof(FrmDesktop).GetField("_checkForcegroundThread", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(desktop);
+                desktop.Show();
+                Assert.True(check().IsAlive);
+                desktop.Hide();
+                Assert.Null(check());
             }
         }
 
@@ -164,6 +178,22 @@ namespace Tests.Screens
 
                 Assert.True(Task.Run(() => FrmLoadingWait.EndLoad()).Wait(5000));
                 Assert.True(Pump(5000, () => !Application.OpenForms.OfType<FrmLoadingWait>().Any()));
+            }
+        }
+
+        [Fact]
+        public void F3ClosesTheLoadingOverlayAndLaterCallsFindNone()
+        {
+            using (var owner = new Form())
+            {
+                owner.Show();
+                FrmLoadingWait.StartLoad(owner, 10);
+                FrmLoadingWait overlay = null;
+                Assert.True(Pump(5000, () => (overlay = Application.OpenForms.OfType<FrmLoadingWait>().FirstOrDefault(f => f.Visible)) != null));
+                overlay.Invoke(new Action(() => Raise(overlay, "OnKeyDown", new KeyEventArgs(Keys.F3))));
+                Assert.True(Pump(5000, () => overlay.IsDisposed));
+                FrmLoadingWait.AddProgressValue(1);
+                FrmLoadingWait.EndLoad();
             }
         }
 
