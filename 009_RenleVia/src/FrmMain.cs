@@ -106,6 +106,14 @@ namespace RenleVia
             Button record = new Button { Text = "录音", AutoSize = true };
             record.Click += (sender, e) => RecordOrPlay(record);
             screens.Controls.Add(record);
+            // The board's select mode (its right click opens the object menu) and back to the pen.
+            Button select = new Button { Text = "选择", AutoSize = true };
+            select.Click += (sender, e) =>
+            {
+                _board.Mode = _board.Mode == ControllerMode.Select ? ControllerMode.DrawPen : ControllerMode.Select;
+                select.Text = _board.Mode == ControllerMode.Select ? "画笔" : "选择";
+            };
+            screens.Controls.Add(select);
             Controls.Add(screens);
             UploadFactory.Instance.TestEventChanged += (sender, e) => BeginInvoke(new Action(() =>
             {
