@@ -38,8 +38,8 @@ namespace RenleVia.ComSerialPort
 		
         /// <summary>
         /// Returns 0 for null and -1 when the HEAD_START+HEAD_END marker is absent or the channel is
-        /// not hex. Otherwise it
-        /// skips 2 characters after the marker and passes the next 4 to HexConvert.HexString2Int.
+        /// not hex. Otherwise it skips 2 characters after the marker and passes the next 4 to
+        /// HexConvert.HexString2Int.
         /// For example, "ab0010…" after the marker passes "0010". Fewer than 6 characters after the
         /// marker makes Substring throw.
         /// </summary>
