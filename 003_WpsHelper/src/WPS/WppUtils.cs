@@ -158,7 +158,7 @@ namespace WpsHelper.WPS
                 }
 
                 // Quit PowerPoint and release.
-                if (wps != null && presentationQuan == 0 && ret.Status != 2)
+                if (wps != null && presentationQuan == 0)
                 {
                     RunWithOutHangs(() =>
                     {

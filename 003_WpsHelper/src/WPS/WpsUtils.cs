@@ -120,7 +120,7 @@ namespace WpsHelper.WPS
 
                 // Quit only if no documents were open before this call, so a suite instance the
                 // user already had running, with its own documents, stays open.
-                if (wpsApp != null && docCount == 0 && result.Status != 2)
+                if (wpsApp != null && docCount == 0)
                 {
                     RunWithOutHangs(() => wpsApp.Quit());
                     RunWithOutHangs(() => Marshal.ReleaseComObject(wpsApp));
