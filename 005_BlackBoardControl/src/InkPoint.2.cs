@@ -93,6 +93,13 @@ namespace BlackBoardControl
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public override int GetHashCode()
+        {
+            // Only X and Y feed the hash, matching Equals.
+            return unchecked((_x.GetHashCode() * 397) ^ _y.GetHashCode());
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public object Clone()
         {
             // Like the copy constructor, this leaves Velocity at 0 in the clone.
