@@ -9,6 +9,7 @@ namespace BlackBoardControl.Model.Object.Vector
 	/// <summary>
 	/// Arrow from a start point to an end point, drawn with a colour, a width and a dash style.
 	/// </summary>
+	[Serializable]
 	internal class Arrow2D : Vector2D
 	{
 		[MethodImpl(MethodImplOptions.NoInlining)]
