@@ -92,6 +92,10 @@ namespace BlackBoardControl.Model.Object.Vector
 			// point is mapped back into the untransformed space where m_region is defined.
 			using (Matrix matrix = this.TransformMatrix.Clone())
 			{
+				if (!matrix.IsInvertible)
+				{
+					return false;
+				}
 				matrix.Invert();
 				PointF[] array = new PointF[]
 				{
