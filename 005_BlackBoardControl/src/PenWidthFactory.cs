@@ -22,7 +22,7 @@ namespace BlackBoardControl
         {
             // Each preset has four pressure widths. For "medium" the levels start at 1.7 and rise
             // by the 0.7 step: 1.7, 2.4, 3.1, 3.8, ending at MaxWidth.
-            _penWidths.Add(new PenWidth("fine", 1f, 0.75f, 0.9f, 0.15f, new List<float> { 1f, 0.65f, 0.85f, 0.9f }));
+            _penWidths.Add(new PenWidth("fine", 1f, 0.75f, 0.9f, 0.15f, new List<float> { 0.75f, 0.8f, 0.85f, 0.9f }));
             _penWidths.Add(new PenWidth("small", 2f, 1.35f, 1.8f, 0.15f, new List<float> { 1.35f, 1.5f, 1.65f, 1.8f }));
             _penWidths.Add(new PenWidth("medium", 4f, 1.7f, 3.8f, 0.7f, new List<float> { 1.7f, 2.4f, 3.1f, 3.8f }));
             _penWidths.Add(new PenWidth("large", 6f, 2.8f, 5.8f, 1f, new List<float> { 2.8f, 3.8f, 4.8f, 5.8f }));

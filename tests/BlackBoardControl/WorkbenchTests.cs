@@ -180,21 +180,25 @@ namespace Tests.BlackBoardWorkbench
         [Fact]
         public void VariableWidthWacomStrokesTakeThePenWidthStepOfTheirPressure()
         {
-            TransparentWorkbench board = NewBoard(ControllerMode.DrawPen);
-            board.PenWidthMode = PenWidthMode.VariableWidth;
-            board.PenWidthObject = PenWidthFactory.Instance.GetPenWidth("heavy");
-            IWacomPenController wacom = board;
-            foreach (int pressure in new[] { 100, 1100 })
+            // A light and a heavy stroke take the preset's first and last widths, its minimum and maximum.
+            foreach (var preset in new[] { ("heavy", new[] { 6.8f, 9.8f }), ("fine", new[] { 0.75f, 0.9f }) })
             {
-                List<InkPoint> points = new List<InkPoint>();
-                for (int x = 5250; x <= 15750; x += 5250)
+                TransparentWorkbench board = NewBoard(ControllerMode.DrawPen);
+                board.PenWidthMode = PenWidthMode.VariableWidth;
+                board.PenWidthObject = PenWidthFactory.Instance.GetPenWidth(preset.Item1);
+                IWacomPenController wacom = board;
+                foreach (int pressure in new[] { 100, 1100 })
                 {
-                    points.Add(new InkPoint(x, 7500, pressure, 0, System.DateTime.Now, "pad", x, 7500));
-                    wacom.OnPenNewCoordinate(points[points.Count - 1]);
+                    List<InkPoint> points = new List<InkPoint>();
+                    for (int x = 5250; x <= 15750; x += 5250)
+                    {
+                        points.Add(new InkPoint(x, 7500, pressure, 0, System.DateTime.Now, "pad", x, 7500));
+                        wacom.OnPenNewCoordinate(points[points.Count - 1]);
+                    }
+                    wacom.OnPenUp(points);
                 }
-                wacom.OnPenUp(points);
+                Assert.Equal(preset.Item2, board.Paper.GetObjects().SelectMany(layer => layer).Select(o => o.Width));
             }
-            Assert.Equal(new[] { 6.8f, 9.8f }, board.Paper.GetObjects().SelectMany(layer => layer).Select(o => o.Width));
         }
 
         [Fact]
