@@ -1509,7 +1509,10 @@ namespace BlackBoardControl
 
                             using (FileStream fs = new FileStream(dlg.FileName, FileMode.Open))
                             {  //加载图片的时候加上using，使用完更能保证Close释放资源
-                                temp = Image.FromStream(fs);
+                                using (Image src = Image.FromStream(fs))
+                                {
+                                    temp = new Bitmap(src);
+                                }
                             }
                             QuarkDrawingImage image;
                             if (selectedObj is QuarkDrawingImage)
@@ -1739,6 +1742,7 @@ namespace BlackBoardControl
             private int ctr = -1;
             System.Drawing.Drawing2D.DashStyle dashStyle = System.Drawing.Drawing2D.DashStyle.Solid;
             int pointCount = 4 + 8;//2 pass.
+            private List<PointF> m_strokePoints = new List<PointF>();
             public override void OnLMouseDown(MouseEventArgs argEvent)
             {
                 // Entries from the recorder's Index to the end are removed, so a new stroke drops
@@ -1766,6 +1770,8 @@ namespace BlackBoardControl
 
                 ctr = -1;
                 pts = new PointF[pointCount];
+                m_strokePoints.Clear();
+                m_strokePoints.Add(m_downPoint.ToPoint());
             }
 
             public override void OnLMouseMove(MouseEventArgs argEvent)
@@ -1794,7 +1800,11 @@ namespace BlackBoardControl
                     );
                     // Segments are drawn straight onto a new Graphics as feedback. The stroke
                     // object is stored only on mouse-up.
-                    pen.Draw(m_workbench.CreateGraphics(), m_workbench);
+                    using (Graphics g = m_workbench.CreateGraphics())
+                    {
+                        pen.Draw(g, m_workbench);
+                    }
+                    m_strokePoints.Add(argEvent.Location.ToPoint());
                     m_lastPoint = argEvent.Location;
                 }
 
@@ -1821,7 +1831,7 @@ namespace BlackBoardControl
                 QuarkDrawingPen pen = new QuarkDrawingPen(m_workbench.PenColor,
                     m_workbench.computeStrokeWidth(VelocityUtils.CalVelocity(m_workbench.PenWidth, m_workbench.m_sx, m_workbench.m_sy, m_downPoint.X, m_downPoint.Y)),
                     VelocityUtils.CalVelocity(m_workbench.PenWidth, m_workbench.m_sx, m_workbench.m_sy, m_downPoint.X, m_downPoint.Y),
-                    m_downPoint.ToPoint());
+                    m_downPoint.ToPoint(), m_strokePoints.ToArray());
                 // Same order as the pen-up paths: add to the layer, announce it, then search for
                 // handwriting.
                 m_workbench.Paper.ObjectManager.ActiveLayer.VisibleObjects.Add(pen);
@@ -1883,6 +1893,7 @@ namespace BlackBoardControl
                      Math.Abs(ptPaper.Y - m_lastPoint.Y) > 3) || argEvent.Button == MouseButtons.Left)
                 {
 
+                    if (ctr < 0) ctr = 0;
                     if (ctr == 0)
                     {
                         pts[ctr++] = m_downPoint;
@@ -1911,6 +1922,7 @@ namespace BlackBoardControl
                 pts[0] = ptPaper;
                 pts[1] = ptPaper;
                 pts[2] = ptPaper;
+                ctr = 0;
                 g.Dispose();
 
                 m_workbench.OnEraserMove(ptPaper);
@@ -2266,9 +2278,16 @@ namespace BlackBoardControl
         {
             // Only the slots named in each branch are written; every other slot stays 0. Slots 0
             // and 1 are read as the point on the device, and slots 2 and 3 as the point with a
-            // top-left origin. Any degree other than 90, 180 or 270 returns four zeros.
+            // top-left origin. Any degree other than 0, 90, 180 or 270 returns four zeros.
             int[] origpos = new int[4];
-            if (degree == 90)
+            if (degree == 0)
+            {
+                origpos[0] = (int)waX;
+                origpos[1] = (int)waY;
+                origpos[2] = (int)waX;
+                origpos[3] = (int)waY;
+            }
+            else if (degree == 90)
             {
                 origpos[3] = (int)waX;
                 origpos[0] = (int)(bookHeight - waY);
