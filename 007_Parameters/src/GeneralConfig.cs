@@ -569,14 +569,13 @@ namespace Parameters
 
             // 握笔通信速率(115200或460800)
             m_BaudRate = Utils.StrToInt(this.ReadStringValue(Constants.MAIN_CONFIG_KEY_SECTION_GENERAL_CONFIG, Constants.CONFIG_BAUD_RATE), 0);
-            // An empty or unparsable value becomes 0, not 115200. Only an explicit negative number
-            // gets the 115200 default.
-            if (m_BaudRate < 0) m_BaudRate = 115200;
+            // An empty or unparsable value, zero, or a negative number gets the 115200 default.
+            if (m_BaudRate <= 0) m_BaudRate = 115200;
 
             // 握笔通信数据缓存区保存数据量(4096字节或8192字节)
             m_ReceiveBufferSize = Utils.StrToInt(this.ReadStringValue(Constants.MAIN_CONFIG_KEY_SECTION_GENERAL_CONFIG, Constants.CONFIG_RECEIVE_BUFFER_SIZE), 0);
-            // As with BaudRate, a missing value stays 0. Only a negative number becomes 4096.
-            if (m_ReceiveBufferSize < 0) m_ReceiveBufferSize = 4096;
+            // As with BaudRate, a missing value, zero, or a negative number becomes 4096.
+            if (m_ReceiveBufferSize <= 0) m_ReceiveBufferSize = 4096;
 
             // 握笔连接方式：1-自动连接，默认为1(0：未设置；1：自动连接)   2、手动连接
             m_TmConnectPolicy = Utils.StrToInt(this.ReadStringValue(Constants.MAIN_CONFIG_KEY_SECTION_GENERAL_CONFIG, Constants.CONFIG_TM_CONNECT_POLICY), 0);
