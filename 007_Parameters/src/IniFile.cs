@@ -61,9 +61,9 @@ namespace Parameters
             {
                 try
                 {
-                    // File.Create returns an open FileStream that is not disposed here. The handle
-                    // stays open until the stream is finalized.
-                    File.Create(iniFilename);
+                    // File.Create returns an open FileStream, which is disposed at once so the handle
+                    // is released.
+                    File.Create(iniFilename).Dispose();
                 }
                 catch
                 {
@@ -115,7 +115,7 @@ namespace Parameters
             // The buffer holds 65535 characters. A longer value is cut off by the API.
             StringBuilder strContent = new StringBuilder(65535);
             // A null default makes a missing key yield an empty buffer, and Read then returns "".
-            GetPrivateProfileString(section, key, null, strContent, Int32.MaxValue, _iniFilename);
+            GetPrivateProfileString(section, key, null, strContent, 65535, _iniFilename);
 
             return strContent.ToString();
         }
