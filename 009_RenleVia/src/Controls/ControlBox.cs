@@ -30,7 +30,7 @@ namespace RenleVia.Controls
 
         [Description("样式风格")]
         [Category("ControlBox")]
-        [DefaultValue(typeof(ControlBoxTheme), "White")]
+        [DefaultValue(typeof(ControlBoxTheme), "Default")]
         public ControlBoxTheme Theme
         {
             get { return _Theme; }
