@@ -598,13 +598,22 @@ namespace RenleVia.Ixnetec.PendoBtap {
 		}
 
 		/// <summary>
-		/// True only when the mode has devices and its stored time is larger than the given elapsed
-		/// value.
+		/// True only when the mode has devices and at least the given interval has passed since its
+		/// last send; the send time is then recorded.
 		/// </summary>
 		public bool IsCanSendPenData(AuthorMacMode mode, int elapsedMs) {
-			return ClientDeviceModeMapping.ContainsKey(mode) &&
-				ClientDeviceModeMapping[mode].Count > 0 &&
-				ClientDeviceModeLastSendPenDataTimeMapping[mode] > elapsedMs;
+			if ( !ClientDeviceModeMapping.ContainsKey(mode) || ClientDeviceModeMapping[mode].Count == 0 ) {
+				return false;
+			}
+
+			long now = DateTime.UtcNow.Ticks / TimeSpan.TicksPerMillisecond;
+
+			if ( now - ClientDeviceModeLastSendPenDataTimeMapping[mode] < elapsedMs ) {
+				return false;
+			}
+
+			ClientDeviceModeLastSendPenDataTimeMapping[mode] = now;
+			return true;
 		}
 	}
 }
