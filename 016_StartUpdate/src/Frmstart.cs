@@ -116,7 +116,6 @@ namespace StartUpdate
                 m_progress = 85;
                 
                 if(Utils.FileExists(setupExeFileName)){
-                    Utils.DeleteFileSafe(srcDownloadFile);
                     StartSetUpProcess(setupExeFileName, "");
                 }else{
                     string srcDir = Parameters.RunningInfo.Instance.GeneralConfig.AppPath; 
@@ -128,16 +127,13 @@ namespace StartUpdate
                     {
                         //拷贝文件
                         CopyFiles(unzipDir, srcDir);
-                    }
-                    catch (System.Exception ex)
-                    {
-                        
-                    }
-                    finally
-                    {
                         //删除临时文件
                         Utils.DeleteFileSafe(srcDownloadFile);
                         Utils.DeleteFolderSafe(unzipDir, true);
+                    }
+                    catch (System.Exception ex)
+                    {
+                        Trace.WriteLine(ex);
                     }
                 }
 
@@ -436,6 +432,8 @@ namespace StartUpdate
                     }
                     catch (Exception ex)
                     {
+                        Trace.WriteLine(ex);
+                        throw;
                     }
                 }
             }
@@ -480,8 +478,10 @@ namespace StartUpdate
                     p.StartInfo.Verb = "runas";
 
                 p.Start();
+                Utils.DeleteFileSafe(Parameters.RunningInfo.Instance.GeneralConfig.UpdateDownloadFile);
                 Environment.Exit(0);
             }catch(Exception e){
+                Trace.WriteLine(e);
 				
 			}
         }
