@@ -23,7 +23,7 @@ namespace VlcMediaPlayer
     public partial class MainWindow
     {
         /// <summary>
-        /// 视频整个时长（单位为滴答）
+        /// 视频整个时长（单位为毫秒）
         /// </summary>
         private float _fullTimeTicks;
 
@@ -297,7 +297,7 @@ namespace VlcMediaPlayer
                 {
                     // The value becomes a DateTime only to format it; "T" is the long time pattern
                     // of the current culture.
-                    this.lblCurrentTime.Content = new DateTime(new TimeSpan((long)currentTime).Ticks).ToString("T");
+                    this.lblCurrentTime.Content = new DateTime(TimeSpan.FromMilliseconds(currentTime).Ticks).ToString("T");
 
                     // While the pointer is over the bar or pressing it, playback must not move the
                     // thumb, or it would fight the user's drag.
@@ -313,7 +313,7 @@ namespace VlcMediaPlayer
                 {
                     lock (locker)
                     {
-                        this.lblCurrentTime.Content = new DateTime(new TimeSpan((long)currentTime).Ticks).ToString("T");
+                        this.lblCurrentTime.Content = new DateTime(TimeSpan.FromMilliseconds(currentTime).Ticks).ToString("T");
 
                         if (!this._isMouseDown && !this._isMouseEnter)
                         {
@@ -335,7 +335,7 @@ namespace VlcMediaPlayer
 
             if (this.CheckAccess())
             {
-                lblFullTime.Content = new DateTime(new TimeSpan((long)_fullTimeTicks).Ticks).ToString("T");
+                lblFullTime.Content = new DateTime(TimeSpan.FromMilliseconds(_fullTimeTicks).Ticks).ToString("T");
                 // The slider's maximum follows the raw length so slider values and scaled
                 // positions share one unit.
                 sliderProgress.Maximum = e.NewLength;
@@ -347,7 +347,7 @@ namespace VlcMediaPlayer
             {
                 Dispatcher.Invoke(new Action(() =>
                 {
-                    lblFullTime.Content = new DateTime(new TimeSpan((long)_fullTimeTicks).Ticks).ToString("T");
+                    lblFullTime.Content = new DateTime(TimeSpan.FromMilliseconds(_fullTimeTicks).Ticks).ToString("T");
                     sliderProgress.Maximum = e.NewLength;
                     OnVlcMediaPlayNew();
                 }));
@@ -494,9 +494,8 @@ namespace VlcMediaPlayer
         /// </summary>
         private void ChangeProgerss()
         {
-            // The slider value divided by 10000 gives the time handed to the player; a value of
-            // 300000 becomes 30.
-            vlcControl.MediaPlayer.Time = (long)sliderProgress.Value / 10000L;
+            // The slider value is in milliseconds, the same unit as the time handed to the player.
+            vlcControl.MediaPlayer.Time = (long)sliderProgress.Value;
         }
 
         /// <summary>
