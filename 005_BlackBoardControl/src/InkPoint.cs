@@ -105,13 +105,12 @@ namespace BlackBoardControl
         /// </summary>
         public float VelocityTo(InkPoint p)
         {
-            double num = (double) (this.Time - p.Time);
+            double elapsed = this.Time - p.Time;
             // Two samples with the same time would divide by zero, so the speed is set to zero
             // instead.
-            if (num != 0.0)
+            if (elapsed != 0.0)
             {
-                double num2 = this.DistanceTo(p);
-                return this.Velocity = (float) (num2 / num);
+                return this.Velocity = (float) (this.DistanceTo(p) / elapsed);
             }
             return this.Velocity = 0f;
         }

@@ -122,14 +122,11 @@ namespace BlackBoardControl.Model.Object.Vector
 					// from them and rounded up with Size.Ceiling, so 2.1 by 3.0 becomes 3 by 3.
 					PointF[] array = new PointF[2];
 					array[0] = argRect.Location;
-					PointF[] array2 = array;
-					PointF pointF = new PointF(argRect.X + argRect.Width, argRect.Y + argRect.Height);
-					array2[1] = pointF;
+					array[1] = new PointF(argRect.X + argRect.Width, argRect.Y + argRect.Height);
 					matrix.TransformPoints(array);
 					argRect.Location = array[0];
 					argRect.Size = Size.Ceiling(new SizeF(array[1].X - array[0].X, array[1].Y - array[0].Y));
-					bool flag2 = this.m_region.IsVisible(argRect);
-					return flag2;
+					return this.m_region.IsVisible(argRect);
 				}
 			}
 			catch
