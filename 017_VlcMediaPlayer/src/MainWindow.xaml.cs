@@ -25,7 +25,7 @@ namespace VlcMediaPlayer
         /// <summary>
         /// 视频整个时长（单位为毫秒）
         /// </summary>
-        private float _fullTimeTicks;
+        private float _fullTimeMilliseconds;
 
         /// <summary>
         /// 是否鼠标按下状态
@@ -289,7 +289,7 @@ namespace VlcMediaPlayer
 
             // NewPosition is a fraction from 0 to 1 of the length, so with a length of 60000 a
             // position of 0.5 gives 30000 on the same scale as the slider.
-            float currentTime = this._fullTimeTicks * e.NewPosition;
+            float currentTime = this._fullTimeMilliseconds * e.NewPosition;
 
             if (this.CheckAccess())
             {
@@ -331,11 +331,11 @@ namespace VlcMediaPlayer
         {
             // The length is stored before the UI update so that position events arriving later
             // scale against the new length.
-            _fullTimeTicks = e.NewLength;
+            _fullTimeMilliseconds = e.NewLength;
 
             if (this.CheckAccess())
             {
-                lblFullTime.Content = new DateTime(TimeSpan.FromMilliseconds(_fullTimeTicks).Ticks).ToString("T");
+                lblFullTime.Content = new DateTime(TimeSpan.FromMilliseconds(_fullTimeMilliseconds).Ticks).ToString("T");
                 // The slider's maximum follows the raw length so slider values and scaled
                 // positions share one unit.
                 sliderProgress.Maximum = e.NewLength;
@@ -347,7 +347,7 @@ namespace VlcMediaPlayer
             {
                 Dispatcher.Invoke(new Action(() =>
                 {
-                    lblFullTime.Content = new DateTime(TimeSpan.FromMilliseconds(_fullTimeTicks).Ticks).ToString("T");
+                    lblFullTime.Content = new DateTime(TimeSpan.FromMilliseconds(_fullTimeMilliseconds).Ticks).ToString("T");
                     sliderProgress.Maximum = e.NewLength;
                     OnVlcMediaPlayNew();
                 }));
