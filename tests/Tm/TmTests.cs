@@ -4,12 +4,17 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Text;
 using System.Threading;
 using Newtonsoft.Json.Linq;
 using RenleVia.Properties;
 using RenleVia.Test;
 using RenleVia.Tm.Bean;
+using RenleVia.Tm.Common;
+using RenleVia.Tm.Server;
+using SuperSocket.Common;
+using SuperSocket.SocketBase.Protocol;
 using Xunit;
 
 namespace Tests.Tm
@@ -108,6 +113,18 @@ namespace Tests.Tm
         }
 
         [Fact]
+        public void BytesWithoutTheMarkAreNotKept()
+        {
+            var filter = new TmReceiveFilter(null, null, null, TmConstants.BEGIN_MARK);
+            var buffered = (ArraySegmentList)typeof(FixedBeginMarkReceiveFilter<BinaryRequestInfo>).GetField("m_BufferSegments", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(filter);
+            int rest;
+            filter.Filter(new byte[4096], 0, 4096, true, out rest);
+            filter.Filter(new byte[4096], 0, 4096, true, out rest);
+
+            Assert.Equal(0, buffered.Count);
+        }
+
+        [Fact]
         public void UnknownKeyIsLeftUnansweredAndTheNextFrameStillParses()
         {
             Exchange(1, Frame("0203", "phone-x").Concat(Frame("0001", "phone-a")).ToArray());
@@ -141,6 +158,7 @@ namespace Tests.Tm
             HttpStatusCode status;
             Assert.Equal("Seat '7' say 'Hello' to 'ann'.", Get("/seat/7/hello/ann", out status));
             Assert.Equal(HttpStatusCode.OK, status);
+            Assert.Equal("Seat '7' say 'Hello' to '&lt;b&gt;ann'.", Get("/seat/7/hello/%3Cb%3Eann", out status));
         }
 
         [Fact]

@@ -161,9 +161,10 @@ namespace RenleVia.Tm.Server
                 //如果没有发现请求标识，则跳出
                 if (beginPos < 0)
                 {
-                    // Without a mark, the bytes are kept in the segment list so that a mark split
-                    // across two reads can still be completed.
-                    this.AddArraySegment(readBuffer, offset, length, toBeCopied);
+                    // Without a mark the bytes are not kept: the search state remembers how much of
+                    // a mark split across two reads was matched, and the list is cleared once the
+                    // mark is found.
+                    this.m_BufferSegments.ClearSegements();
                     rest = 0;
                     return NullRequestInfo;
                 }
