@@ -53,18 +53,21 @@ namespace RenleVia
         }
 
         /// <summary>
-        /// Returns at once. The overlay is built and run on a new thread, and the progress panel
-        /// shows only when maxProgress is above 0.
+        /// Returns once the overlay is shown. The overlay is built and run on a new thread, and the
+        /// progress panel shows only when maxProgress is above 0.
         /// </summary>
         public static void StartLoad(Form owner, int maxProgress, string message = null, string progressMessage = null)
         {
             if(owner == null || owner.IsDisposed) return;
             
+            // Waiting for the window lets an EndLoad that follows at once find the overlay.
+            var shown = new System.Threading.ManualResetEvent(false);
             waitThread = new System.Threading.Thread(delegate()
             {
-                CreatFrom(owner, message, maxProgress > 0, maxProgress, progressMessage);               
+                CreatFrom(owner, message, maxProgress > 0, maxProgress, progressMessage, shown);               
             });
             waitThread.Start();
+            shown.WaitOne();
         }
 
         /// <summary>
@@ -102,7 +105,7 @@ namespace RenleVia
         /// Runs on the overlay thread and closes any earlier overlay first. The new one copies the
         /// owner's size and location so it covers it exactly.
         /// </summary>
-        private static void CreatFrom(Form owner, string message, bool panelProgressVisible, int maxProgress = 100, string progressMessage = null)
+        private static void CreatFrom(Form owner, string message, bool panelProgressVisible, int maxProgress = 100, string progressMessage = null, System.Threading.EventWaitHandle shown = null)
         {
             if(instance != null)
             {
@@ -112,7 +115,7 @@ namespace RenleVia
             instance = new FrmLoadingWait();
             if (owner == null || owner.IsDisposed)
             {
-
+                shown.Set();
             }
             else
             {
@@ -132,6 +135,7 @@ namespace RenleVia
                     instance.BringToFront();
                 instance.TopMost = true;
                 instance.KeyDown += instance_KeyDown;
+                shown.Set();
                 System.Windows.Forms.Application.Run(instance);
             }
         }
@@ -261,16 +265,17 @@ namespace RenleVia
                 // instance is cleared explicitly below.
                 instance.FormClosed -= new FormClosedEventHandler(instance_FormClosed);
                 instance.TopMost = false;
-                // ExitThread only ends the loop of the thread it runs on, so calls from other
-                // threads are marshalled to the overlay thread, without waiting: its forms' Dispose
-                // locks the form, which this thread holds.
+                // The form is closed on its own thread: that ends the overlay thread's loop, and a
+                // form from NewInstance closes without ending its caller's loop. Calls from other
+                // threads are marshalled without waiting: its forms' Dispose locks the form, which
+                // this thread holds.
                 if (instance.InvokeRequired)
                 {
-                    instance.BeginInvoke(new Action(() => System.Windows.Forms.Application.ExitThread()));
+                    instance.BeginInvoke(new Action(instance.Close));
                 }
                 else
                 {
-                    System.Windows.Forms.Application.ExitThread();
+                    instance.Close();
                 }
 
                 instance = null;

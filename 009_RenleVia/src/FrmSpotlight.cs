@@ -104,16 +104,6 @@ namespace RenleVia
                 SelectedRect = this.m_ST.ST_SelectRect,
                 BaseImage = (Image)this.GetBaseImage().Clone()
             };
-            if (this.m_bmpLayerShow != null)
-            {
-                this.m_bmpLayerShow.Dispose();
-                this.m_bmpLayerShow = null;
-            }
-            if (this.m_bmpLayerCurrent != null)
-            {
-                this.m_bmpLayerCurrent.Dispose();
-                this.m_bmpLayerCurrent = null;
-            }
             // A user-initiated close is cancelled, so the overlay stays open and the result goes
             // to WorkCompleted instead. Closes for other reasons go ahead, and so does ExitMe's
             // Close (also a UserClosing), which has released the mouse hook first.
@@ -121,6 +111,18 @@ namespace RenleVia
             {
                 e.Cancel = true;
                 this.OnWorkCompleted(e2);
+            }
+            // The layers are released only when the form closes; the open overlay still draws on
+            // them.
+            if (this.m_bmpLayerShow != null && !e.Cancel)
+            {
+                this.m_bmpLayerShow.Dispose();
+                this.m_bmpLayerShow = null;
+            }
+            if (this.m_bmpLayerCurrent != null && !e.Cancel)
+            {
+                this.m_bmpLayerCurrent.Dispose();
+                this.m_bmpLayerCurrent = null;
             }
             // The mouse hook is released for every close reason, including a cancelled user close.
             // A later Initialize call recreates it in InitMember.

@@ -138,6 +138,11 @@ namespace Tests.Screens
             Pump(300, () => false);
             Assert.Equal(10, Layer().GetPixel(300, 300).A);
 
+            // a close by the user is cancelled: the overlay stays open with its layers
+            form.Close();
+            Assert.False(form.IsDisposed);
+            Assert.Equal(10, Layer().GetPixel(300, 300).A);
+
             completed.Clear();
             form.ExitMe(new SpotlightWorkCompletedEventArgs { IsSpotlightPanel = true });
             Assert.True(form.IsDisposed);
@@ -179,6 +184,43 @@ namespace Tests.Screens
                 Assert.True(Task.Run(() => FrmLoadingWait.EndLoad()).Wait(5000));
                 Assert.True(Pump(5000, () => !Application.OpenForms.OfType<FrmLoadingWait>().Any()));
             }
+        }
+
+        [Fact]
+        public void LoadingOverlayEndedRightAfterItsStartCloses()
+        {
+            using (var owner = new Form())
+            {
+                owner.Show();
+                FrmLoadingWait.StartLoad(owner, 10);
+                FrmLoadingWait.EndLoad();
+                Pump(1000, () => false);
+                Assert.False(Application.OpenForms.OfType<FrmLoadingWait>().Any());
+            }
+        }
+
+        [Fact]
+        public void EndingTheOverlayOfNewInstanceKeepsTheCallersLoop()
+        {
+            var loopWentOn = false;
+            var thread = new Thread(() =>
+            {
+                using (var main = new Form())
+                {
+                    main.Shown += (sender, e) =>
+                    {
+                        FrmLoadingWait.NewInstance(main).Show(main);
+                        FrmLoadingWait.EndLoad();
+                        if (!main.IsDisposed)
+                            main.BeginInvoke(new Action(() => { loopWentOn = true; main.Close(); }));
+                    };
+                    Application.Run(main);
+                }
+            });
+            thread.Start();
+            Assert.True(thread.Join(10000));
+            Assert.True(loopWentOn);
+            Assert.False(Application.OpenForms.OfType<FrmLoadingWait>().Any());
         }
 
         [Fact]
