@@ -213,6 +213,8 @@ namespace Tests.Devices
             Assert.Equal(new[] { 1048, 241 }, WacomHelper.GetWacomToPixel(960, 1000, 1920, 1080, 1920, 1080, 270));
             // off the pad: held inside the margins
             Assert.Equal(new[] { 0, 1080 }, WacomHelper.GetWacomToPixel(-50, -50, 1920, 1080, 1920, 1080, 0));
+            // a book larger than the screen: the pen at the screen's edge is at the book's edge
+            Assert.Equal(new[] { 21000, 14800 }, WacomHelper.GetWacomToPixel(0, 3000, 1920, 1080, 21000, 14800, 0));
         }
     }
 

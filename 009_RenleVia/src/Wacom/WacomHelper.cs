@@ -17,9 +17,9 @@ namespace RenleVia.Wacom {
             int waScreenY = screenHeight - (int) (1.0D * waX / screenWidth * screenHeight);
 
             Margin margin = new Margin(300, 300, 200, 200);
-            // Clamping uses the book size, not the screen size. bookWidth and bookHeight come back
-            // unchanged.
-            margin.CheckWapix(ref waScreenX, ref waScreenY, ref bookWidth, ref bookHeight);
+            // The screen point is held inside the screen's margins, so the touch point stays inside
+            // the book. screenWidth and screenHeight come back unchanged.
+            margin.CheckWapix(ref waScreenX, ref waScreenY, ref screenWidth, ref screenHeight);
 
             int touchX, touchY;
 
