@@ -10,6 +10,7 @@ using System.Net.NetworkInformation;
 using System.Net.Sockets;
 using System.Text;
 using System.Threading;
+using System.Threading.Tasks;
 using CommonTypes;
 using Microsoft.Win32;
 using TelleNia.Common;
@@ -199,6 +200,16 @@ namespace Tests.TelleNia
                     case "/file":
                         body = file;
                         break;
+                    case "/short":
+                        response.ContentLength64 = file.Length;
+                        response.OutputStream.Write(file, 0, file.Length / 2);
+                        response.Abort();
+                        continue;
+                    case "/chunked":
+                        response.SendChunked = true;
+                        response.OutputStream.Write(file, 0, file.Length);
+                        response.Close();
+                        continue;
                     default:
                         response.StatusCode = 404;
                         body = new byte[0];
@@ -228,6 +239,28 @@ namespace Tests.TelleNia
                     Assert.True(Utils.HttpDownload(baseUrl + "file", output, out status));
                 Assert.Equal(file, File.ReadAllBytes(temp.File("file.bin")));
             }
+        }
+
+        [Fact]
+        public void DownloadCutShortFailsAndOneOfUnannouncedLengthIsReadToItsEnd()
+        {
+            using (var temp = new TempFolder())
+            {
+                var target = temp.File("short.bin");
+                var output = File.Create(target);
+                var download = Task.Run(() => { HttpStatusCode? status; return Utils.HttpDownload(baseUrl + "short", output, out status); });
+                Assert.True(download.Wait(10000));
+                Assert.False(download.Result);
+                Assert.False(File.Exists(target));
+            }
+            var post = Task.Run(() => { var cancel = false; return Utils.HttpPostDownloadStatusCode(baseUrl + "short", new NameValueCollection(), new MemoryStream(), ref cancel); });
+            Assert.True(post.Wait(10000));
+            Assert.Null(post.Result);
+
+            var chunked = new MemoryStream();
+            HttpStatusCode? chunkedStatus;
+            Assert.True(Utils.HttpDownload(baseUrl + "chunked", chunked, out chunkedStatus));
+            Assert.Equal(file, chunked.ToArray());
         }
 
         [Fact]

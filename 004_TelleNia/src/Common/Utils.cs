@@ -2012,7 +2012,7 @@ namespace TelleNia.Common
                         break;
                     }
 
-                    readBytes = input.Read(buffer, 0, (int)Math.Min((long)buffer.Length, remainingBytes));
+                    readBytes = input.Read(buffer, 0, streamSize < 0 ? buffer.Length : (int)Math.Min((long)buffer.Length, remainingBytes));
 
                     outStream.Write(buffer, 0, readBytes);
 
@@ -2021,7 +2021,9 @@ namespace TelleNia.Common
                     if (downloadProgressCallback != null)
                         downloadProgressCallback(streamSize - remainingBytes, streamSize);
 
-                } while (remainingBytes > 0);
+                    // The stream ends early when the server closes the connection, and a length of
+                    // -1 (not announced) reads on until the stream ends.
+                } while (readBytes > 0 && (remainingBytes > 0 || streamSize < 0));
 
                 // A cancelled or short transfer returns null instead of a status code. OK is
                 // returned only when every announced byte was copied.
@@ -2276,7 +2278,12 @@ namespace TelleNia.Common
                         break;
                     }
 
-                    readBytes = input.Read(buffer, 0, (int)Math.Min((long)buffer.Length, remainingBytes));
+                    readBytes = input.Read(buffer, 0, streamSize < 0 ? buffer.Length : (int)Math.Min((long)buffer.Length, remainingBytes));
+
+                    // A stream that ends before every announced byte came fails like a broken
+                    // connection; a length of -1 (not announced) reads on until the stream ends.
+                    if (readBytes == 0 && remainingBytes > 0)
+                        throw new WebException("The connection closed before the whole file came.", WebExceptionStatus.ConnectionClosed);
 
                     outStream.Write(buffer, 0, readBytes);
 
@@ -2285,7 +2292,7 @@ namespace TelleNia.Common
                     if (downloadProgressCallback != null)
                         downloadProgressCallback(streamSize - remainingBytes, streamSize);
 
-                } while (remainingBytes > 0);
+                } while (remainingBytes > 0 || (streamSize < 0 && readBytes > 0));
             }
             catch (WebException ex)
             {
