@@ -17,6 +17,8 @@ namespace RenleVia
         {
             get
             {
+                // With no overlay there is no progress, which reads as 0.
+                if (instance == null) return 0;
                 lock (instance)
                 {
                     return instance.progressBar1.Value;
@@ -62,9 +64,11 @@ namespace RenleVia
             
             // Waiting for the window lets an EndLoad that follows at once find the overlay.
             var shown = new System.Threading.ManualResetEvent(false);
+            // The owner's handle is read here, on the owner's thread, as the overlay thread may not read it.
+            IWin32Window ownerWindow = new OwnerWindow { Handle = owner.Handle };
             waitThread = new System.Threading.Thread(delegate()
             {
-                CreatFrom(owner, message, maxProgress > 0, maxProgress, progressMessage, shown);               
+                CreatFrom(owner, message, maxProgress > 0, maxProgress, progressMessage, shown, ownerWindow);               
             });
             waitThread.Start();
             shown.WaitOne();
@@ -105,7 +109,7 @@ namespace RenleVia
         /// Runs on the overlay thread and closes any earlier overlay first. The new one copies the
         /// owner's size and location so it covers it exactly.
         /// </summary>
-        private static void CreatFrom(Form owner, string message, bool panelProgressVisible, int maxProgress = 100, string progressMessage = null, System.Threading.EventWaitHandle shown = null)
+        private static void CreatFrom(Form owner, string message, bool panelProgressVisible, int maxProgress = 100, string progressMessage = null, System.Threading.EventWaitHandle shown = null, IWin32Window ownerWindow = null)
         {
             if(instance != null)
             {
@@ -131,7 +135,7 @@ namespace RenleVia
                     }
                     // Showing with the owner keeps the overlay above it. Application.Run then
                     // blocks this thread until the loop exits, and FormClosed clears instance.
-                    instance.Show(owner);
+                    instance.Show(ownerWindow);
                     instance.BringToFront();
                 instance.TopMost = true;
                 instance.KeyDown += instance_KeyDown;
@@ -233,6 +237,14 @@ namespace RenleVia
         private static void instance_FormClosed(object sender, FormClosedEventArgs e)
         {
             instance = null;
+        }
+
+        /// <summary>
+        /// The owner as its window handle alone, for showing the overlay from the overlay thread.
+        /// </summary>
+        private class OwnerWindow : IWin32Window
+        {
+            public IntPtr Handle { get; set; }
         }
 
         /// <summary>

@@ -183,6 +183,7 @@ namespace Tests.Screens
 
                 Assert.True(Task.Run(() => FrmLoadingWait.EndLoad()).Wait(5000));
                 Assert.True(Pump(5000, () => !Application.OpenForms.OfType<FrmLoadingWait>().Any()));
+                Assert.Equal(0, FrmLoadingWait.CurrentProgressValue);
             }
         }
 
