@@ -114,7 +114,8 @@ namespace RenleVia
                 // native code still calls it.
                 _recProc = RecordingHandler;
                 _recHandle = Bass.BASS_RecordStart(44100, 1, BASSFlag.BASS_DEFAULT, _recProc, IntPtr.Zero);
-                return SoundRecState.RECORD_SUCCESS;
+                // A handle of 0 means the recording did not start.
+                return _recHandle == 0 ? SoundRecState.RECORD_EXECPTION : SoundRecState.RECORD_SUCCESS;
             }
             catch(Exception ex)
             {

@@ -246,8 +246,8 @@ namespace cn.j0
 
             if (_IsOpen)
             {
-                // _BytesToRead records the count from the last Read, not what is pending; a read
-                // on a closed port sets it to 0.
+                // _BytesToRead records the count from the last Read; BytesToRead asks the driver
+                // what is pending.
                 _bytesread = sio.read(buffer, offset, count);
             }
             _BytesToRead = _bytesread;
@@ -284,7 +284,7 @@ namespace cn.j0
 
         public Int32 BytesToRead
         {
-            get { return _BytesToRead; }           
+            get { return _IsOpen ? sio.iqueue() : 0; }           
         }
 
         public void DiscardInBuffer() { sio.flush(0); }

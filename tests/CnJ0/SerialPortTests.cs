@@ -78,6 +78,7 @@ namespace Tests.CnJ0
             Assert.Equal(0, port.Open());
             Send("stale");
             Thread.Sleep(300);
+            Assert.Equal(5, port.BytesToRead);
             port.DiscardInBuffer();
             Assert.Equal(0, port.Read(new byte[16], 0, 16));
             Send("x");

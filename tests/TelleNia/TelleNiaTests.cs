@@ -95,6 +95,11 @@ namespace Tests.TelleNia
             {
                 File.WriteAllText(temp.File("abc.txt"), "abc");
                 Assert.Equal(Utils.Md5("abc"), Utils.MD5File(temp.File("abc.txt")));
+                // open elsewhere with reading alone shared
+                using (new FileStream(temp.File("abc.txt"), FileMode.Open, FileAccess.Read, FileShare.Read))
+                {
+                    Assert.Equal(Utils.Md5("abc"), Utils.MD5File(temp.File("abc.txt")));
+                }
             }
         }
 
@@ -127,6 +132,17 @@ namespace Tests.TelleNia
         {
             Assert.Equal("800天前", Utils.GetStandardDateTime(DateTime.Now.AddDays(-800).ToString("yyyy-MM-dd HH:mm:ss")));
             Assert.Equal("2天前", Utils.GetStandardDateTime(DateTime.Now.AddDays(-2).ToString("yyyy-MM-dd HH:mm:ss")));
+        }
+
+        [Fact]
+        public void NumbersAndDateTimesAreRecognised()
+        {
+            Assert.Equal(42, Utils.SafeInt32("42"));
+            Assert.Equal(0, Utils.SafeInt32("4.5"));
+            Assert.Equal(0, Utils.SafeInt32("99999999999"));
+            Assert.True(Utils.IsDateString("2024-05-06 9:30:00"));
+            Assert.True(Utils.IsDateString("2024-05-06 15:30:00"));
+            Assert.False(Utils.IsDateString("2024-05-06 25:30:00"));
         }
 
         [Fact]

@@ -252,7 +252,7 @@ namespace Tests.WeiKe
         {
             using (var app = new TempAppFolder())
             {
-                var conn = new SQLiteConnection("Data Source=" + Path.Combine(app.Path, "t.db"));
+                var conn = new SQLiteConnection("Data Source=" + Path.Combine(app.Path, "t.db") + ";Default Timeout=1");
                 var tm = new SQLiteTransactionManager(conn);
                 tm.BeginTransaction();
                 new SQLiteCommand("create table T(Id integer)", conn) { Transaction = tm.Transaction }.ExecuteNonQuery();
@@ -261,6 +261,20 @@ namespace Tests.WeiKe
                 tm.BeginTransaction();
                 new SQLiteCommand("insert into T(Id) values(1)", conn) { Transaction = tm.Transaction }.ExecuteNonQuery();
                 tm.Rollback();
+
+                // a commit that fails (another connection is reading) leaves the transaction to Rollback
+                var reader = new SQLiteConnection("Data Source=" + Path.Combine(app.Path, "t.db"));
+                reader.Open();
+                new SQLiteCommand("begin", reader).ExecuteNonQuery();
+                new SQLiteCommand("select count(*) from T", reader).ExecuteScalar();
+                tm.BeginTransaction();
+                new SQLiteCommand("insert into T(Id) values(2)", conn) { Transaction = tm.Transaction }.ExecuteNonQuery();
+                Assert.ThrowsAny<Exception>(() => tm.Commit());
+                Assert.True(tm.IsOpen);
+                tm.Rollback();
+                Assert.Equal(System.Data.ConnectionState.Closed, conn.State);
+                new SQLiteCommand("rollback", reader).ExecuteNonQuery();
+                reader.Close();
 
                 conn.Open();
                 Assert.Equal(0L, new SQLiteCommand("select count(*) from T", conn).ExecuteScalar());

@@ -1584,7 +1584,20 @@ namespace TelleNia.Common
                 return 0;
 
             if (IsNumber(objNum.ToString()))
-                return Convert.ToInt32(objNum);
+            {
+                // A fraction in a string, or a value beyond the Int32 range, cannot be converted
+                // and gives 0 as well.
+                try
+                {
+                    return Convert.ToInt32(objNum);
+                }
+                catch (FormatException)
+                {
+                }
+                catch (OverflowException)
+                {
+                }
+            }
 
             return 0;
         }
@@ -1879,7 +1892,7 @@ namespace TelleNia.Common
             // parts, and day limits that follow each month's length. Months and days may drop a
             // leading zero. A null argument throws here, because only the empty string is handled
             // above.
-            return new Regex(@"^((((1[6-9]|[2-9]\d)\d{2})-(0?[13578]|1[02])-(0?[1-9]|[12]\d|3[01]))|(((1[6-9]|[2-9]\d)\d{2})-(0?[13456789]|1[012])-(0?[1-9]|[12]\d|30))|(((1[6-9]|[2-9]\d)\d{2})-0?2-(0?[1-9]|1\d|2[0-8]))|(((1[6-9]|[2-9]\d)(0(48|[2468][048])|[13579][26]|(([2468][048])|([3579][26]))00))-0?2-29)) ((([0-1]{1}|2[0-3]):[0-5]?\d:[0-5]?\d)|24:00:00)$").IsMatch(str);
+            return new Regex(@"^((((1[6-9]|[2-9]\d)\d{2})-(0?[13578]|1[02])-(0?[1-9]|[12]\d|3[01]))|(((1[6-9]|[2-9]\d)\d{2})-(0?[13456789]|1[012])-(0?[1-9]|[12]\d|30))|(((1[6-9]|[2-9]\d)\d{2})-0?2-(0?[1-9]|1\d|2[0-8]))|(((1[6-9]|[2-9]\d)(0(48|[2468][048])|[13579][26]|(([2468][048])|([3579][26]))00))-0?2-29)) ((([0-1]?\d|2[0-3]):[0-5]?\d:[0-5]?\d)|24:00:00)$").IsMatch(str);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -3170,10 +3183,8 @@ namespace TelleNia.Common
             if (!File.Exists(fileName))
                 return string.Empty;
 
-            // This FileStream constructor requests read-write access. A read-only file, or one
-            // without write permission, throws UnauthorizedAccessException instead of being
-            // hashed.
-            using (var fs = new FileStream(fileName, FileMode.Open))
+            // Opened for reading alone, so a read-only file is hashed too.
+            using (var fs = new FileStream(fileName, FileMode.Open, FileAccess.Read))
             {
                 var arrayBytHashValue = HashData(fs, algName);
 

@@ -28,7 +28,7 @@ namespace RenleVia.Wacom.PendoBtap
         /// <param name="sendSleep">发送后睡眠间隔</param>
         /// <param name="isLog">打印发送的数据</param>
         public PendoBtapSendPacket(byte[] sendContent, int sendSleep, bool isLog)
-            : base(sendContent)
+            : base(BlePacketDirection.Send, sendContent)
         {
             // The content-only constructor leaves SendSleep at 0 and IsLog false, so only this
             // overload and the two-argument one set a non-zero sleep.
@@ -41,7 +41,7 @@ namespace RenleVia.Wacom.PendoBtap
         /// </summary>
         /// <param name="sendContent"></param>
         public PendoBtapSendPacket(byte[] sendContent)
-            : base(sendContent)
+            : base(BlePacketDirection.Send, sendContent)
         {
         }
 

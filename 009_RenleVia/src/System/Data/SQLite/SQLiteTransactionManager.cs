@@ -69,10 +69,11 @@ namespace System.Data.SQLite
 		public void Commit()
 		{
 			// This does nothing unless a transaction was begun through this manager.
+			// A commit that throws leaves the transaction open, so Rollback still ends it.
 			if (this._transactionOpen == true)
 			{
-				this._transactionOpen = false;
 				this._transaction.Commit();
+				this._transactionOpen = false;
 				this.DisposeResource();
 			}
 		}
