@@ -1507,7 +1507,7 @@ namespace BlackBoardControl
                             }
                             Image temp;
 
-                            using (FileStream fs = new FileStream(dlg.FileName, FileMode.Open))
+                            using (FileStream fs = new FileStream(dlg.FileName, FileMode.Open, FileAccess.Read))
                             {  //加载图片的时候加上using，使用完更能保证Close释放资源
                                 using (Image src = Image.FromStream(fs))
                                 {
