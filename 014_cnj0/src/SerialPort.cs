@@ -34,7 +34,6 @@ namespace cn.j0
         private bool _SoftwareFlowControl;
         private Int32 _WriteTimeout;
         private bool _IsOpen;
-        private Int32 _BytesToRead;
 
         private string _PortName;
 
@@ -69,7 +68,6 @@ namespace cn.j0
             _DtrEnable = false;
             _RtsEnable = false;
             _IsOpen = false;
-            _BytesToRead = 0;
             _HardwareFlowControl = false;
             _SoftwareFlowControl = false;
             _WriteTimeout = 0;
@@ -246,11 +244,8 @@ namespace cn.j0
 
             if (_IsOpen)
             {
-                // _BytesToRead records the count from the last Read; BytesToRead asks the driver
-                // what is pending.
                 _bytesread = sio.read(buffer, offset, count);
             }
-            _BytesToRead = _bytesread;
             return _bytesread;
             
         }

@@ -1583,21 +1583,9 @@ namespace TelleNia.Common
             if (objNum == null)
                 return 0;
 
+            // A fraction, or a value beyond the Int32 range, cannot be converted and gives 0 as well.
             if (IsNumber(objNum.ToString()))
-            {
-                // A fraction in a string, or a value beyond the Int32 range, cannot be converted
-                // and gives 0 as well.
-                try
-                {
-                    return Convert.ToInt32(objNum);
-                }
-                catch (FormatException)
-                {
-                }
-                catch (OverflowException)
-                {
-                }
-            }
+                return StrToInt(objNum, 0);
 
             return 0;
         }
